@@ -1,0 +1,8 @@
+using System;
+
+namespace SOLNOTEC.SDK.EntityModel
+{
+    public partial class CPLLCSDKCapabilities : IDisposable
+    {
+    }
+}

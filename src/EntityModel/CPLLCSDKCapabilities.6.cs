@@ -1,0 +1,878 @@
+using SOLNOTEC.BaseClass;
+using SOLNOTEC.BaseClass.EntityModel;
+using SOLNOTEC.SDK.Definitions;
+using Crestron.DeviceDrivers.EntityModel.Data;
+using Crestron.DeviceDrivers.SDK.EntityModel;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+
+namespace SOLNOTEC.SDK.EntityModel
+{
+    public partial class CPLLCSDKCapabilities : IDisposable
+    {
+        /// <summary>
+        /// Only fields the device reports are pushed. Keys must match the ones used when the
+        /// properties were declared.
+        /// </summary>
+        private void UpdatePool(SOLNOTECPool pool)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262304802));
+
+            if (pool.hasIsEnabled)
+            {
+                this.dsu<bool>(ao.nk(-262304924), pool.isEnabled);
+            }
+
+            if (pool.hasParts)
+            {
+                this.dst(ao.nk(-262305013), pool.parts);
+            }
+
+            if (pool.hasSections)
+            {
+                this.dsu<Dictionary<string, SOLNOTECPoolSection>>(ao.nk(-262304966), pool.sections);
+            }
+
+            if (pool.hasType)
+            {
+                this.dsu<SOLNOTECPoolType>(ao.nk(-262304978), pool.type);
+            }
+        }
+
+        /// <summary>
+        /// Root Pool Controller Object capability
+        /// </summary>
+        private void AddPoolController(SOLNOTECPoolController controller)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262304829));
+
+            if (controller.hasIsPoolController)
+            {
+                this.dss<bool>(ao.nk(-262304797));
+            }
+
+            if (controller.hasParts)
+            {
+                this.dss(ao.nk(-262304839), controller.parts);
+            }
+        }
+
+        /// <summary>
+        /// Pushes the same keys that AddPoolController declared, under the same flags.
+        /// </summary>
+        private void UpdatePoolController(SOLNOTECPoolController controller)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262304862));
+
+            if (controller.hasIsPoolController)
+            {
+                this.dsu<bool>(ao.nk(-262304797), controller.isPoolController);
+            }
+
+            if (controller.hasParts)
+            {
+                this.dst(ao.nk(-262304839), controller.parts);
+            }
+        }
+
+        private void AddPoolPart(SOLNOTECPoolPart part)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262305215));
+
+            if (part.hasProperties)
+            {
+                this.dss<List<SOLNOTECPoolPartProperty>>(ao.nk(-262305173));
+            }
+
+            if (part.hasSectionId)
+            {
+                this.dss<string>(ao.nk(-262305259));
+            }
+
+            if (part.hasType)
+            {
+                this.dss<SOLNOTECPoolPartPartType>(ao.nk(-262305220));
+            }
+        }
+
+        /// <summary>
+        /// Keys must match those in AddPoolPart.
+        /// </summary>
+        private void UpdatePoolPart(SOLNOTECPoolPart part)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262305248));
+
+            if (part.hasProperties)
+            {
+                this.dsu<List<SOLNOTECPoolPartProperty>>(ao.nk(-262305173), part.properties);
+            }
+
+            if (part.hasSectionId)
+            {
+                this.dsu<string>(ao.nk(-262305259), part.sectionId);
+            }
+
+            if (part.hasType)
+            {
+                this.dsu<SOLNOTECPoolPartPartType>(ao.nk(-262305220), part.type);
+            }
+        }
+
+        private void AddPoolControllerDevices(SOLNOTECPoolController controller)
+        {
+            this.onConsole?.Invoke(string.Format(ao.nk(-262305079), ao.nk(-262383995), this.Name, (object)(controller.pools?.Count ?? 0)));
+
+            this.dss<Dictionary<string, PlatformManagedDevice>>(ao.nk(-262305045));
+
+            // The list is created only when absent, so calling this again keeps entries already
+            // stored.
+            lock (this.dsi)
+            {
+                if (!this.dsf.ContainsKey(ao.nk(-262305143)))
+                {
+                    this.dsf[ao.nk(-262305143)] = new List<string>();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs only when the first call reports true. Null pools are dropped.
+        /// </summary>
+        private void UpdatePoolControllerDevices(SOLNOTECPoolController controller)
+        {
+            if (!this.dst(ao.nk(-262305045))) { return; }
+
+            var pools
+             = (controller.pools ?? new List<SOLNOTECBaseDevice>())
+             .Where(d => d != null)
+             .ToList();
+
+            if (this.dsu(ao.nk(-262305143)) && this.dss(ao.nk(-262305143), (object)pools))
+            {
+                this.dsu(ao.nk(-262305143), pools);
+            }
+
+            List<CPLLCSDKDeviceChild> children;
+
+            // Children are copied under the lock so matching runs without holding it.
+            lock (this.dsi)
+            {
+                children = this.dsg.Values.ToList();
+            }
+
+            var devices
+             = new Dictionary<string, PlatformManagedDevice>();
+
+            foreach (var device in pools)
+            {
+                // Pools are matched to children by serial number. A pool with no child is left out
+                // of the result.
+                var child
+                 = children.FirstOrDefault(c
+                 => c.Id == device.SerialNumber);
+
+                if (child == null)
+                {
+                    continue;
+                }
+
+                // A Spa type gives the spa tab. Any other type, or a missing pool capability,
+                // gives the pool tab.
+                var category
+                 = (device.Capabilities?.pool != null
+                 && device.Capabilities.pool.type == SOLNOTECPoolType.Spa)
+                 ? DeviceUxCategory.SpaTab
+                 : DeviceUxCategory.PoolTab;
+
+                // Keyed by the child's controller id, so two pools mapped to the same id leave
+                // only the last one.
+                devices[child.ControllerId] = new PlatformManagedDevice(
+                 category,
+                 device.Name,
+                 device.Manufacturer,
+                 device.Model,
+                 device.SerialNumber
+                );
+            }
+
+            this.dsu(ao.nk(-262305045), devices);
+        }
+
+        private void AddPoolPartValues(SOLNOTECPoolPart part)
+        {
+            this.onConsole?.Invoke(string.Format(ao.nk(-262305093), ao.nk(-262383995), this.Name, (object)(part.values?.Count ?? 0)));
+
+            foreach (var value in GetPoolPartValues(part))
+            {
+                this.RegisterPoolPartValue(value);
+            }
+        }
+
+        /// <summary>
+        /// Returns a new list with null entries removed. A missing values list gives an empty one.
+        /// </summary>
+        private List<SOLNOTECPoolPartValue> GetPoolPartValues(SOLNOTECPoolPart part)
+        {
+            var values = (part.values ?? new List<SOLNOTECPoolPartValue>()).ToList();
+
+            var result = values
+             .Where(d => d != null)
+             .ToList();
+
+            return result;
+        }
+
+        /// <summary>
+        /// Never returns null, so callers can count or push the result directly.
+        /// </summary>
+        private static List<string> GetAvailableValues(SOLNOTECPoolPartValue value)
+        {
+            var l = value.available;
+            return l != null
+             ? l
+             : new List<string>();
+        }
+
+        /// <summary>
+        /// Builds the text compared between updates to detect a changed definition. Units and range
+        /// count only for Number values, and the presence of choices counts only for Text. The
+        /// current values themselves are not included, so a new reading alone never rebuilds
+        /// anything.
+        /// </summary>
+        private static string GetValueSignature(SOLNOTECPoolPartValue value)
+        {
+            var range
+             = value.Kind == SOLNOTECPoolValueKind.Number
+             && value.range != null
+             ? string.Format(ao.nk(-262364978), value.range.min, value.range.max)
+             : string.Empty;
+
+            var hasChoices
+             = value.Kind == SOLNOTECPoolValueKind.Text
+             && GetAvailableValues(value).Count > 0;
+
+            return string.Format(
+             ao.nk(-262400045),
+             value.Property.SetCommand,
+             value.Kind == SOLNOTECPoolValueKind.Number ? NullIfEmpty(value.units) : null,
+             range,
+             hasChoices
+            );
+        }
+
+        /// <summary>
+        /// Adds or rebuilds the property, its choice list and its set command for one pool value.
+        /// Returns true only when a definition was declared, so the caller knows to raise the
+        /// definition-changed event. A changed definition is rebuilt only when the same new
+        /// signature arrives on two updates in a row. For example, with A registered, seeing B sets
+        /// B as pending and returns false, and seeing B again rebuilds. Seeing A in between clears
+        /// the pending B.
+        /// </summary>
+        private bool RegisterPoolPartValue(SOLNOTECPoolPartValue value)
+        {
+            var name = value.Property.Name;
+            var signature = GetValueSignature(value);
+            fu existing;
+
+            // Stored with the entry so a later rebuild can remove the command. A value that cannot
+            // be set stores an empty name.
+            var setCommand
+             = value.canSet
+             ? value.Property.SetCommand
+             : string.Empty;
+
+            lock (drz)
+            {
+                if (drz.TryGetValue(name, out existing))
+                {
+                    // A change of kind is never rebuilt here, because this returns before the
+                    // entry is replaced. The entry keeps its old kind, and clearing the current
+                    // value turns its setter off and stops its state from being pushed.
+                    if (existing.ebk != value.Kind)
+                    {
+                        existing.ebo = null;
+                        return false;
+                    }
+
+                    // The latest value is kept even while the definition stays the same, so
+                    // setters see the current canSet and range.
+                    existing.ebo = value;
+
+                    if (existing.ebl == signature)
+                    {
+                        existing.ebm = null;
+                        return false;
+                    }
+
+                    // First sighting of a new signature is only remembered as pending. Falling
+                    // past this means the pending signature matched, so the old definition is torn
+                    // down below.
+                    if (existing.ebm != signature)
+                    {
+                        existing.ebm = signature;
+                        return false;
+                    }
+                }
+            }
+
+            this.onConsole?.Invoke(string.Format(
+                ao.nk(-262302384),
+                ao.nk(-262383995),
+                this.Name,
+                name,
+                value.Kind,
+                signature,
+                existing?.ebl
+            ));
+
+            // The old property, its list and its old set command are removed before the new ones
+            // are declared under the same names.
+            if (existing != null)
+            {
+                this.huu(name);
+                this.huu(name + ao.nk(-262302437));
+                this.huu(existing.ebn);
+            }
+
+            lock (drz)
+            {
+                drz[name] = new fu
+                {
+                    ebk = value.Kind,
+                    ebl = signature,
+                    ebn = setCommand,
+                    ebo = value
+                };
+            }
+
+            switch (value.Kind)
+            {
+                case SOLNOTECPoolValueKind.OnOff:
+                    this.dss<bool>(name);
+                    break;
+
+                // A range is attached only when the device reports one. Empty units are passed as
+                // null.
+                case SOLNOTECPoolValueKind.Number:
+                    DriverEntityValueRange valueRange
+                     = value.range == null
+                     ? null
+                     : this.dss(
+                      (double?)value.range.min,
+                      (double?)value.range.max
+                     );
+
+                    this.dss<double>(
+                     name,
+                     null,
+                     null,
+                     null,
+                     NullIfEmpty(value.units),
+                     null,
+                     valueRange
+                    );
+                    break;
+
+                default:
+                    // Choice list property, named from the value name plus a fixed suffix, exists
+                    // only when choices are offered. The command below computes the same name so
+                    // that both refer to one list.
+                    var listName
+                     = GetAvailableValues(value).Count > 0
+                     ? name + ao.nk(-262302437)
+                     : null;
+
+                    if (listName != null)
+                    {
+                        this.dss(
+                         listName,
+                         GetAvailableValues(value)
+                        );
+                    }
+
+                    this.dss<string>(
+                     name,
+                     null,
+                     null,
+                     listName
+                    );
+                    break;
+            }
+
+            if (value.canSet)
+            {
+                AddPoolPartValueCommand(value);
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Returns the value only while its entry still has the requested kind, the value was
+        /// present on the last update, and it can be set. Otherwise it returns null.
+        /// </summary>
+        private SOLNOTECPoolPartValue GetSettablePoolPartValue(string name, SOLNOTECPoolValueKind kind)
+        {
+            lock (drz)
+            {
+                fu entry;
+                if (!drz.TryGetValue(name, out entry)
+                 || entry.ebk != kind)
+                {
+                    return null;
+                }
+
+                return entry.ebo != null
+                 && entry.ebo.Kind == kind
+                 && entry.ebo.canSet
+                 ? entry.ebo
+                 : null;
+            }
+        }
+
+        private void AddPoolPartValueCommand(SOLNOTECPoolPartValue value)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262302442) + value.Property.SetCommand);
+
+            var parameterName = ao.nk(-262369279);
+            var propertyName = value.Property.Name;
+
+            switch (value.Kind)
+            {
+                case SOLNOTECPoolValueKind.OnOff:
+                    this.dss(
+                     value.Property.SetCommand,
+                     action => this.SendOnOffCommand(action, value, parameterName, propertyName),
+                     values => this.ReadOnOffResult(values, value, parameterName, propertyName),
+                     false
+                    );
+                    break;
+
+                // Same range as the property, so the command applies the limits the property
+                // declares.
+                case SOLNOTECPoolValueKind.Number:
+                    DriverEntityValueRange range
+                     = value.range == null
+                     ? null
+                     : this.dss(
+                      (double?)value.range.min,
+                      (double?)value.range.max
+                     );
+
+                    this.dss(
+                     value.Property.SetCommand,
+                     action => this.SendNumberCommand(action, value, parameterName, propertyName, range),
+                     values => this.ReadNumberResult(values, value, parameterName, propertyName),
+                     false
+                    );
+                    break;
+
+                default:
+                    var listName
+                     = GetAvailableValues(value).Count > 0
+                     ? propertyName + ao.nk(-262302437)
+                     : null;
+
+                    this.dss(
+                     value.Property.SetCommand,
+                     action => this.SendTextCommand(action, value, parameterName, propertyName, listName),
+                     values => this.ReadTextResult(values, value, parameterName, propertyName),
+                     false
+                    );
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Registers each value first, so a newly appearing value is declared before its state is
+        /// pushed.
+        /// </summary>
+        private void UpdatePoolPartValues(SOLNOTECPoolPart part)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262302415));
+
+            // seenNames collects every value present in this update, so entries missing from it
+            // can be detached afterwards.
+            var definitionChanged = false;
+            var seenNames = new HashSet<string>();
+            foreach (var value in GetPoolPartValues(part))
+            {
+                var name = value.Property.Name;
+                seenNames.Add(name);
+
+                if (RegisterPoolPartValue(value))
+                {
+                    definitionChanged = true;
+                }
+
+                fu entry;
+                SOLNOTECPoolValueKind kind;
+
+                lock (drz)
+                {
+                    if (!drz.TryGetValue(name, out entry))
+                    {
+                        continue;
+                    }
+
+                    kind = entry.ebk;
+                }
+
+                // The kind differs when the device changed it but the registration kept the old
+                // one. Pushing would send the wrong type, so the value is skipped.
+                if (kind != value.Kind)
+                {
+                    continue;
+                }
+
+                switch (value.Kind)
+                {
+                    case SOLNOTECPoolValueKind.OnOff:
+                        this.dsu(name, value.isOn);
+                        break;
+
+                    case SOLNOTECPoolValueKind.Number:
+                        this.dsu(name, value.number);
+                        break;
+
+                    default:
+                        // A null text is pushed as an empty string. The choice list is refreshed
+                        // on every update because it is not part of the signature's contents, only
+                        // whether it exists.
+                        this.dsu(name, value.text ?? string.Empty);
+                        this.dst(name + ao.nk(-262302437), GetAvailableValues(value));
+                        break;
+                }
+            }
+
+            lock (drz)
+            {
+                // Entries are kept but their current value is cleared, so a value that disappeared
+                // is no longer settable.
+                var unseen
+                 = drz
+                 .Where(d => !seenNames.Contains(d.Key))
+                 .ToList();
+
+                foreach (var d in unseen)
+                {
+                    d.Value.ebo = null;
+                }
+            }
+
+            // Raised once after the whole part is processed, rather than once for each rebuilt
+            // value.
+            if (definitionChanged)
+            {
+                this.dss().Entity.RaiseDefinitionChangedEvent();
+            }
+        }
+
+        /// <summary>
+        /// Turns an empty string into null for optional SDK arguments such as units.
+        /// </summary>
+        private static string NullIfEmpty(string text)
+        {
+            return string.IsNullOrEmpty(text)
+             ? null
+             : text;
+        }
+
+        private void AddSchedulingService(SOLNOTECSchedulingService schedulingService)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262302248));
+
+            if (schedulingService.hasMeetings)
+            {
+                this.dss<List<SOLNOTECSchedulingServiceMeeting>>(ao.nk(-262302211));
+            }
+
+            if (schedulingService.hasCheckIntoMeeting)
+            {
+                // Each command handler keeps the service instance given here, not the one passed
+                // to later updates.
+                this.dss(
+                 ao.nk(-262302308),
+                 action => OnCheckIntoMeeting(action),
+                 values => this.CheckIntoMeeting(schedulingService, values),
+                 false
+                );
+            }
+
+            if (schedulingService.hasEndMeeting)
+            {
+                this.dss(
+                 ao.nk(-262302281),
+                 action => OnEndMeeting(action),
+                 values => this.EndMeeting(schedulingService, values),
+                 false
+                );
+            }
+
+            if (schedulingService.hasExtendMeeting)
+            {
+                this.dss(
+                 ao.nk(-262302648),
+                 action => OnExtendMeeting(action),
+                 values => this.ExtendMeeting(schedulingService, values),
+                 false
+                );
+            }
+
+            if (schedulingService.hasReserveNow)
+            {
+                this.dss(
+                 ao.nk(-262302610),
+                 action => OnReserveNow(action),
+                 values => this.ReserveNow(schedulingService, values),
+                 false
+                );
+            }
+        }
+
+        /// <summary>
+        /// Only the meetings list is live state. The commands are declared once, when the service
+        /// is added.
+        /// </summary>
+        private void UpdateSchedulingService(SOLNOTECSchedulingService schedulingService)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262302717));
+
+            if (schedulingService.hasMeetings)
+            {
+                this.dsu<List<SOLNOTECSchedulingServiceMeeting>>(ao.nk(-262302211), schedulingService.meetings);
+            }
+        }
+
+        private void AddSecuritySystem(SOLNOTECSecuritySystem securitySystem)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262302685));
+
+            // The same flag gates both this operations property and the set custom arming mode
+            // command. The update method pushes this property under the same flag.
+            if (securitySystem.hasSetCustomArmingMode)
+            {
+                this.dss(ao.nk(-262383675), securitySystem.customArmingOperations);
+            }
+
+            if (securitySystem.hasArmingMode)
+            {
+                this.dss<SOLNOTECSecuritySystemArmingMode>(ao.nk(-262302525));
+            }
+
+            if (securitySystem.hasCustomArmingMode)
+            {
+                this.dss<string>(ao.nk(-262302493));
+            }
+
+            if (securitySystem.hasEmulatedFunctionButtons)
+            {
+                this.dss<Dictionary<string, SOLNOTECSecuritySystemFunctionButton>>(ao.nk(-262302535));
+            }
+
+            if (securitySystem.hasEmulatedIndicatorLights)
+            {
+                this.dss<Dictionary<string, SOLNOTECSecuritySystemIndicatorLight>>(ao.nk(-262301868));
+            }
+
+            if (securitySystem.hasIsAlarmActive)
+            {
+                this.dss<bool>(ao.nk(-262301853));
+            }
+
+            if (securitySystem.hasIsBurglarAlarmActive)
+            {
+                this.dss<bool>(ao.nk(-262301948));
+            }
+
+            if (securitySystem.hasIsEntryDelayActive)
+            {
+                this.dss<bool>(ao.nk(-262301730));
+            }
+
+            if (securitySystem.hasIsExitDelayActive)
+            {
+                this.dss<bool>(ao.nk(-262301706));
+            }
+
+            if (securitySystem.hasIsFireAlarmActive)
+            {
+                this.dss<bool>(ao.nk(-262301809));
+            }
+
+            if (securitySystem.hasIsMedicalAlarmActive)
+            {
+                this.dss<bool>(ao.nk(-262301788));
+            }
+
+            if (securitySystem.hasIsPowerFailure)
+            {
+                this.dss<bool>(ao.nk(-262302082));
+            }
+
+            if (securitySystem.hasIsReady)
+            {
+                this.dss<bool>(ao.nk(-262302190));
+            }
+
+            if (securitySystem.hasIsTamperAlarmActive)
+            {
+                this.dss<bool>(ao.nk(-262302159));
+            }
+
+            if (securitySystem.hasIsTelcoFailure)
+            {
+                this.dss<bool>(ao.nk(-262302008));
+            }
+
+            if (securitySystem.hasSupportedArmingOperations)
+            {
+                this.dss<List<SOLNOTECSecuritySystemArmingOperation>>(ao.nk(-262301972));
+            }
+
+            if (securitySystem.hasSetArmingMode)
+            {
+                this.dss(
+                 ao.nk(-262302019),
+                 action => OnSetArmingMode(action),
+                 values => this.SetArmingMode(securitySystem, values),
+                 false
+                );
+            }
+
+            if (securitySystem.hasSetCustomArmingMode)
+            {
+                this.dss(
+                 ao.nk(-262303394),
+                 action => OnSetCustomArmingMode(action),
+                 values => this.SetCustomArmingMode(securitySystem, values),
+                 false
+                );
+            }
+
+            if (securitySystem.hasTriggerFunctionButton)
+            {
+                this.dss(
+                 ao.nk(-262303383),
+                 action => OnTriggerFunctionButton(action),
+                 values => this.TriggerFunctionButton(securitySystem, values),
+                 false
+                );
+            }
+        }
+
+        /// <summary>
+        /// Mirrors AddSecuritySystem. Each field is pushed only when its flag is set, under the
+        /// same key.
+        /// </summary>
+        private void UpdateSecuritySystem(SOLNOTECSecuritySystem securitySystem)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262303486));
+
+            if (securitySystem.hasArmingMode)
+            {
+                this.dsu<SOLNOTECSecuritySystemArmingMode>(ao.nk(-262302525), securitySystem.armingMode);
+            }
+
+            if (securitySystem.hasCustomArmingMode)
+            {
+                this.dsu<string>(ao.nk(-262302493), securitySystem.customArmingMode);
+            }
+
+            if (securitySystem.hasSetCustomArmingMode)
+            {
+                this.dst(ao.nk(-262383675), securitySystem.customArmingOperations);
+            }
+
+            if (securitySystem.hasEmulatedFunctionButtons)
+            {
+                this.dsu<Dictionary<string, SOLNOTECSecuritySystemFunctionButton>>(ao.nk(-262302535), securitySystem.emulatedFunctionButtons);
+            }
+
+            if (securitySystem.hasEmulatedIndicatorLights)
+            {
+                this.dsu<Dictionary<string, SOLNOTECSecuritySystemIndicatorLight>>(ao.nk(-262301868), securitySystem.emulatedIndicatorLights);
+            }
+
+            if (securitySystem.hasIsAlarmActive)
+            {
+                this.dsu<bool>(ao.nk(-262301853), securitySystem.isAlarmActive);
+            }
+
+            if (securitySystem.hasIsBurglarAlarmActive)
+            {
+                this.dsu<bool>(ao.nk(-262301948), securitySystem.isBurglarAlarmActive);
+            }
+
+            if (securitySystem.hasIsEntryDelayActive)
+            {
+                this.dsu<bool>(ao.nk(-262301730), securitySystem.isEntryDelayActive);
+            }
+
+            if (securitySystem.hasIsExitDelayActive)
+            {
+                this.dsu<bool>(ao.nk(-262301706), securitySystem.isExitDelayActive);
+            }
+
+            if (securitySystem.hasIsFireAlarmActive)
+            {
+                this.dsu<bool>(ao.nk(-262301809), securitySystem.isFireAlarmActive);
+            }
+
+            if (securitySystem.hasIsMedicalAlarmActive)
+            {
+                this.dsu<bool>(ao.nk(-262301788), securitySystem.isMedicalAlarmActive);
+            }
+
+            if (securitySystem.hasIsPowerFailure)
+            {
+                this.dsu<bool>(ao.nk(-262302082), securitySystem.isPowerFailure);
+            }
+
+            if (securitySystem.hasIsReady)
+            {
+                this.dsu<bool>(ao.nk(-262302190), securitySystem.isReady);
+            }
+
+            if (securitySystem.hasIsTamperAlarmActive)
+            {
+                this.dsu<bool>(ao.nk(-262302159), securitySystem.isTamperAlarmActive);
+            }
+
+            if (securitySystem.hasIsTelcoFailure)
+            {
+                this.dsu<bool>(ao.nk(-262302008), securitySystem.isTelcoFailure);
+            }
+
+            if (securitySystem.hasSupportedArmingOperations)
+            {
+                this.dsu<List<SOLNOTECSecuritySystemArmingOperation>>(ao.nk(-262301972), securitySystem.supportedArmingOperations);
+            }
+        }
+
+        private void AddSecuritySystemArea(SOLNOTECSecuritySystemArea area)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262303455));
+
+            if (area.hasZones)
+            {
+                this.dss(ao.nk(-262303291), area.zones);
+            }
+        }
+
+        /// <summary>
+        /// Zones are pushed with the same key AddSecuritySystemArea used.
+        /// </summary>
+        private void UpdateSecuritySystemArea(SOLNOTECSecuritySystemArea area)
+        {
+            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262303262));
+
+            if (area.hasZones)
+            {
+                this.dst(ao.nk(-262303291), area.zones);
+            }
+        }
+    }
+}
