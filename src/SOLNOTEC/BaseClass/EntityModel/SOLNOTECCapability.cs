@@ -1,0 +1,59 @@
+using Crestron.DeviceDrivers.EntityModel.Data;
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace SOLNOTEC.BaseClass.EntityModel
+{
+    // Base of the capability classes: hands their commands on to the driver
+    public abstract class SOLNOTECCapability
+    {
+        /// <summary>
+        /// Receives every command that has no callback of its own: the command's method name and
+        /// its argument (null when it takes none). Without it those commands fail.
+        /// </summary>
+        public Action<string, object> onCommand;
+
+        /// <summary>
+        /// Runs a command's own callback. A command whose callback is unset fails.
+        /// </summary>
+        protected static object run(Action callback)
+        {
+            if (callback == null)
+                return DriverEntityCommandResult.Failure;
+
+            callback();
+            return null;
+        }
+
+        /// <summary>
+        /// Enable and disable prefer their callback. Without it they set their flag here instead.
+        /// </summary>
+        protected static object run(Action callback, Action fallback)
+        {
+            (callback ?? fallback)();
+            return null;
+        }
+
+        /// <summary>
+        /// Hands a command and its argument to onCommand, under the calling method's name.
+        /// </summary>
+        protected object send(object argument, [CallerMemberName] string command = null)
+        {
+            if (onCommand == null)
+                return DriverEntityCommandResult.Failure;
+
+            onCommand(command, argument);
+            return null;
+        }
+
+        /// <summary>
+        /// A command's argument as the host sent it. A missing key throws from the indexer, as in
+        /// the callers that read the values themselves.
+        /// </summary>
+        protected static object arg(IDictionary<string, DriverEntityValue> values, string key)
+        {
+            return values[key].Value;
+        }
+    }
+}
