@@ -55,5 +55,18 @@ namespace SOLNOTEC.BaseClass.EntityModel
         {
             return values[key].Value;
         }
+
+        /// <summary>
+        /// A command's arguments by name, as the host sent them. No values give none.
+        /// </summary>
+        protected static Dictionary<string, object> args(IDictionary<string, DriverEntityValue> values)
+        {
+            Dictionary<string, object> result = new Dictionary<string, object>();
+            if (values != null)
+                foreach (KeyValuePair<string, DriverEntityValue> item in values)
+                    result[item.Key] = item.Value?.Value;
+
+            return result;
+        }
     }
 }

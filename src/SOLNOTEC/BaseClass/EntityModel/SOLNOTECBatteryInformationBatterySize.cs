@@ -1,0 +1,6 @@
+namespace SOLNOTEC.BaseClass.EntityModel
+{
+    public enum SOLNOTECBatteryInformationBatterySize
+    {
+    }
+}

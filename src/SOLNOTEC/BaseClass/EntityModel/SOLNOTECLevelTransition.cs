@@ -1,0 +1,8 @@
+using System;
+
+namespace SOLNOTEC.BaseClass.EntityModel
+{
+    public class SOLNOTECLevelTransition
+    {
+    }
+}

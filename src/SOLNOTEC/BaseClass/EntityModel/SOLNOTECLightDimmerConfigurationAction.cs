@@ -1,0 +1,9 @@
+namespace SOLNOTEC.BaseClass.EntityModel
+{
+    public enum SOLNOTECLightDimmerConfigurationAction
+    {
+        setMaximumLevel,
+        setMinimumLevel,
+        setRaiseLowerTime
+    }
+}
