@@ -12,5 +12,10 @@ namespace Crestron.DeviceDrivers.EntityModel.Data
         public object Value { get; }
 
         public string StringValue => Value as string ?? (Value == null ? null : System.Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture));
+
+        // A command handler casts an argument to the type it expects
+        public static explicit operator string(DriverEntityValue value) => value?.StringValue;
+        public static explicit operator double(DriverEntityValue value) => System.Convert.ToDouble(value.Value, System.Globalization.CultureInfo.InvariantCulture);
+        public static explicit operator int(DriverEntityValue value) => System.Convert.ToInt32(value.Value, System.Globalization.CultureInfo.InvariantCulture);
     }
 }

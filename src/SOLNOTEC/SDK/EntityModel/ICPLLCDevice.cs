@@ -1,0 +1,7 @@
+namespace SOLNOTEC.SDK.EntityModel
+{
+    // A device published on an owner's entity
+    public interface ICPLLCDevice
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace SOLNOTEC.SDK.EntityModel
+{
+    // A device published through its capabilities
+    public interface ICPLLCDeviceModel
+    {
+    }
+}

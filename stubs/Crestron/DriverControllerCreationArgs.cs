@@ -1,0 +1,8 @@
+// Stand-in for the Crestron Home driver SDK (host program, not rebuilt): written from the driver's calls.
+namespace Crestron.DeviceDrivers.SDK
+{
+    // What the host hands a driver it constructs
+    public class DriverControllerCreationArgs
+    {
+    }
+}
