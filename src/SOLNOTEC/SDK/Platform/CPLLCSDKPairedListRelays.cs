@@ -29,8 +29,6 @@ public class CPLLCSDKPairedListRelays : CPLLCSDKPlatformExtension
         : base(owner, device.ID)
     {
         Device = device;
-        Entity = this;
-        Base = this;
         isTesting = testing;
         Settings.isTesting = testing;
         this.publishNames = publishNames;

@@ -29,8 +29,6 @@ public class CPLLCSDKPairedModel : CPLLCSDKPlatformExtension
         : base(owner, device.ID)
     {
         Device = device;
-        Entity = this;
-        Base = this;
         UxCategory = category;
         isTesting = testing;
         Settings.isTesting = testing;

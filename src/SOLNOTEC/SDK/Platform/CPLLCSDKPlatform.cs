@@ -25,10 +25,10 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
     /// Seconds before a failed link is tried again.
     /// </summary>
     const double relinkSeconds = 30;
+    const string managedDevicesKey = "managedDevices";
 
     readonly PlatformPair identity;
     readonly Dictionary<string, CPLLCSDKDeviceProperty> deviceProperties = new();
-    readonly Dictionary<string, ICPLLCProperty> properties = new();
     /// <summary>
     /// Paired extensions by device ID; the dictionary is also the lock for published and errors.
     /// </summary>
@@ -41,12 +41,10 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
     volatile bool disposing;
 
     protected CPLLCSDKPlatform(DriverControllerCreationArgs args, DriverImplementationResources resources, SOLNOTECBaseDevice device, string platformNamespace, string deviceTypeName)
-        : base(args, resources, device.URL)
+        : base(args, resources, platformNamespace)
     {
         identity = new PlatformPair(platformNamespace, deviceTypeName);
         Device = device;
-        Entity = this;
-        Base = this;
     }
 
     #region Identity and configuration model
@@ -60,7 +58,7 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
 
     public IDictionary<string, CPLLCSDKDeviceProperty> getDeviceProperties() => deviceProperties;
 
-    public IDictionary<string, ICPLLCProperty> getProperties() => properties;
+    public IDictionary<string, ICPLLCProperty> getProperties() => Properties;
 
     public bool useNativePower => getIO()?.getBool(SOLNOTECLocalization.NativePower) ?? false;
 
@@ -99,7 +97,7 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
             if (errors.Count == 0) return null;
             ConfigurationItemErrors result = new ConfigurationItemErrors();
             foreach (KeyValuePair<string, string> error in errors)
-                result.Add(error.Key, error.Value);
+                result[error.Key] = error.Value;
             errors.Clear();
             return result;
         }
@@ -251,9 +249,19 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
         fresh.Link();
     }
 
+    /// <summary>
+    /// Hands the extensions to the host as child entities, withdraws the removed ones, and
+    /// publishes what each paired child is in the property "managedDevices".
+    /// </summary>
     void publish(IEnumerable<IPlatformExtension> add, List<string> removeIds)
     {
         publishChildren(add.Select(e => new ConfigurableDriverEntity(((BaseDriverEntity)e).ControllerId, (BaseDriverEntity)e, NoConfigurationController.Instance)).ToList(), removeIds);
+
+        Dictionary<string, PlatformManagedDevice> devices = pairedList().Where(i => i.Published).ToDictionary(i => ((BaseDriverEntity)i.Extension).ControllerId,
+            i => new PlatformManagedDevice(i.Extension.UxCategory, i.Device.Name, i.Device.Manufacturer, i.Device.Model, i.Device.SerialNumber));
+        if (!Properties.TryGetValue(managedDevicesKey, out ICPLLCProperty property))
+            Properties[managedDevicesKey] = property = new SOLNOTECProperty<Dictionary<string, PlatformManagedDevice>>(this, managedDevicesKey, null, null, null, null, false, true, false, null, null, null, null, null);
+        ((SOLNOTECProperty<Dictionary<string, PlatformManagedDevice>>)property).Value = devices;
     }
 
     List<Paired> pairedList()
