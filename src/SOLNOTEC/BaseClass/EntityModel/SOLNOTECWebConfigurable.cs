@@ -8,6 +8,7 @@ namespace SOLNOTEC.BaseClass.EntityModel
 
     public class SOLNOTECWebConfigurable
     {
+        public const string UrlPropertyName = "url";
         /// <summary>
         /// Defaults to true even while url is still empty.
         /// </summary>
