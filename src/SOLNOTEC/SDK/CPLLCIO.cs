@@ -19,6 +19,10 @@ namespace SOLNOTEC.SDK
         private readonly Dictionary<string, object> _Values = new Dictionary<string, object>();
         public IDictionary<string, object> Values { get { return _Values; } }
 
+        public CPLLCIO()
+        {
+        }
+
         /// <summary>
         public void addStep(string title)
         {
