@@ -29,10 +29,6 @@ namespace SOLNOTEC.SDK
         /// </summary>
         public readonly List<ICPLLCDeviceModel> _Models = new List<ICPLLCDeviceModel>();
 
-        public CPLLCIO()
-        {
-        }
-
         /// <summary>
         /// Reads the values the platform keeps from the host's configuration calls. The entity
         /// properties are not configuration items.
