@@ -73,4 +73,28 @@ public class CapabilityTests
         Assert.Null(zoom.SetLevel(sent));
         Assert.Equal(new Dictionary<string, object> { { "level", 2.5 }, { "speed", 0.5 } }, argument);
     }
+
+    [Fact]
+    public void PowerBankKeepsTheCycleDelaySentAsDelayDuration()
+    {
+        SOLNOTECPowerBank bank = new SOLNOTECPowerBank { cyclePowerDelay = 5.0 };
+        Assert.Null(bank.SetCyclePowerDelay(values("delayDuration", "12")));
+        Assert.Equal(12.0, bank.cyclePowerDelay);
+        Assert.Throws<KeyNotFoundException>(() => bank.SetCyclePowerDelay(values("cyclePowerDelay", 3.0)));
+        Assert.Equal(12.0, bank.cyclePowerDelay);
+    }
+
+    [Fact]
+    public void PoolPartFindsValuesByKeyAndWritesGoToTheDevice()
+    {
+        SOLNOTECPoolPartValue heater = new SOLNOTECPoolPartValue { Key = "heater" };
+        SOLNOTECPoolPart part = new SOLNOTECPoolPart { values = new List<SOLNOTECPoolPartValue> { null, heater } };
+        Assert.Same(heater, part.value("heater"));
+        Assert.Null(part.value("temperature"));
+        Assert.Null(new SOLNOTECPoolPart { values = null }.value("heater"));
+        SOLNOTECPoolPartValue written = null;
+        heater.onSet = v => written = v;
+        heater.number = 26.5;
+        Assert.Same(heater, written);
+    }
 }

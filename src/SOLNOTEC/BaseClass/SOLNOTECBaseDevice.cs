@@ -1,3 +1,4 @@
+using SOLNOTEC.BaseClass.EntityModel;
 using System;
 
 namespace SOLNOTEC.BaseClass
@@ -31,6 +32,9 @@ namespace SOLNOTEC.BaseClass
 
         private bool _hasPolling;
         public bool hasPolling { get { return _hasPolling; } protected set { _hasPolling = value; } }
+
+        private readonly SOLNOTECCapabilities _capabilities = new SOLNOTECCapabilities();
+        public SOLNOTECCapabilities Capabilities { get { return _capabilities; } }
 
         // The key a capability's back-reference reports for its device
         public string Key { get { return ID; } }

@@ -6,8 +6,7 @@ using System.Globalization;
 namespace SOLNOTEC.BaseClass.EntityModel
 {
     /// <summary>
-    /// Each command has the form the host runs, taking its values, and the form the registering
-    /// expression names; the first reads the argument and calls the second, which hands it on.
+    /// Each command reads its argument, if it has one, from the host's values and hands it on.
     /// </summary>
     [SOLNOTECApi("imageConfiguration")]
 
@@ -276,84 +275,47 @@ namespace SOLNOTEC.BaseClass.EntityModel
         public object EnableAutoWhiteBalance(IDictionary<string, DriverEntityValue> values) { return run(onEnableAutoWhiteBalance, () => isAutoWhiteBalanceEnabled = true); }
         public object TriggerWhiteBalance(IDictionary<string, DriverEntityValue> values) { return run(onTriggerWhiteBalance); }
 
-        public object LowerBlueLevel(IDictionary<string, DriverEntityValue> values) { return LowerBlueLevel(); }
-        public object LowerBlueLevel() { return send(null); }
-        public object LowerBrightness(IDictionary<string, DriverEntityValue> values) { return LowerBrightness(); }
-        public object LowerBrightness() { return send(null); }
-        public object LowerColorTemperature(IDictionary<string, DriverEntityValue> values) { return LowerColorTemperature(); }
-        public object LowerColorTemperature() { return send(null); }
-        public object LowerContrast(IDictionary<string, DriverEntityValue> values) { return LowerContrast(); }
-        public object LowerContrast() { return send(null); }
-        public object LowerGreenLevel(IDictionary<string, DriverEntityValue> values) { return LowerGreenLevel(); }
-        public object LowerGreenLevel() { return send(null); }
-        public object LowerNoiseReductionLevel(IDictionary<string, DriverEntityValue> values) { return LowerNoiseReductionLevel(); }
-        public object LowerNoiseReductionLevel() { return send(null); }
-        public object LowerRedLevel(IDictionary<string, DriverEntityValue> values) { return LowerRedLevel(); }
-        public object LowerRedLevel() { return send(null); }
-        public object LowerRelativeColorTemperature(IDictionary<string, DriverEntityValue> values) { return LowerRelativeColorTemperature(); }
-        public object LowerRelativeColorTemperature() { return send(null); }
-        public object LowerRelativeTint(IDictionary<string, DriverEntityValue> values) { return LowerRelativeTint(); }
-        public object LowerRelativeTint() { return send(null); }
-        public object LowerSaturation(IDictionary<string, DriverEntityValue> values) { return LowerSaturation(); }
-        public object LowerSaturation() { return send(null); }
-        public object LowerSharpness(IDictionary<string, DriverEntityValue> values) { return LowerSharpness(); }
-        public object LowerSharpness() { return send(null); }
+        public object LowerBlueLevel(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object LowerBrightness(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object LowerColorTemperature(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object LowerContrast(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object LowerGreenLevel(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object LowerNoiseReductionLevel(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object LowerRedLevel(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object LowerRelativeColorTemperature(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object LowerRelativeTint(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object LowerSaturation(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object LowerSharpness(IDictionary<string, DriverEntityValue> values) { return send(null); }
 
-        public object RaiseBlueLevel(IDictionary<string, DriverEntityValue> values) { return RaiseBlueLevel(); }
-        public object RaiseBlueLevel() { return send(null); }
-        public object RaiseBrightness(IDictionary<string, DriverEntityValue> values) { return RaiseBrightness(); }
-        public object RaiseBrightness() { return send(null); }
-        public object RaiseColorTemperature(IDictionary<string, DriverEntityValue> values) { return RaiseColorTemperature(); }
-        public object RaiseColorTemperature() { return send(null); }
-        public object RaiseContrast(IDictionary<string, DriverEntityValue> values) { return RaiseContrast(); }
-        public object RaiseContrast() { return send(null); }
-        public object RaiseGreenLevel(IDictionary<string, DriverEntityValue> values) { return RaiseGreenLevel(); }
-        public object RaiseGreenLevel() { return send(null); }
-        public object RaiseNoiseReductionLevel(IDictionary<string, DriverEntityValue> values) { return RaiseNoiseReductionLevel(); }
-        public object RaiseNoiseReductionLevel() { return send(null); }
-        public object RaiseRedLevel(IDictionary<string, DriverEntityValue> values) { return RaiseRedLevel(); }
-        public object RaiseRedLevel() { return send(null); }
-        public object RaiseRelativeColorTemperature(IDictionary<string, DriverEntityValue> values) { return RaiseRelativeColorTemperature(); }
-        public object RaiseRelativeColorTemperature() { return send(null); }
-        public object RaiseRelativeTint(IDictionary<string, DriverEntityValue> values) { return RaiseRelativeTint(); }
-        public object RaiseRelativeTint() { return send(null); }
-        public object RaiseSaturation(IDictionary<string, DriverEntityValue> values) { return RaiseSaturation(); }
-        public object RaiseSaturation() { return send(null); }
-        public object RaiseSharpness(IDictionary<string, DriverEntityValue> values) { return RaiseSharpness(); }
-        public object RaiseSharpness() { return send(null); }
+        public object RaiseBlueLevel(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object RaiseBrightness(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object RaiseColorTemperature(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object RaiseContrast(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object RaiseGreenLevel(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object RaiseNoiseReductionLevel(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object RaiseRedLevel(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object RaiseRelativeColorTemperature(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object RaiseRelativeTint(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object RaiseSaturation(IDictionary<string, DriverEntityValue> values) { return send(null); }
+        public object RaiseSharpness(IDictionary<string, DriverEntityValue> values) { return send(null); }
 
-        public object SetAspectMode(IDictionary<string, DriverEntityValue> values) { return SetAspectMode(text(values, "aspectMode")); }
-        public object SetAspectMode(string aspectMode) { return send(aspectMode); }
-        public object SetBlueLevel(IDictionary<string, DriverEntityValue> values) { return SetBlueLevel(number(values, "blueLevel")); }
-        public object SetBlueLevel(double blueLevel) { return send(blueLevel); }
-        public object SetBrightness(IDictionary<string, DriverEntityValue> values) { return SetBrightness(number(values, "brightness")); }
-        public object SetBrightness(double brightness) { return send(brightness); }
-        public object SetColorMode(IDictionary<string, DriverEntityValue> values) { return SetColorMode(text(values, "colorMode")); }
-        public object SetColorMode(string colorMode) { return send(colorMode); }
-        public object SetColorTemperature(IDictionary<string, DriverEntityValue> values) { return SetColorTemperature((long)number(values, "colorTemperature")); }
-        public object SetColorTemperature(long colorTemperature) { return send(colorTemperature); }
-        public object SetContrast(IDictionary<string, DriverEntityValue> values) { return SetContrast(number(values, "contrast")); }
-        public object SetContrast(double contrast) { return send(contrast); }
-        public object SetGammaMode(IDictionary<string, DriverEntityValue> values) { return SetGammaMode(text(values, "gammaMode")); }
-        public object SetGammaMode(string gammaMode) { return send(gammaMode); }
-        public object SetGreenLevel(IDictionary<string, DriverEntityValue> values) { return SetGreenLevel(number(values, "greenLevel")); }
-        public object SetGreenLevel(double greenLevel) { return send(greenLevel); }
-        public object SetNoiseReductionLevel(IDictionary<string, DriverEntityValue> values) { return SetNoiseReductionLevel(number(values, "noiseReductionLevel")); }
-        public object SetNoiseReductionLevel(double noiseReductionLevel) { return send(noiseReductionLevel); }
-        public object SetRedLevel(IDictionary<string, DriverEntityValue> values) { return SetRedLevel(number(values, "redLevel")); }
-        public object SetRedLevel(double redLevel) { return send(redLevel); }
-        public object SetRelativeColorTemperature(IDictionary<string, DriverEntityValue> values) { return SetRelativeColorTemperature(number(values, "relativeColorTemperature")); }
-        public object SetRelativeColorTemperature(double relativeColorTemperature) { return send(relativeColorTemperature); }
-        public object SetRelativeTint(IDictionary<string, DriverEntityValue> values) { return SetRelativeTint(number(values, "relativeTint")); }
-        public object SetRelativeTint(double relativeTint) { return send(relativeTint); }
-        public object SetSaturation(IDictionary<string, DriverEntityValue> values) { return SetSaturation(number(values, "saturation")); }
-        public object SetSaturation(double saturation) { return send(saturation); }
-        public object SetSharpness(IDictionary<string, DriverEntityValue> values) { return SetSharpness(number(values, "sharpness")); }
-        public object SetSharpness(double sharpness) { return send(sharpness); }
-        public object SetWhiteBalanceMode(IDictionary<string, DriverEntityValue> values) { return SetWhiteBalanceMode(text(values, "whiteBalanceMode")); }
-        public object SetWhiteBalanceMode(string whiteBalanceMode) { return send(whiteBalanceMode); }
+        public object SetAspectMode(IDictionary<string, DriverEntityValue> values) { return send(text(values, "aspectMode")); }
+        public object SetBlueLevel(IDictionary<string, DriverEntityValue> values) { return send(number(values, "blueLevel")); }
+        public object SetBrightness(IDictionary<string, DriverEntityValue> values) { return send(number(values, "brightness")); }
+        public object SetColorMode(IDictionary<string, DriverEntityValue> values) { return send(text(values, "colorMode")); }
+        public object SetColorTemperature(IDictionary<string, DriverEntityValue> values) { return send((long)number(values, "colorTemperature")); }
+        public object SetContrast(IDictionary<string, DriverEntityValue> values) { return send(number(values, "contrast")); }
+        public object SetGammaMode(IDictionary<string, DriverEntityValue> values) { return send(text(values, "gammaMode")); }
+        public object SetGreenLevel(IDictionary<string, DriverEntityValue> values) { return send(number(values, "greenLevel")); }
+        public object SetNoiseReductionLevel(IDictionary<string, DriverEntityValue> values) { return send(number(values, "noiseReductionLevel")); }
+        public object SetRedLevel(IDictionary<string, DriverEntityValue> values) { return send(number(values, "redLevel")); }
+        public object SetRelativeColorTemperature(IDictionary<string, DriverEntityValue> values) { return send(number(values, "relativeColorTemperature")); }
+        public object SetRelativeTint(IDictionary<string, DriverEntityValue> values) { return send(number(values, "relativeTint")); }
+        public object SetSaturation(IDictionary<string, DriverEntityValue> values) { return send(number(values, "saturation")); }
+        public object SetSharpness(IDictionary<string, DriverEntityValue> values) { return send(number(values, "sharpness")); }
+        public object SetWhiteBalanceMode(IDictionary<string, DriverEntityValue> values) { return send(text(values, "whiteBalanceMode")); }
 
-        // The values form of a Set command reads its one argument, named as the other form's parameter.
+        // A Set command reads its one argument, named as its value in lower camel case.
         private static double number(IDictionary<string, DriverEntityValue> values, string key) { return Convert.ToDouble(arg(values, key), CultureInfo.InvariantCulture); }
         private static string text(IDictionary<string, DriverEntityValue> values, string key) { return Convert.ToString(arg(values, key), CultureInfo.InvariantCulture); }
     }

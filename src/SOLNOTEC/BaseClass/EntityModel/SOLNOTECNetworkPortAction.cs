@@ -1,0 +1,9 @@
+namespace SOLNOTEC.BaseClass.EntityModel
+{
+    public enum SOLNOTECNetworkPortAction
+    {
+        disable,
+        enable
+    }
+
+}

@@ -1,0 +1,16 @@
+namespace SOLNOTEC.BaseClass.EntityModel
+{
+    public enum SOLNOTECNumericKeypadAction
+    {
+        pressAsterisk,
+        pressBackspace,
+        pressClear,
+        pressComma,
+        pressEnter,
+        pressHyphen,
+        pressNumber,
+        pressPeriod,
+        pressPound
+    }
+
+}

@@ -1,0 +1,10 @@
+namespace SOLNOTEC.BaseClass.EntityModel
+{
+    public enum SOLNOTECOccupancySensorConfigurationAction
+    {
+        setIndicatorOperation,
+        setProgrammaticTimeout,
+        setTimeoutType
+    }
+
+}

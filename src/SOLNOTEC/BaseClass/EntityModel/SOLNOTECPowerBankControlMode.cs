@@ -1,0 +1,8 @@
+namespace SOLNOTEC.BaseClass.EntityModel
+{
+    public enum SOLNOTECPowerBankControlMode
+    {
+        FullControl
+    }
+
+}
