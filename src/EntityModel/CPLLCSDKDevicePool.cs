@@ -78,7 +78,7 @@ namespace SOLNOTEC.SDK.EntityModel
             /// </summary>
             public string encode()
             {
-                return string.Format("{0}|{1}|{2}|{2}", type, name, liveKey);
+                return string.Format("{0}|{1}|{2}|{3}", type, name, liveKey, uiNaming);
             }
 
             public CPLLCSDKExtensionUIBase ui()
