@@ -33,13 +33,16 @@ namespace SOLNOTEC.SDK.Extension
         private IDictionary<string, string> _modes = new Dictionary<string, string>();
         public IDictionary<string, string> modes { get { return _modes; } }
 
-        private SOLNOTECRange _heat = new SOLNOTECRange();
+        /// <summary>
+        /// Until a live range is copied in, each range is 0 to 100 in steps of 1.
+        /// </summary>
+        private SOLNOTECRange _heat = new SOLNOTECRange { max = 100, step = 1 };
         public SOLNOTECRange heat { get { return _heat; } }
 
-        private SOLNOTECRange _cool = new SOLNOTECRange();
+        private SOLNOTECRange _cool = new SOLNOTECRange { max = 100, step = 1 };
         public SOLNOTECRange cool { get { return _cool; } }
 
-        private SOLNOTECRange _auto = new SOLNOTECRange();
+        private SOLNOTECRange _auto = new SOLNOTECRange { max = 100, step = 1 };
         public SOLNOTECRange auto { get { return _auto; } }
     }
 }

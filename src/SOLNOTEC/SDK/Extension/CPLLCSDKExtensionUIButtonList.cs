@@ -11,7 +11,7 @@ namespace SOLNOTEC.SDK.Extension
     public class CPLLCSDKExtensionUIButtonList : CPLLCSDKExtensionUIBase
     {
         private List<string> _names;
-        public List<string> names { get { return _names; } }
+        protected List<string> names { get { return _names; } }
 
         public CPLLCSDKExtensionUIButtonList(ICPLLCOwner owner, int id, string item, int number)
           : base(owner, id)

@@ -14,7 +14,6 @@ namespace SOLNOTEC.SDK.Extension
         public string Current { get { return _current; } }
 
         private string _mode = string.Empty;
-        public string Mode { get { return _mode; } }
 
         public CPLLCSDKExtensionUIListInterlock(IExtensionUIOwner owner, string coverType, int id, string item, int number)
           : base(owner, id, item, number)

@@ -27,7 +27,6 @@ namespace SOLNOTEC.SDK.Extension
         public bool hasPinCode { get { return _code.Length > 0; } }
 
         private bool _isLocked;
-        public bool isLocked { get { return _isLocked; } }
 
         public CPLLCSDKExtensionUIPinCode(ICPLLCOwner owner, SOLNOTECBaseDevice device, CPLLCSDKDeviceSettings settings, int id)
           : base(owner, id)

@@ -14,7 +14,6 @@ namespace SOLNOTEC.SDK.Extension
         private string _units;
 
         private T _value;
-        public T Value { get { return _value; } }
 
         private T _min;
         private T _max;

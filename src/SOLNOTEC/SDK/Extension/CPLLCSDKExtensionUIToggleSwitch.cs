@@ -14,7 +14,6 @@ namespace SOLNOTEC.SDK.Extension
         private string _offText;
 
         private bool _value;
-        public bool Value { get { return _value; } }
 
         private bool _hasSequence;
         public bool hasSequence { get { return _hasSequence; } set { _hasSequence = value; } }
