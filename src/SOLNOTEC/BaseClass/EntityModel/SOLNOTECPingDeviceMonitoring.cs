@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Crestron.DeviceDrivers.EntityModel.Data;
+using SOLNOTEC.SDK.EntityModel;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
@@ -132,16 +133,28 @@ namespace SOLNOTEC.BaseClass.EntityModel
         /// The argument key is "delayDuration", not "pingDelay".
         /// </summary>
         public object SetPingDelay(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "delayDuration")); }
+
+        /// <summary>
+        /// Declares the command's argument under the key its caller names; the overload above reads
+        /// it from there.
+        /// </summary>
+        public void SetPingDelay(string argumentKey, SOLNOTECAction action) { action.addParameter<long>(argumentKey); }
         public object SetPingInterval(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "pingInterval")); }
+        public void SetPingInterval(string argumentKey, SOLNOTECAction action) { action.addParameter<long>(argumentKey); }
         public object SetPingRetries(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "pingRetries")); }
+        public void SetPingRetries(string argumentKey, SOLNOTECAction action) { action.addParameter<long>(argumentKey); }
         public object SetPingTargets(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "pingTargets")); }
+        public void SetPingTargets(string argumentKey, SOLNOTECAction action) { action.addParameter<List<string>>(argumentKey); }
         public object SetPingTimeout(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "pingTimeout")); }
+        public void SetPingTimeout(string argumentKey, SOLNOTECAction action) { action.addParameter<long>(argumentKey); }
         public object SetRebootAttempts(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "rebootAttempts")); }
+        public void SetRebootAttempts(string argumentKey, SOLNOTECAction action) { action.addParameter<long>(argumentKey); }
 
         /// <summary>
         /// The argument key is "pingTargetRebootMode", not "rebootMode".
         /// </summary>
         public object SetRebootMode(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "pingTargetRebootMode")); }
+        public void SetRebootMode(string argumentKey, SOLNOTECAction action) { action.addParameter<SOLNOTECPingDeviceMonitoringPingTargetRebootMode>(argumentKey); }
     }
 
 }

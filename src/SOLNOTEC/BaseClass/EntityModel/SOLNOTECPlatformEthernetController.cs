@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Crestron.DeviceDrivers.EntityModel.Data;
+using SOLNOTEC.SDK.EntityModel;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
@@ -17,7 +18,19 @@ namespace SOLNOTEC.BaseClass.EntityModel
         /// Hands on "sessionId", "timeoutMs" and "devicePortIndex".
         /// </summary>
         public object AddDevice(IDictionary<string, DriverEntityValue> command) { return send(args(command)); }
+        public void AddDevice(string sessionIdKey, string timeoutMsKey, string devicePortIndexKey, SOLNOTECAction action)
+        {
+            action.addParameter<string>(sessionIdKey);
+            action.addParameter<long>(timeoutMsKey);
+            action.addParameter<long>(devicePortIndexKey);
+        }
         public object RemoveDevice(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "deviceId")); }
+
+        /// <summary>
+        /// Declares the command's argument under the key its caller names; the overload above reads
+        /// it from there.
+        /// </summary>
+        public void RemoveDevice(string argumentKey, SOLNOTECAction action) { action.addParameter<string>(argumentKey); }
     }
 
 }

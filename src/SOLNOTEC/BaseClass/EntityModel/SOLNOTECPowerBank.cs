@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Crestron.DeviceDrivers.EntityModel.Data;
+using SOLNOTEC.SDK.EntityModel;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
@@ -71,6 +72,12 @@ namespace SOLNOTEC.BaseClass.EntityModel
         public object SetControlMode(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "controlMode")); }
 
         /// <summary>
+        /// Declares the command's argument under the key its caller names; the overload above reads
+        /// it from there.
+        /// </summary>
+        public void SetControlMode(string argumentKey, SOLNOTECAction action) { action.addParameter<SOLNOTECPowerBankControlMode>(argumentKey); }
+
+        /// <summary>
         /// The driver reads cyclePowerDelay when it cycles, so the new delay is kept here. The
         /// argument key is "delayDuration", as for setPingDelay.
         /// </summary>
@@ -79,6 +86,7 @@ namespace SOLNOTEC.BaseClass.EntityModel
             cyclePowerDelay = Convert.ToDouble(arg(command, "delayDuration"), CultureInfo.InvariantCulture);
             return null;
         }
+        public void SetCyclePowerDelay(string argumentKey, SOLNOTECAction action) { action.addParameter<double>(argumentKey); }
 
         public object Toggle(IDictionary<string, DriverEntityValue> command) { return run(onToggle); }
     }

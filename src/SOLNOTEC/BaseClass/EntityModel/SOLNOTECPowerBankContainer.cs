@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Crestron.DeviceDrivers.EntityModel.Data;
+using SOLNOTEC.SDK.EntityModel;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
@@ -22,6 +23,12 @@ namespace SOLNOTEC.BaseClass.EntityModel
         private List<string> _powerOnSequence = new List<string>();
         public List<string> powerOnSequence { get { return _powerOnSequence; } set { _powerOnSequence = value; } }
         public object SetPowerOnSequence(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "powerOnSequence")); }
+
+        /// <summary>
+        /// Declares the command's argument under the key its caller names; the overload above reads
+        /// it from there.
+        /// </summary>
+        public void SetPowerOnSequence(string argumentKey, SOLNOTECAction action) { action.addParameter<List<string>>(argumentKey); }
     }
 
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Crestron.DeviceDrivers.EntityModel.Data;
+using SOLNOTEC.SDK.EntityModel;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
@@ -98,10 +99,20 @@ namespace SOLNOTEC.BaseClass.EntityModel
         /// Each setter's argument key is the threshold it changes.
         /// </summary>
         public object SetOverCurrentThreshold(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "overCurrentThreshold")); }
+
+        /// <summary>
+        /// Declares the command's argument under the key its caller names; the overload above reads
+        /// it from there.
+        /// </summary>
+        public void SetOverCurrentThreshold(string argumentKey, SOLNOTECAction action) { action.addParameter<double>(argumentKey); }
         public object SetOverHumidityThreshold(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "overHumidityThreshold")); }
+        public void SetOverHumidityThreshold(string argumentKey, SOLNOTECAction action) { action.addParameter<double>(argumentKey); }
         public object SetOverTemperatureThreshold(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "overTemperatureThreshold")); }
+        public void SetOverTemperatureThreshold(string argumentKey, SOLNOTECAction action) { action.addParameter<double>(argumentKey); }
         public object SetOverVoltageThreshold(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "overVoltageThreshold")); }
+        public void SetOverVoltageThreshold(string argumentKey, SOLNOTECAction action) { action.addParameter<double>(argumentKey); }
         public object SetUnderVoltageThreshold(IDictionary<string, DriverEntityValue> command) { return send(arg(command, "underVoltageThreshold")); }
+        public void SetUnderVoltageThreshold(string argumentKey, SOLNOTECAction action) { action.addParameter<double>(argumentKey); }
     }
 
 }
