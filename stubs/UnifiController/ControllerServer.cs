@@ -223,48 +223,39 @@ namespace UnifiController
         {
             JsonObject body = await readObject(context);
             JsonObject device;
-            string failure = null;
+            string failure;
             lock (gate)
             {
-                device = find(devices, "_id", id);
-                if (device == null || body == null)
-                    failure = device == null ? "api.err.IdInvalid" : "api.err.InvalidPayload";
-                else
-                    failure = applyOverrides(device, body["outlet_overrides"] as JsonArray, "outlet_table", "index")
-                        ?? applyOverrides(device, body["port_overrides"] as JsonArray, "port_table", "port_idx");
-                device = device?.DeepClone().AsObject();
+                // Applied to a copy, which replaces the device only when every override is valid
+                JsonObject stored = find(devices, "_id", id);
+                device = stored?.DeepClone().AsObject();
+                failure = device == null ? "api.err.IdInvalid" : body == null ? "api.err.InvalidPayload"
+                    : applyOverrides(device, body["outlet_overrides"] as JsonArray, "outlet_table", "index", "outlet_overrides")
+                        ?? applyOverrides(device, body["port_overrides"] as JsonArray, "port_table", "port_idx", "port_overrides");
+                if (failure == null)
+                    devices[devices.IndexOf(stored)] = device.DeepClone();
             }
-            if (failure != null)
-            {
-                await reply(context, 400, error(failure));
-                return;
-            }
-            await reply(context, 200, ok(new JsonArray(device)));
-            await context.Response.CompleteAsync();
-            broadcast("device:sync", new JsonArray(device.DeepClone()));
+            await commandDone(context, failure, device, "device:sync", device);
         }
 
         // Applies an override list to the table rows of the same index and stores it; returns an error or null
-        private static string applyOverrides(JsonObject device, JsonArray overrides, string table, string key)
+        private static string applyOverrides(JsonObject device, JsonArray overrides, string table, string key, string list)
         {
             if (overrides == null)
                 return null;
-            List<KeyValuePair<JsonObject, JsonObject>> pairs = new List<KeyValuePair<JsonObject, JsonObject>>();
             foreach (JsonObject entry in overrides.Select(x => x as JsonObject))
             {
                 JsonObject row = find(device[table] as JsonArray, key, num(entry?[key]) ?? 0);
                 // PoE modes only on PoE ports
                 if (row == null || (entry["poe_mode"] != null && row["port_poe"]?.GetValue<bool>() != true))
                     return "api.err.InvalidPayload";
-                pairs.Add(new KeyValuePair<JsonObject, JsonObject>(row, entry));
-            }
-            foreach (KeyValuePair<JsonObject, JsonObject> pair in pairs)
                 foreach (string field in new[] { "relay_state", "name", "poe_mode", "portconf_id" })
-                    if (pair.Value[field] != null)
-                        pair.Key[field] = pair.Value[field].DeepClone();
-            foreach (KeyValuePair<JsonObject, JsonObject> pair in pairs.Where(x => x.Value["poe_mode"] != null))
-                pair.Key["poe_enable"] = str(pair.Value["poe_mode"]) != "off";
-            device[key == "index" ? "outlet_overrides" : "port_overrides"] = overrides.DeepClone();
+                    if (entry[field] != null)
+                        row[field] = entry[field].DeepClone();
+                if (entry["poe_mode"] != null)
+                    row["poe_enable"] = str(entry["poe_mode"]) != "off";
+            }
+            device[list] = overrides.DeepClone();
             return null;
         }
 
