@@ -208,18 +208,21 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
 
         publish(fresh.Select(i => i.Extension), new List<string>());
         foreach (Paired item in fresh)
+        {
             item.Extension.Link();
+            item.Linked = true;
+        }
     }
 
     /// <summary>
-    /// Pushes a changed device to its paired extension, once the host has it.
+    /// Pushes a changed device to its paired extension, once it is linked.
     /// </summary>
     protected void onUpdate(SOLNOTECBaseDevice device)
     {
         Paired item;
         lock (paired)
         {
-            if (device is null || !paired.TryGetValue(device.ID, out item) || !item.Published) return;
+            if (device is null || !paired.TryGetValue(device.ID, out item) || !item.Linked) return;
         }
 
         item.Extension.updateDevice(device);
@@ -239,14 +242,16 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
         fresh.UxCategory = old.UxCategory;
         fresh.onExtensionConsole += toConsole;
         fresh.onExtensionException += onException;
+        Paired item = new Paired { Extension = fresh, Device = device, Published = true };
         lock (paired)
         {
-            paired[device.ID] = new Paired { Extension = fresh, Device = device, Published = true };
+            paired[device.ID] = item;
         }
 
         publish(new[] { fresh }, new List<string> { ((BaseDriverEntity)old).ControllerId });
         old.Dispose();
         fresh.Link();
+        item.Linked = true;
     }
 
     /// <summary>
@@ -292,5 +297,6 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
         public IPlatformExtension Extension;
         public SOLNOTECBaseDevice Device;
         public bool Published;
+        public volatile bool Linked;
     }
 }
