@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading;
 using Crestron.DeviceDrivers.EntityModel.Data;
 using Crestron.DeviceDrivers.SDK;
-using SOLNOTEC.BaseClass.EntityModel;
+using SOLNOTEC.BaseClass;
 using SOLNOTEC.SDK;
 using SOLNOTEC.SDK.Platform;
 using SOLNOTEC.SDK.Unifi.Power.Platform;
