@@ -36,8 +36,8 @@ ConfigurationItemErrors errors = platform.ConfigurationController.ApplyConfigura
 foreach (KeyValuePair<string, string> error in errors ?? new ConfigurationItemErrors())
     Console.WriteLine($"error {error.Key}: {error.Value}");
 
-// A strip is paired once its banks are published as its children.
-if (!waitFor(() => platform.ChildEntities.Count > 0 && platform.ChildEntities.All(s => s.Entity.ChildEntities.Count > 0), 20))
+// A strip is paired once its banks are published as its children and linked.
+if (!waitFor(() => platform.ChildEntities.Count > 0 && platform.ChildEntities.All(s => s.Entity.ChildEntities.Count > 0 && s.Entity.ChildEntities.All(b => b.Entity.GetPropertyValue("isOn") != null)), 20))
 {
     Console.WriteLine("no paired devices");
     return 1;

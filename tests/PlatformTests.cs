@@ -45,15 +45,18 @@ public sealed class PlatformTests : IDisposable
     static bool waitFor(Func<bool> done, double seconds = 10)
     {
         Stopwatch watch = Stopwatch.StartNew();
-        while (!done() && watch.Elapsed.TotalSeconds < seconds)
+        while (!done())
+        {
+            if (watch.Elapsed.TotalSeconds > seconds) return false;
             Thread.Sleep(50);
-        return done();
+        }
+        return true;
     }
 
-    // The banks of the paired strip, by outlet index
+    // The banks of the paired strip once linked, by outlet index
     List<BaseDriverEntity> banks()
     {
-        Assert.True(waitFor(() => platform.ChildEntities.Count == 1 && platform.ChildEntities[0].Entity.ChildEntities.Count == 4));
+        Assert.True(waitFor(() => platform.ChildEntities.Count == 1 && platform.ChildEntities[0].Entity.ChildEntities.Count(c => c.Entity.GetPropertyValue("isOn") != null) == 4));
         return platform.ChildEntities[0].Entity.ChildEntities.Select(c => c.Entity).OrderBy(b => b.GetPropertyValue("number")).ToList();
     }
 
