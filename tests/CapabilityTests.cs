@@ -75,6 +75,17 @@ public class CapabilityTests
     }
 
     [Fact]
+    public async System.Threading.Tasks.Task AwaitedCommandAnswersOnlyOnceHandedOn()
+    {
+        SOLNOTECCameraPrivacy privacy = new SOLNOTECCameraPrivacy();
+        Assert.Null(await privacy.EnablePrivacy());
+        string command = null;
+        privacy.onCommand = (c, a) => command = c;
+        Assert.NotNull(await privacy.EnablePrivacy());
+        Assert.Equal("EnablePrivacy", command);
+    }
+
+    [Fact]
     public void PowerBankKeepsTheCycleDelaySentAsDelayDuration()
     {
         SOLNOTECPowerBank bank = new SOLNOTECPowerBank { cyclePowerDelay = 5.0 };

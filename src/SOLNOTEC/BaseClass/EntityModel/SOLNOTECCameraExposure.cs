@@ -1,11 +1,15 @@
+using SOLNOTEC.BaseClass.Helpers;
+using SOLNOTEC.SDK.EntityModel;
+using Crestron.DeviceDrivers.EntityModel.Data;
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
     [SOLNOTECApi("cameraExposure")]
 
-    public class SOLNOTECCameraExposure
+    public class SOLNOTECCameraExposure : SOLNOTECCapability
     {
         private bool _hasDisableExposureCompensation;
         public bool hasDisableExposureCompensation { get { return _hasDisableExposureCompensation; } set { _hasDisableExposureCompensation = value; } }
@@ -105,5 +109,21 @@ namespace SOLNOTEC.BaseClass.EntityModel
 
         private List<SOLNOTECCameraExposureExposureMode> _supportedExposureModes = new List<SOLNOTECCameraExposureExposureMode>();
         public List<SOLNOTECCameraExposureExposureMode> supportedExposureModes { get { return _supportedExposureModes; } set { _supportedExposureModes = value; } }
+
+        public Task<Response<SOLNOTECAction>> DisableExposureCompensation() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> EnableExposureCompensation() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> LowerExposureCompensation() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> LowerGain() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> LowerIris() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> LowerShutterSpeed() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> RaiseExposureCompensation() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> RaiseGain() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> RaiseIris() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> RaiseShutterSpeed() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> SetExposureCompensation(DriverEntityValue exposureCompensation) { return respond(send(exposureCompensation.Value)); }
+        public Task<Response<SOLNOTECAction>> SetExposureMode(DriverEntityValue exposureMode) { return respond(send(exposureMode.Value)); }
+        public Task<Response<SOLNOTECAction>> SetGain(DriverEntityValue gain) { return respond(send(gain.Value)); }
+        public Task<Response<SOLNOTECAction>> SetIris(DriverEntityValue iris) { return respond(send(iris.Value)); }
+        public Task<Response<SOLNOTECAction>> SetShutterSpeed(DriverEntityValue shutterSpeed) { return respond(send(shutterSpeed.Value)); }
     }
 }

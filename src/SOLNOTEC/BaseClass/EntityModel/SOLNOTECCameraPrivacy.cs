@@ -1,10 +1,13 @@
+using SOLNOTEC.BaseClass.Helpers;
+using SOLNOTEC.SDK.EntityModel;
 using System;
+using System.Threading.Tasks;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
     [SOLNOTECApi("cameraPrivacy")]
 
-    public class SOLNOTECCameraPrivacy
+    public class SOLNOTECCameraPrivacy : SOLNOTECCapability
     {
         private bool _hasDisable;
         public bool hasDisable { get { return _hasDisable; } set { _hasDisable = value; } }
@@ -29,5 +32,10 @@ namespace SOLNOTEC.BaseClass.EntityModel
 
         private bool _isEnabled;
         public bool isEnabled { get { return _isEnabled; } set { _isEnabled = value; } }
+
+        public Task<Response<SOLNOTECAction>> DisablePrivacy() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> DisablePrivacyAutoMode() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> EnablePrivacy() { return respond(send(null)); }
+        public Task<Response<SOLNOTECAction>> EnablePrivacyAutoMode() { return respond(send(null)); }
     }
 }

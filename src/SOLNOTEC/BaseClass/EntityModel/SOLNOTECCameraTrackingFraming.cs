@@ -1,11 +1,14 @@
+using SOLNOTEC.BaseClass.Helpers;
+using SOLNOTEC.SDK.EntityModel;
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
     [SOLNOTECApi("cameraTrackingFraming")]
 
-    public class SOLNOTECCameraTrackingFraming
+    public class SOLNOTECCameraTrackingFraming : SOLNOTECCapability
     {
         private bool _hasActiveProfile;
         public bool hasActiveProfile { get { return _hasActiveProfile; } set { _hasActiveProfile = value; } }
@@ -42,5 +45,10 @@ namespace SOLNOTEC.BaseClass.EntityModel
 
         public Action onDisable;
         public Action onEnable;
+
+        public Task<Response<SOLNOTECAction>> DisableTrackingFramingMode() { return respond(run(onDisable, () => isEnabled = false)); }
+        public Task<Response<SOLNOTECAction>> EnableTrackingFramingMode() { return respond(run(onEnable, () => isEnabled = true)); }
+        public Task<Response<SOLNOTECAction>> SetTrackingFramingModes(Dictionary<string, SOLNOTECCameraTrackingFramingMode> modes) { return respond(send(modes)); }
+        public Task<Response<SOLNOTECAction>> SetTrackingFramingProfile(string profile) { return respond(send(profile)); }
     }
 }

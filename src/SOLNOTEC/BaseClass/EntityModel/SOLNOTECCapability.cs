@@ -1,7 +1,10 @@
 using Crestron.DeviceDrivers.EntityModel.Data;
+using SOLNOTEC.BaseClass.Helpers;
+using SOLNOTEC.SDK.EntityModel;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
@@ -67,6 +70,15 @@ namespace SOLNOTEC.BaseClass.EntityModel
                     result[item.Key] = item.Value?.Value;
 
             return result;
+        }
+
+        /// <summary>
+        /// The answer of an awaited command: a response once the command is handed on or run,
+        /// none when it failed.
+        /// </summary>
+        protected static Task<Response<SOLNOTECAction>> respond(object result)
+        {
+            return Task.FromResult(result == null ? new Response<SOLNOTECAction>() : null);
         }
     }
 }
