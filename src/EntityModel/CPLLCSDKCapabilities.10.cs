@@ -123,7 +123,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.dvb.isAutoWhiteBalanceEnabled = false;
-                this.dvc.dst(this.dvb);
+                this.dvc.LoadDriverEntityModelForImageCapabilities(this.dvb);
                 return null;
             }
 
@@ -136,7 +136,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.dvb.isAutoWhiteBalanceEnabled = true;
-                this.dvc.dst(this.dvb);
+                this.dvc.LoadDriverEntityModelForImageCapabilities(this.dvb);
                 return null;
             }
 
@@ -423,7 +423,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.dzf.isAutoAdjustEnabled = false;
-                this.dzg.dst(this.dzf);
+                this.dzg.PollCapability(this.dzf);
                 return null;
             }
 
@@ -436,7 +436,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.dzf.isAutoAdjustEnabled = true;
-                this.dzg.dst(this.dzf);
+                this.dzg.PollCapability(this.dzf);
                 return null;
             }
 
@@ -475,7 +475,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.dzp.isAutoUpdateEnabled = false;
-                this.dzq.dst(this.dzp);
+                this.dzq.UpdateCapabilities(this.dzp);
                 return null;
             }
 
@@ -488,7 +488,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.dzp.isAutoUpdateEnabled = true;
-                this.dzq.dst(this.dzp);
+                this.dzq.UpdateCapabilities(this.dzp);
                 return null;
             }
         }
@@ -574,7 +574,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.eam.isEnabled = false;
-                this.ean.dst(this.eam);
+                this.ean.SubscribeToPingDeviceMonitoringStates(this.eam);
                 return null;
             }
 
@@ -587,7 +587,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.eam.isEnabled = true;
-                this.ean.dst(this.eam);
+                this.ean.SubscribeToPingDeviceMonitoringStates(this.eam);
                 return null;
             }
         }
@@ -675,7 +675,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.ebe.isEnabled = false;
-                this.ebf.dst(this.ebe);
+                this.ebf.UpdateEntities(this.ebe);
                 return null;
             }
 
@@ -688,7 +688,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.ebe.isEnabled = true;
-                this.ebf.dst(this.ebe);
+                this.ebf.UpdateEntities(this.ebe);
                 return null;
             }
         }
@@ -764,7 +764,7 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 // huw() is called and cast even when the callback will be used. The `as` cast
                 // yields null for any other device type rather than throwing.
-                var device = this.ecd.huw() as SOLNOTECSensorDevice;
+                var device = this.ecd.device as SOLNOTECSensorDevice;
                 // The callback takes precedence over the device method, so setResetEnergy runs
                 // only when onResetEnergy is null.
                 if (this.ece.onResetEnergy != null)
@@ -818,12 +818,12 @@ namespace SOLNOTEC.SDK.EntityModel
                     ao.nk(-262383995),
                     this.ecj.Name,
                     command,
-                    this.ecj.dss().isLicensed,
-                    this.ecj.huw().isAvailable));
+                    this.ecj.owner.isLicensed,
+                    this.ecj.device.isAvailable));
 
                 // This gate runs before any routing. When huy() returns false, neither dss nor ecl
                 // is reached.
-                if (!this.ecj.huy())
+                if (!this.ecj.isLicensedAndAvailable())
                 {
                     return DriverEntityCommandResult.Failure;
                 }
@@ -832,12 +832,12 @@ namespace SOLNOTEC.SDK.EntityModel
                 // state.epx, and ecm and ecl are never consulted.
                 if (this.eck.StartsWith(ao.nk(-262383954), StringComparison.Ordinal))
                 {
-                    return this.ecj.dss(this.eck, new Func<object>(state.epx));
+                    return this.ecj.onHandleExecuteCommand(this.eck, new Func<object>(state.epx));
                 }
 
                 // dss returning true means the action path handled the command, so null is
                 // returned and ecl is skipped. Returning false falls through to ecl.
-                if (!this.ecm && this.ecj.dss(this.eck, new Action(state.hvf)))
+                if (!this.ecm && this.ecj.queueReconnecting(this.eck, new Action(state.hvf)))
                 {
                     return null;
                 }
@@ -874,7 +874,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.ecw.isAutoAdjustEnabled = false;
-                this.ecx.dst(this.ecw);
+                this.ecx.UpdateCapabilities(this.ecw);
                 return null;
             }
 
@@ -887,7 +887,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 }
 
                 this.ecw.isAutoAdjustEnabled = true;
-                this.ecx.dst(this.ecw);
+                this.ecx.UpdateCapabilities(this.ecw);
                 return null;
             }
         }

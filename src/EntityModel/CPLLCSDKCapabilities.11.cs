@@ -1,8 +1,128 @@
 using System;
+using System.Collections.Generic;
+using Crestron.DeviceDrivers.EntityModel.Data;
+using SOLNOTEC.BaseClass.EntityModel;
 
 namespace SOLNOTEC.SDK.EntityModel
 {
     public partial class CPLLCSDKCapabilities : IDisposable
     {
+        // Hooks of the build/apply commands (CPLLCSDKCapabilities.7.cs): Execute declares the command's
+        // parameters, Parameters runs it with the values the host sent. Unset, the command does nothing.
+        public Action<SOLNOTECAction> onSetArmingModeNewTypeExecute, onSetCustomArmingModeExecute, onBypassExecute, onUnbypassExecute,
+            onSetJogTimeExecute, onSetLockoutTimeExecute, onSetMaximumMovementTimeExecute, onSetRemoteSwitchTypeExecute, onSetOpenDirectionExecute;
+
+        public Func<IDictionary<string, DriverEntityValue>, object> onSetArmingModeNewTypeParameters, onSetCustomArmingModeParameters,
+            onBypassParameters, onUnbypassParameters, onSetJogTimeParameters, onSetLockoutTimeParameters, onSetMaximumMovementTimeParameters,
+            onSetRemoteSwitchTypeParameters, onSetOpenDirectionParameters, onClearCloseLimitParameters, onClearOpenLimitParameters,
+            onCloseIgnoringLimitParameters, onOpenIgnoringLimitParameters, onSetCloseLimitParameters, onSetOpenLimitParameters,
+            onStopLimitParameters, onTiltDownParameters, onTiltUpParameters;
+
+        // The external-state capabilities take the host's argument values as they come
+        private IDictionary<string, DriverEntityValue> CreateFromArgs(IDictionary<string, DriverEntityValue> args)
+        {
+            return args;
+        }
+
+        // The back-off counters make a later Update try the device list again; this only reports it
+        private void onDeviceUpdateRetry(string sKey)
+        {
+            onConsole?.Invoke("CPLLCSDKCapabilities." + Name + ".onDeviceUpdateRetry(" + sKey + ")");
+        }
+
+        // Pool value commands: the configure step declares the one parameter, the execute step writes the
+        // value the host sent into the pool part value (its setter reaches the device) and republishes it.
+        private void SendOnOffCommand(SOLNOTECAction action, SOLNOTECPoolPartValue value, string parameterName, string propertyName)
+        {
+            action.addParameter<bool>(parameterName);
+        }
+
+        private void SendNumberCommand(SOLNOTECAction action, SOLNOTECPoolPartValue value, string parameterName, string propertyName, DriverEntityValueRange range)
+        {
+            action.addParameter<double>(parameterName);
+        }
+
+        private void SendTextCommand(SOLNOTECAction action, SOLNOTECPoolPartValue value, string parameterName, string propertyName, string listName)
+        {
+            action.addParameter<string>(parameterName);
+        }
+
+        private object ReadOnOffResult(IDictionary<string, DriverEntityValue> values, SOLNOTECPoolPartValue value, string parameterName, string propertyName)
+        {
+            var settable = GetSettablePoolPartValue(propertyName, SOLNOTECPoolValueKind.OnOff);
+            if (settable == null)
+            {
+                return DriverEntityCommandResult.Failure;
+            }
+            settable.isOn = getParameter<bool>(values, parameterName);
+            onPublishValue(propertyName, settable.isOn);
+            return null;
+        }
+
+        private object ReadNumberResult(IDictionary<string, DriverEntityValue> values, SOLNOTECPoolPartValue value, string parameterName, string propertyName)
+        {
+            var settable = GetSettablePoolPartValue(propertyName, SOLNOTECPoolValueKind.Number);
+            if (settable == null)
+            {
+                return DriverEntityCommandResult.Failure;
+            }
+            settable.number = getParameter<double>(values, parameterName);
+            onPublishValue(propertyName, settable.number);
+            return null;
+        }
+
+        private object ReadTextResult(IDictionary<string, DriverEntityValue> values, SOLNOTECPoolPartValue value, string parameterName, string propertyName)
+        {
+            var settable = GetSettablePoolPartValue(propertyName, SOLNOTECPoolValueKind.Text);
+            if (settable == null)
+            {
+                return DriverEntityCommandResult.Failure;
+            }
+            settable.text = getParameter<string>(values, parameterName);
+            onPublishValue(propertyName, settable.text ?? string.Empty);
+            return null;
+        }
+
+        // Scheduling and security commands: neither capability carries anything that could carry them out
+        private object CheckIntoMeeting(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
+        private object EndMeeting(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
+        private object ExtendMeeting(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
+        private object ReserveNow(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
+        private object SetArmingMode(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
+        private object SetCustomArmingMode(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
+        private object TriggerFunctionButton(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
+
+        // The parts of the nested classes of CPLLCSDKCapabilities.10.cs that were missing
+        private sealed partial class et
+        {
+            public SOLNOTECShadeTiltPosition duo;
+        }
+
+        private sealed class eo
+        {
+        }
+
+        private sealed class er
+        {
+            public HashSet<string> due = new HashSet<string>();
+        }
+
+        // State of one routed command (gb.ecn): the router and the values the host sent
+        private sealed class gh
+        {
+            public gb epw;
+
+            public IDictionary<string, DriverEntityValue> epv;
+
+            internal object epx()
+            {
+                return epw.ecl(epv);
+            }
+
+            internal void hvf()
+            {
+                epw.ecl(epv);
+            }
+        }
     }
 }

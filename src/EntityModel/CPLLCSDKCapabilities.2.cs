@@ -30,11 +30,11 @@ namespace SOLNOTEC.SDK.EntityModel
                 // Added when either the value or its setter exists, so the intensity range is
                 // present even for a light that can be set but not read. It is registered before
                 // the intensity property, which names the same type.
-                AddCapability(SOLNOTECCommonTypes._Intensity, capabilities.intensityRange);
+                addRelativeRangeProperty(SOLNOTECCommonTypes._Intensity, capabilities.intensityRange);
             }
             if (capabilities.hasColor || capabilities.hasSetColor)
             {
-                AddCapability(SOLNOTECCommonTypes._Color, capabilities.supportedColors);
+                addAvailableValuesProperty(SOLNOTECCommonTypes._Color, capabilities.supportedColors);
             }
             
             // add properties
@@ -42,24 +42,24 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 // Passing _Color ties this property to the supported colors registered above. The
                 // RGB property below gets no such tie and takes any string.
-                AddProperty<string>(SOLNOTECIndicatorLight.ColorPropertyName, null, null, SOLNOTECCommonTypes._Color, null, null, null);
+                addProperty<string>(SOLNOTECIndicatorLight.ColorPropertyName, null, null, SOLNOTECCommonTypes._Color, null, null, null);
             }
             if (capabilities.hasColorRgb)
             {
-                AddProperty<string>(SOLNOTECIndicatorLight.ColorRgbPropertyName, null, null, null, null, null, null);
+                addProperty<string>(SOLNOTECIndicatorLight.ColorRgbPropertyName, null, null, null, null, null, null);
             }
             if (capabilities.hasIntensity)
             {
                 // The declared range is 0 to 1, so a half-bright light reads 0.5, not 50.
-                AddProperty<double>(SOLNOTECIndicatorLight.IntensityPropertyName, null, SOLNOTECCommonTypes._Intensity, null, null, null, MakeOrGetRange(0, 1));
+                addProperty<double>(SOLNOTECIndicatorLight.IntensityPropertyName, null, SOLNOTECCommonTypes._Intensity, null, null, null, createRange(0, 1));
             }
             if (capabilities.hasIsBlinking)
             {
-                AddProperty<bool>(SOLNOTECIndicatorLight.IsBlinkingPropertyName, null, null, null, null, null, null);
+                addProperty<bool>(SOLNOTECIndicatorLight.IsBlinkingPropertyName, null, null, null, null, null, null);
             }
             if (capabilities.hasIsOn)
             {
-                AddProperty<bool>(SOLNOTECIndicatorLight.IsOnPropertyName, null, null, null, null, null, null);
+                addProperty<bool>(SOLNOTECIndicatorLight.IsOnPropertyName, null, null, null, null, null, null);
             }
 
             // add methods
@@ -67,36 +67,36 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 // The command name comes from the C# method name with its first letter lowered, so
                 // BlinkOff is exposed as blinkOff. Renaming the method renames the command.
-                AddCustomSetMethod(nameof(capabilities.BlinkOff).FirstCharToLower(), null, _ => capabilities.BlinkOff(), false);
+                addAction(nameof(capabilities.BlinkOff).FirstCharToLower(), null, _ => capabilities.BlinkOff(), false);
             }
             if(capabilities.hasBlinkOn)
             {
-                AddCustomSetMethod(nameof(capabilities.BlinkOn).FirstCharToLower(), null, _ => capabilities.BlinkOn(), false);
+                addAction(nameof(capabilities.BlinkOn).FirstCharToLower(), null, _ => capabilities.BlinkOn(), false);
             }
             if(capabilities.hasOff)
             {
-                AddCustomSetMethod(nameof(capabilities.Off).FirstCharToLower(), null, _ => capabilities.Off(), false);
+                addAction(nameof(capabilities.Off).FirstCharToLower(), null, _ => capabilities.Off(), false);
             }
             if(capabilities.hasOn)
             {
-                AddCustomSetMethod(nameof(capabilities.On).FirstCharToLower(), null, _ => capabilities.On(), false);
+                addAction(nameof(capabilities.On).FirstCharToLower(), null, _ => capabilities.On(), false);
             }
             if(capabilities.hasSetColor)
             {
                 // Commands with arguments pass SOLNOTECAction.Register and parameterless ones pass
                 // null. The argument is looked up by its parameter-name constant and cast
                 // directly, with no conversion or check made here.
-                AddCustomSetMethod(nameof(capabilities.SetColor).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.SetColor((string)_[SOLNOTECIndicatorLight.SetColorColorParamName]), false);
+                addAction(nameof(capabilities.SetColor).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.SetColor((string)_[SOLNOTECIndicatorLight.SetColorColorParamName]), false);
             }
             if(capabilities.hasSetColorRgb)
             {
-                AddCustomSetMethod(nameof(capabilities.SetColorRgb).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.SetColorRgb((string)_[SOLNOTECIndicatorLight.SetColorRgbColorParamName]), false);
+                addAction(nameof(capabilities.SetColorRgb).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.SetColorRgb((string)_[SOLNOTECIndicatorLight.SetColorRgbColorParamName]), false);
             }
             if(capabilities.hasSetIntensity)
             {
                 // The argument is cast to double. Nothing here holds it to the 0 to 1 range
                 // declared for the intensity property.
-                AddCustomSetMethod(nameof(capabilities.SetIntensity).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.SetIntensity((double)_[SOLNOTECIndicatorLight.SetIntensityIntensityParamName]), false);
+                addAction(nameof(capabilities.SetIntensity).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.SetIntensity((double)_[SOLNOTECIndicatorLight.SetIntensityIntensityParamName]), false);
             }
         }
         
@@ -113,35 +113,35 @@ namespace SOLNOTEC.SDK.EntityModel
             // update
             if (capabilities.hasColor)
             {
-                UpdateProperty<string>(SOLNOTECIndicatorLight.ColorPropertyName, capabilities.color);
+                onPublishValue<string>(SOLNOTECIndicatorLight.ColorPropertyName, capabilities.color);
             }
             if (capabilities.hasColorRgb)
             {
-                UpdateProperty<string>(SOLNOTECIndicatorLight.ColorRgbPropertyName, capabilities.colorRgb);
+                onPublishValue<string>(SOLNOTECIndicatorLight.ColorRgbPropertyName, capabilities.colorRgb);
             }
             if (capabilities.hasIntensity)
             {
-                UpdateProperty<double>(SOLNOTECIndicatorLight.IntensityPropertyName, capabilities.intensity);
+                onPublishValue<double>(SOLNOTECIndicatorLight.IntensityPropertyName, capabilities.intensity);
             }
             if (capabilities.hasIntensity || capabilities.hasSetIntensity)
             {
                 // Uses the same either-or condition as in add, so the range is refreshed whenever
                 // it was registered, including for set-only lights.
-                UpdateCapability(SOLNOTECCommonTypes._Intensity, capabilities.intensityRange);
+                onPublishRelativeRange(SOLNOTECCommonTypes._Intensity, capabilities.intensityRange);
             }
             if (capabilities.hasIsBlinking)
             {
-                UpdateProperty<bool>(SOLNOTECIndicatorLight.IsBlinkingPropertyName, capabilities.isBlinking);
+                onPublishValue<bool>(SOLNOTECIndicatorLight.IsBlinkingPropertyName, capabilities.isBlinking);
             }
             if (capabilities.hasIsOn)
             {
-                UpdateProperty<bool>(SOLNOTECIndicatorLight.IsOnPropertyName, capabilities.isOn);
+                onPublishValue<bool>(SOLNOTECIndicatorLight.IsOnPropertyName, capabilities.isOn);
             }
             // Supported colors are refreshed last here although they are registered first in add.
             // The condition still matches add.
             if (capabilities.hasColor || capabilities.hasSetColor)
             {
-                UpdateCapability(SOLNOTECCommonTypes._Color, capabilities.supportedColors);
+                onPublishValues(SOLNOTECCommonTypes._Color, capabilities.supportedColors);
             }
         }
         
@@ -159,17 +159,17 @@ namespace SOLNOTEC.SDK.EntityModel
             // add properties
             if (capabilities.hasRebootRequired)
             {
-                AddProperty<bool>(SOLNOTECRebootController.RebootRequiredPropertyName, null, null, null, null, null, null);
+                addProperty<bool>(SOLNOTECRebootController.RebootRequiredPropertyName, null, null, null, null, null, null);
             }
             if (capabilities.hasStatus)
             {
                 // The property is typed with the reboot status enum rather than a string.
-                AddProperty<SOLNOTECRebootControllerRebootStatus>(SOLNOTECRebootController.StatusPropertyName, null, null, null, null, null, null);
+                addProperty<SOLNOTECRebootControllerRebootStatus>(SOLNOTECRebootController.StatusPropertyName, null, null, null, null, null, null);
             }
             if (capabilities.hasReboot)
             {
                 // Reboot takes no arguments, so null is passed and the argument set is ignored.
-                AddCustomSetMethod(nameof(capabilities.Reboot).FirstCharToLower(), null, _ => capabilities.Reboot(), false);
+                addAction(nameof(capabilities.Reboot).FirstCharToLower(), null, _ => capabilities.Reboot(), false);
             }
         }
         
@@ -184,11 +184,11 @@ namespace SOLNOTEC.SDK.EntityModel
             // update properties
             if (capabilities.hasRebootRequired)
             {
-                UpdateProperty<bool>(SOLNOTECRebootController.RebootRequiredPropertyName, capabilities.rebootRequired);
+                onPublishValue<bool>(SOLNOTECRebootController.RebootRequiredPropertyName, capabilities.rebootRequired);
             }
             if (capabilities.hasStatus)
             {
-                UpdateProperty<SOLNOTECRebootControllerRebootStatus>(SOLNOTECRebootController.StatusPropertyName, capabilities.status);
+                onPublishValue<SOLNOTECRebootControllerRebootStatus>(SOLNOTECRebootController.StatusPropertyName, capabilities.status);
             }
         }
         #endregion
@@ -207,7 +207,7 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 // Typed as a dictionary keyed by string, holding one reporting configuration per
                 // entry.
-                AddProperty<Dictionary<string, SOLNOTECReportingConfiguration>>(SOLNOTECReporting.PropertyConfigurationsPropertyName, null, null, null, null, null, null);
+                addProperty<Dictionary<string, SOLNOTECReportingConfiguration>>(SOLNOTECReporting.PropertyConfigurationsPropertyName, null, null, null, null, null, null);
             }
 
             // add methods
@@ -215,7 +215,7 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 // Takes two arguments, the property name as a string and its configuration object,
                 // each cast directly from the argument set.
-                AddCustomSetMethod(nameof(capabilities.ConfigureProperty).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.ConfigureProperty((string)_[SOLNOTECReporting.ConfigurePropertyConfiguredPropertyNameParamName], (SOLNOTECReportingConfiguration)_[SOLNOTECReporting.ConfigurePropertyConfigurationParamName]), false);
+                addAction(nameof(capabilities.ConfigureProperty).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.ConfigureProperty((string)_[SOLNOTECReporting.ConfigurePropertyConfiguredPropertyNameParamName], (SOLNOTECReportingConfiguration)_[SOLNOTECReporting.ConfigurePropertyConfigurationParamName]), false);
             }
         }
         
@@ -229,7 +229,7 @@ namespace SOLNOTEC.SDK.EntityModel
             // update properties
             if (capabilities.hasPropertyConfigurations)
             {
-                UpdateProperty<Dictionary<string, SOLNOTECReportingConfiguration>>(SOLNOTECReporting.PropertyConfigurationsPropertyName, capabilities.propertyConfigurations);
+                onPublishValue<Dictionary<string, SOLNOTECReportingConfiguration>>(SOLNOTECReporting.PropertyConfigurationsPropertyName, capabilities.propertyConfigurations);
             }
         }
         #endregion
@@ -246,42 +246,42 @@ namespace SOLNOTEC.SDK.EntityModel
             // add properties
             if (capabilities.hasIsCycling)
             {
-                AddProperty<bool>(SOLNOTECSceneController.IsCyclingPropertyName, null, null, null, null, null, null);
+                addProperty<bool>(SOLNOTECSceneController.IsCyclingPropertyName, null, null, null, null, null, null);
             }
             if (capabilities.hasNumberedScenes)
             {
                 // Numbered scenes are kept as a capability, not a property, and are refreshed
                 // through UpdateCapability.
-                AddCapability(SOLNOTECCommonTypes._NumberedScene, capabilities.numberedScenes);
+                addRangeProperty(SOLNOTECCommonTypes._NumberedScene, capabilities.numberedScenes);
             }
             if (capabilities.hasNumberedScenesApplicableTypes)
             {
-                AddProperty<List<SOLNOTECSceneControllerSceneType>>(SOLNOTECSceneController.NumberedScenesApplicableTypesPropertyName, null, null, null, null, null, null);
+                addProperty<List<SOLNOTECSceneControllerSceneType>>(SOLNOTECSceneController.NumberedScenesApplicableTypesPropertyName, null, null, null, null, null, null);
             }
             if (capabilities.hasScenes)
             {
-                AddProperty<Dictionary<string, SOLNOTECSceneControllerScene>>(SOLNOTECSceneController.ScenesPropertyName, null, null, null, null, null, null);
+                addProperty<Dictionary<string, SOLNOTECSceneControllerScene>>(SOLNOTECSceneController.ScenesPropertyName, null, null, null, null, null, null);
             }
 
             // add methods
             if (capabilities.hasRecallScene)
             {
                 // The scene id is read from the argument set as a string.
-                AddCustomSetMethod(nameof(capabilities.RecallScene).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.RecallScene((string)_[SOLNOTECSceneController.RecallSceneSceneIdParamName]), false);
+                addAction(nameof(capabilities.RecallScene).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.RecallScene((string)_[SOLNOTECSceneController.RecallSceneSceneIdParamName]), false);
             }
             if (capabilities.hasSaveScene)
             {
                 // Unlike every other command in this file, this one passes true as the last
                 // argument.
-                AddCustomSetMethod(nameof(capabilities.SaveScene).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.SaveScene((string)_[SOLNOTECSceneController.SaveSceneSceneIdParamName]), true);
+                addAction(nameof(capabilities.SaveScene).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.SaveScene((string)_[SOLNOTECSceneController.SaveSceneSceneIdParamName]), true);
             }
             if (capabilities.hasStartCycling)
             {
-                AddCustomSetMethod(nameof(capabilities.StartCycling).FirstCharToLower(), null, _ => capabilities.StartCycling(), false);
+                addAction(nameof(capabilities.StartCycling).FirstCharToLower(), null, _ => capabilities.StartCycling(), false);
             }
             if (capabilities.hasStopCycling)
             {
-                AddCustomSetMethod(nameof(capabilities.StopCycling).FirstCharToLower(), null, _ => capabilities.StopCycling(), false);
+                addAction(nameof(capabilities.StopCycling).FirstCharToLower(), null, _ => capabilities.StopCycling(), false);
             }
         }
         
@@ -296,19 +296,19 @@ namespace SOLNOTEC.SDK.EntityModel
             // update properties
             if (capabilities.hasIsCycling)
             {
-                UpdateProperty<bool>(SOLNOTECSceneController.IsCyclingPropertyName, capabilities.isCycling);
+                onPublishValue<bool>(SOLNOTECSceneController.IsCyclingPropertyName, capabilities.isCycling);
             }
             if (capabilities.hasNumberedScenes)
             {
-                UpdateCapability(SOLNOTECCommonTypes._NumberedScene, capabilities.numberedScenes);
+                onPublishRange(SOLNOTECCommonTypes._NumberedScene, capabilities.numberedScenes);
             }
             if (capabilities.hasNumberedScenesApplicableTypes)
             {
-                UpdateProperty<List<SOLNOTECSceneControllerSceneType>>(SOLNOTECSceneController.NumberedScenesApplicableTypesPropertyName, capabilities.numberedScenesApplicableTypes);
+                onPublishValue<List<SOLNOTECSceneControllerSceneType>>(SOLNOTECSceneController.NumberedScenesApplicableTypesPropertyName, capabilities.numberedScenesApplicableTypes);
             }
             if (capabilities.hasScenes)
             {
-                UpdateProperty<Dictionary<string, SOLNOTECSceneControllerScene>>(SOLNOTECSceneController.ScenesPropertyName, capabilities.scenes);
+                onPublishValue<Dictionary<string, SOLNOTECSceneControllerScene>>(SOLNOTECSceneController.ScenesPropertyName, capabilities.scenes);
             }
         }
         
@@ -328,7 +328,7 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 // Registered before the strength property at the end of this method, which names
                 // the same type. Both depend on hasStrength.
-                AddCapability(SOLNOTECCommonTypes._Strength, capabilities.strengthValues);
+                addAvailableValuesProperty(SOLNOTECCommonTypes._Strength, capabilities.strengthValues);
             }
             
             // add properties
@@ -336,15 +336,15 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 // No range is given, so a reading below zero such as -70 dBm is not bounded here.
                 // The percentage below, by contrast, is held to 0 to 100.
-                AddProperty<long>(SOLNOTECSignalStrength.DBmPropertyName, null, null, null, SOLNOTECCommonTypes._Dbm, null, null);
+                addProperty<long>(SOLNOTECSignalStrength.DBmPropertyName, null, null, null, SOLNOTECCommonTypes._Dbm, null, null);
             }
             if (capabilities.hasPercentage)
             {
-                AddProperty<long>(SOLNOTECSignalStrength.PercentagePropertyName, null, null, null, null, null, MakeOrGetRange(0, 100));
+                addProperty<long>(SOLNOTECSignalStrength.PercentagePropertyName, null, null, null, null, null, createRange(0, 100));
             }
             if (capabilities.hasStrength)
             {
-                AddProperty<string>(SOLNOTECSignalStrength.StrengthPropertyName, null, null, SOLNOTECCommonTypes._Strength, null, null, null);
+                addProperty<string>(SOLNOTECSignalStrength.StrengthPropertyName, null, null, SOLNOTECCommonTypes._Strength, null, null, null);
             }
         }
         
@@ -358,21 +358,21 @@ namespace SOLNOTEC.SDK.EntityModel
             // update properties
             if (capabilities.hasDBm)
             {
-                UpdateProperty<long>(SOLNOTECSignalStrength.DBmPropertyName, capabilities.dBm);
+                onPublishValue<long>(SOLNOTECSignalStrength.DBmPropertyName, capabilities.dBm);
             }
             if (capabilities.hasPercentage)
             {
-                UpdateProperty<long>(SOLNOTECSignalStrength.PercentagePropertyName, capabilities.percentage);
+                onPublishValue<long>(SOLNOTECSignalStrength.PercentagePropertyName, capabilities.percentage);
             }
             if (capabilities.hasStrength)
             {
-                UpdateProperty<string>(SOLNOTECSignalStrength.StrengthPropertyName, capabilities.strength);
+                onPublishValue<string>(SOLNOTECSignalStrength.StrengthPropertyName, capabilities.strength);
             }
             // Uses the same flag as the block above, so the list of strength values is refreshed
             // after the current strength.
             if (capabilities.hasStrength)
             {
-                UpdateCapability(SOLNOTECCommonTypes._Strength, capabilities.strengthValues);
+                onPublishValues(SOLNOTECCommonTypes._Strength, capabilities.strengthValues);
             }
         }
         
@@ -390,17 +390,17 @@ namespace SOLNOTEC.SDK.EntityModel
             // add properties
             if (capabilities.hasIsAutoUpdateEnabled)
             {
-                AddProperty<bool>(SOLNOTECSoftwareUpdate.IsAutoUpdateEnabledPropertyName, null, null, null, null, null, null);
+                addProperty<bool>(SOLNOTECSoftwareUpdate.IsAutoUpdateEnabledPropertyName, null, null, null, null, null, null);
             }
 
             // add methods
             if (capabilities.hasDisableAutoUpdate)
             {
-                AddCustomSetMethod(nameof(capabilities.DisableAutoUpdate).FirstCharToLower(), null, _ => capabilities.DisableAutoUpdate(), false);
+                addAction(nameof(capabilities.DisableAutoUpdate).FirstCharToLower(), null, _ => capabilities.DisableAutoUpdate(), false);
             }
             if (capabilities.hasEnableAutoUpdate)
             {
-                AddCustomSetMethod(nameof(capabilities.EnableAutoUpdate).FirstCharToLower(), null, _ => capabilities.EnableAutoUpdate(), false);
+                addAction(nameof(capabilities.EnableAutoUpdate).FirstCharToLower(), null, _ => capabilities.EnableAutoUpdate(), false);
             }
         }
         
@@ -414,7 +414,7 @@ namespace SOLNOTEC.SDK.EntityModel
             // update properties
             if (capabilities.hasIsAutoUpdateEnabled)
             {
-                UpdateProperty<bool>(SOLNOTECSoftwareUpdate.IsAutoUpdateEnabledPropertyName, capabilities.isAutoUpdateEnabled);
+                onPublishValue<bool>(SOLNOTECSoftwareUpdate.IsAutoUpdateEnabledPropertyName, capabilities.isAutoUpdateEnabled);
             }
         }
         
@@ -432,26 +432,26 @@ namespace SOLNOTEC.SDK.EntityModel
             // add properties
             if (capabilities.hasComponentTemperatures)
             {
-                AddProperty<Dictionary<string, SOLNOTECSystemDiagnosticsComponentTemperature>>(SOLNOTECSystemDiagnostics.ComponentTemperaturesPropertyName, null, null, null, null, null, null);
+                addProperty<Dictionary<string, SOLNOTECSystemDiagnosticsComponentTemperature>>(SOLNOTECSystemDiagnostics.ComponentTemperaturesPropertyName, null, null, null, null, null, null);
             }
             if (capabilities.hasCoolingFans)
             {
-                AddProperty<Dictionary<string, SOLNOTECSystemDiagnosticsCoolingFanStatus>>(SOLNOTECSystemDiagnostics.CoolingFansPropertyName, null, null, null, null, null, null);
+                addProperty<Dictionary<string, SOLNOTECSystemDiagnosticsCoolingFanStatus>>(SOLNOTECSystemDiagnostics.CoolingFansPropertyName, null, null, null, null, null, null);
             }
             if (capabilities.hasCpuUsagePercent)
             {
                 // Both a percent unit and a 0 to 100 range are set here, whereas the signal
                 // percentage carries only the range.
-                AddProperty<long>(SOLNOTECSystemDiagnostics.CpuUsagePercentPropertyName, null, null, null, SOLNOTECCommonTypes.Percent, null, MakeOrGetRange(0, 100));
+                addProperty<long>(SOLNOTECSystemDiagnostics.CpuUsagePercentPropertyName, null, null, null, SOLNOTECCommonTypes.Percent, null, createRange(0, 100));
             }
             if (capabilities.hasRamUsagePercent)
             {
-                AddProperty<long>(SOLNOTECSystemDiagnostics.RamUsagePercentPropertyName, null, null, null, SOLNOTECCommonTypes.Percent, null, MakeOrGetRange(0, 100));
+                addProperty<long>(SOLNOTECSystemDiagnostics.RamUsagePercentPropertyName, null, null, null, SOLNOTECCommonTypes.Percent, null, createRange(0, 100));
             }
             if (capabilities.hasUptimeMinutes)
             {
                 // Counted in minutes with no upper range, so one day of uptime reads 1440.
-                AddProperty<long>(SOLNOTECSystemDiagnostics.UptimeMinutesPropertyName, null, null, null, SOLNOTECCommonTypes.Minutes, null, null);
+                addProperty<long>(SOLNOTECSystemDiagnostics.UptimeMinutesPropertyName, null, null, null, SOLNOTECCommonTypes.Minutes, null, null);
             }
         }
         
@@ -466,23 +466,23 @@ namespace SOLNOTEC.SDK.EntityModel
             // update properties
             if (capabilities.hasComponentTemperatures)
             {
-                UpdateProperty<Dictionary<string, SOLNOTECSystemDiagnosticsComponentTemperature>>(SOLNOTECSystemDiagnostics.ComponentTemperaturesPropertyName, capabilities.componentTemperatures);
+                onPublishValue<Dictionary<string, SOLNOTECSystemDiagnosticsComponentTemperature>>(SOLNOTECSystemDiagnostics.ComponentTemperaturesPropertyName, capabilities.componentTemperatures);
             }
             if (capabilities.hasCoolingFans)
             {
-                UpdateProperty<Dictionary<string, SOLNOTECSystemDiagnosticsCoolingFanStatus>>(SOLNOTECSystemDiagnostics.CoolingFansPropertyName, capabilities.coolingFans);
+                onPublishValue<Dictionary<string, SOLNOTECSystemDiagnosticsCoolingFanStatus>>(SOLNOTECSystemDiagnostics.CoolingFansPropertyName, capabilities.coolingFans);
             }
             if (capabilities.hasCpuUsagePercent)
             {
-                UpdateProperty<long>(SOLNOTECSystemDiagnostics.CpuUsagePercentPropertyName, capabilities.cpuUsagePercent);
+                onPublishValue<long>(SOLNOTECSystemDiagnostics.CpuUsagePercentPropertyName, capabilities.cpuUsagePercent);
             }
             if (capabilities.hasRamUsagePercent)
             {
-                UpdateProperty<long>(SOLNOTECSystemDiagnostics.RamUsagePercentPropertyName, capabilities.ramUsagePercent);
+                onPublishValue<long>(SOLNOTECSystemDiagnostics.RamUsagePercentPropertyName, capabilities.ramUsagePercent);
             }
             if (capabilities.hasUptimeMinutes)
             {
-                UpdateProperty<long>(SOLNOTECSystemDiagnostics.UptimeMinutesPropertyName, capabilities.uptimeMinutes);
+                onPublishValue<long>(SOLNOTECSystemDiagnostics.UptimeMinutesPropertyName, capabilities.uptimeMinutes);
             }
         }
         
@@ -500,7 +500,7 @@ namespace SOLNOTEC.SDK.EntityModel
             // add properties
             if (capabilities.hasUrl)
             {
-                AddProperty<string>(SOLNOTECWebConfigurable.UrlPropertyName, null, null, null, null, null, null);
+                addProperty<string>(SOLNOTECWebConfigurable.UrlPropertyName, null, null, null, null, null, null);
             }
         }
         
@@ -514,7 +514,7 @@ namespace SOLNOTEC.SDK.EntityModel
             // update properties
             if (capabilities.hasUrl)
             {
-                UpdateProperty<string>(SOLNOTECWebConfigurable.UrlPropertyName, capabilities.url);
+                onPublishValue<string>(SOLNOTECWebConfigurable.UrlPropertyName, capabilities.url);
             }
         }
         
@@ -534,42 +534,42 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 // Follows the same either-or rule as intensity, so the level range exists whenever
                 // the level can be read or set.
-                AddCapability(SOLNOTECCommonTypes._Level, capabilities.levelRange);
+                addRelativeRangeProperty(SOLNOTECCommonTypes._Level, capabilities.levelRange);
             }
             
             // add properties
             if (capabilities.hasIsAutoAdjustEnabled)
             {
-                AddProperty<bool>(SOLNOTECCameraBrightness.IsAutoAdjustEnabledPropertyName, null, null, null, null, null, null);
+                addProperty<bool>(SOLNOTECCameraBrightness.IsAutoAdjustEnabledPropertyName, null, null, null, null, null, null);
             }
             if (capabilities.hasLevel)
             {
-                AddProperty<double>(SOLNOTECCameraBrightness.LevelPropertyName, null, SOLNOTECCommonTypes._Level, null, null, null, MakeOrGetRange(0, 1));
+                addProperty<double>(SOLNOTECCameraBrightness.LevelPropertyName, null, SOLNOTECCommonTypes._Level, null, null, null, createRange(0, 1));
             }
 
             // add methods
             if (capabilities.hasDisableAutoAdjust)
             {
-                AddCustomSetMethod(nameof(capabilities.DisableAutoAdjust).FirstCharToLower(), null, _ => capabilities.DisableAutoAdjust(), false);
+                addAction(nameof(capabilities.DisableAutoAdjust).FirstCharToLower(), null, _ => capabilities.DisableAutoAdjust(), false);
             }
             if (capabilities.hasEnableAutoAdjust)
             {
-                AddCustomSetMethod(nameof(capabilities.EnableAutoAdjust).FirstCharToLower(), null, _ => capabilities.EnableAutoAdjust(), false);
+                addAction(nameof(capabilities.EnableAutoAdjust).FirstCharToLower(), null, _ => capabilities.EnableAutoAdjust(), false);
             }
             if (capabilities.hasLower)
             {
                 // The step is cast to int, while the level itself is a double held to 0 to 1 and
                 // Set takes a double.
-                AddCustomSetMethod(nameof(capabilities.Lower).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.Lower((int)_[SOLNOTECCameraBrightness.LowerLevelDifferenceParamName]), false);
+                addAction(nameof(capabilities.Lower).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.Lower((int)_[SOLNOTECCameraBrightness.LowerLevelDifferenceParamName]), false);
             }
             if (capabilities.hasRaise)
             {
-                AddCustomSetMethod(nameof(capabilities.Raise).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.Raise((int)_[SOLNOTECCameraBrightness.RaiseLevelDifferenceParamName]), false);
+                addAction(nameof(capabilities.Raise).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.Raise((int)_[SOLNOTECCameraBrightness.RaiseLevelDifferenceParamName]), false);
             }
             if (capabilities.hasSet)
             {
                 // Set takes the level as a double, the same type as the level property above.
-                AddCustomSetMethod(nameof(capabilities.Set).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.Set((double)_[SOLNOTECCameraBrightness.SetLevelParamName]), false);
+                addAction(nameof(capabilities.Set).FirstCharToLower(), SOLNOTECAction.Register, _ => capabilities.Set((double)_[SOLNOTECCameraBrightness.SetLevelParamName]), false);
             }
         }
         
@@ -584,17 +584,17 @@ namespace SOLNOTEC.SDK.EntityModel
             // update
             if (capabilities.hasIsAutoAdjustEnabled)
             {
-                UpdateProperty<bool>(SOLNOTECCameraBrightness.IsAutoAdjustEnabledPropertyName, capabilities.isAutoAdjustEnabled);
+                onPublishValue<bool>(SOLNOTECCameraBrightness.IsAutoAdjustEnabledPropertyName, capabilities.isAutoAdjustEnabled);
             }
             if (capabilities.hasLevel)
             {
-                UpdateProperty<double>(SOLNOTECCameraBrightness.LevelPropertyName, capabilities.level);
+                onPublishValue<double>(SOLNOTECCameraBrightness.LevelPropertyName, capabilities.level);
             }
             if (capabilities.hasLevel || capabilities.hasSet)
             {
                 // Matches the condition used at registration, so a set-only camera still gets its
                 // range refreshed.
-                UpdateCapability(SOLNOTECCommonTypes._Level, capabilities.levelRange);
+                onPublishRelativeRange(SOLNOTECCommonTypes._Level, capabilities.levelRange);
             }
         }
         

@@ -25,197 +25,197 @@ namespace SOLNOTEC.SDK.EntityModel
 			// same pair of flags.
 			if (co.hasExposureCompensation || co.hasSetExposureCompensation)
 			{
-				AddIntegerRange("ExposureCompensation", co.exposureCompensationRange);
+				addRangeProperty("ExposureCompensation", co.exposureCompensationRange);
 			}
 			if (co.hasGain || co.hasSetGain)
 			{
-				AddDoubleRange("Gain", co.gainRange);
+				addRelativeRangeProperty("Gain", co.gainRange);
 			}
 			if (co.hasIris || co.hasSetIris)
 			{
-				AddDoubleRange("Iris", co.irisRange);
+				addRelativeRangeProperty("Iris", co.irisRange);
 			}
 			if (co.hasShutterSpeed || co.hasSetShutterSpeed)
 			{
-				AddDoubleRange("ShutterSpeed", co.shutterSpeedRange);
+				addRelativeRangeProperty("ShutterSpeed", co.shutterSpeedRange);
 			}
 			// Properties are registered after the ranges above, and the names they pass match
 			// those range names.
 			if (co.hasExposureCompensation)
 			{
-				AddProperty<long>("ExposureCompensation", "ExposureCompensation", null, null, null, null, null);
+				addProperty<long>("ExposureCompensation", "ExposureCompensation", null, null, null, null, null);
 			}
 			if (co.hasExposureMode)
 			{
-				AddProperty<SOLNOTECCameraExposureExposureMode>("ExposureMode", null, null, null, null, null, null);
+				addProperty<SOLNOTECCameraExposureExposureMode>("ExposureMode", null, null, null, null, null, null);
 			}
 			if (co.hasGain)
 			{
 				// Gain, Iris and ShutterSpeed pass the range name in a different argument than
-				// ExposureCompensation and also pass CreateRange(0, 1). Copy the pattern of a
+				// ExposureCompensation and also pass createRange(0, 1). Copy the pattern of a
 				// matching type when adding a property.
-				AddProperty<double>("Gain", null, "Gain", null, null, null, CreateRange(0, 1));
+				addProperty<double>("Gain", null, "Gain", null, null, null, createRange(0, 1));
 			}
 			if (co.hasIris)
 			{
-				AddProperty<double>("Iris", null, "Iris", null, null, null, CreateRange(0, 1));
+				addProperty<double>("Iris", null, "Iris", null, null, null, createRange(0, 1));
 			}
 			if (co.hasIsExposureCompensationEnabled)
 			{
 				// The dotted name is the one UpdateEntities writes. Renaming it on only one side
 				// leaves the property registered but never updated.
-				AddProperty<bool>("ExposureCompensation.IsEnabled", null, null, null, null, null, null);
+				addProperty<bool>("ExposureCompensation.IsEnabled", null, null, null, null, null, null);
 			}
 			if (co.hasShutterSpeed)
 			{
-				AddProperty<double>("ShutterSpeed", null, "ShutterSpeed", null, null, null, CreateRange(0, 1));
+				addProperty<double>("ShutterSpeed", null, "ShutterSpeed", null, null, null, createRange(0, 1));
 			}
 			if (co.hasSupportedExposureModes)
 			{
-				AddProperty<List<SOLNOTECCameraExposureExposureMode>>("SupportedExposureModes", null, null, null, null, null, null);
+				addProperty<List<SOLNOTECCameraExposureExposureMode>>("SupportedExposureModes", null, null, null, null, null, null);
 			}
 			// Disable and Enable take no parameters and pass null as the second callback. The
 			// Lower, Raise and Set commands below pass a second callback that writes its argument
 			// to the console under the same label as the response.
 			if (co.hasDisableExposureCompensation)
 			{
-				AddCommand("DisableExposureCompensation", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("DisableExposureCompensation", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.DisableExposureCompensation();
 					onConsole?.Invoke($"Response DisableExposureCompensation >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasEnableExposureCompensation)
 			{
-				AddCommand("EnableExposureCompensation", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("EnableExposureCompensation", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.EnableExposureCompensation();
 					onConsole?.Invoke($"Response EnableExposureCompensation >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasLowerExposureCompensation)
 			{
 				// The lambda parameter r is separate from the r in the async delegate. The lambda
 				// logs whatever the SDK passes to it, not the camera response.
-				AddCommand("LowerExposureCompensation", r => onConsole?.Invoke($"Response LowerExposureCompensation >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("LowerExposureCompensation", r => onConsole?.Invoke($"Response LowerExposureCompensation >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.LowerExposureCompensation();
 					onConsole?.Invoke($"Response LowerExposureCompensation >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasLowerGain)
 			{
-				AddCommand("LowerGain", r => onConsole?.Invoke($"Response LowerGain >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("LowerGain", r => onConsole?.Invoke($"Response LowerGain >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.LowerGain();
 					onConsole?.Invoke($"Response LowerGain >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasLowerIris)
 			{
-				AddCommand("LowerIris", r => onConsole?.Invoke($"Response LowerIris >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("LowerIris", r => onConsole?.Invoke($"Response LowerIris >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.LowerIris();
 					onConsole?.Invoke($"Response LowerIris >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasLowerShutterSpeed)
 			{
-				AddCommand("LowerShutterSpeed", r => onConsole?.Invoke($"Response LowerShutterSpeed >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("LowerShutterSpeed", r => onConsole?.Invoke($"Response LowerShutterSpeed >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.LowerShutterSpeed();
 					onConsole?.Invoke($"Response LowerShutterSpeed >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasRaiseExposureCompensation)
 			{
-				AddCommand("RaiseExposureCompensation", r => onConsole?.Invoke($"Response RaiseExposureCompensation >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("RaiseExposureCompensation", r => onConsole?.Invoke($"Response RaiseExposureCompensation >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.RaiseExposureCompensation();
 					onConsole?.Invoke($"Response RaiseExposureCompensation >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasRaiseGain)
 			{
-				AddCommand("RaiseGain", r => onConsole?.Invoke($"Response RaiseGain >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("RaiseGain", r => onConsole?.Invoke($"Response RaiseGain >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.RaiseGain();
 					onConsole?.Invoke($"Response RaiseGain >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasRaiseIris)
 			{
-				AddCommand("RaiseIris", r => onConsole?.Invoke($"Response RaiseIris >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("RaiseIris", r => onConsole?.Invoke($"Response RaiseIris >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.RaiseIris();
 					onConsole?.Invoke($"Response RaiseIris >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasRaiseShutterSpeed)
 			{
-				AddCommand("RaiseShutterSpeed", r => onConsole?.Invoke($"Response RaiseShutterSpeed >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("RaiseShutterSpeed", r => onConsole?.Invoke($"Response RaiseShutterSpeed >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.RaiseShutterSpeed();
 					onConsole?.Invoke($"Response RaiseShutterSpeed >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasSetExposureCompensation)
 			{
 				// Each Set command reads exactly one parameter by key, in camelCase. A request
 				// without that key throws KeyNotFoundException from the indexer before the camera
 				// is called.
-				AddCommand("SetExposureCompensation", r => onConsole?.Invoke($"Response SetExposureCompensation >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("SetExposureCompensation", r => onConsole?.Invoke($"Response SetExposureCompensation >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.SetExposureCompensation(r["exposureCompensation"]);
 					onConsole?.Invoke($"Response SetExposureCompensation >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasSetExposureMode)
 			{
-				AddCommand("SetExposureMode", r => onConsole?.Invoke($"Response SetExposureMode >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("SetExposureMode", r => onConsole?.Invoke($"Response SetExposureMode >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.SetExposureMode(r["exposureMode"]);
 					onConsole?.Invoke($"Response SetExposureMode >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasSetGain)
 			{
-				AddCommand("SetGain", r => onConsole?.Invoke($"Response SetGain >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("SetGain", r => onConsole?.Invoke($"Response SetGain >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.SetGain(r["gain"]);
 					onConsole?.Invoke($"Response SetGain >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasSetIris)
 			{
-				AddCommand("SetIris", r => onConsole?.Invoke($"Response SetIris >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("SetIris", r => onConsole?.Invoke($"Response SetIris >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.SetIris(r["iris"]);
 					onConsole?.Invoke($"Response SetIris >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (co.hasSetShutterSpeed)
 			{
-				AddCommand("SetShutterSpeed", r => onConsole?.Invoke($"Response SetShutterSpeed >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("SetShutterSpeed", r => onConsole?.Invoke($"Response SetShutterSpeed >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await co.SetShutterSpeed(r["shutterSpeed"]);
 					onConsole?.Invoke($"Response SetShutterSpeed >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 		}
 		/// <summary>
@@ -229,47 +229,47 @@ namespace SOLNOTEC.SDK.EntityModel
 			{
 				// The value is written before the range for each setting. Both guards mirror
 				// CreateEntities.
-				SetPropertyValue<long>("ExposureCompensation", co.exposureCompensation);
+				onPublishValue<long>("ExposureCompensation", co.exposureCompensation);
 			}
 			if (co.hasExposureCompensation || co.hasSetExposureCompensation)
 			{
-				UpdateIntegerRange("ExposureCompensation", co.exposureCompensationRange);
+				onPublishRange("ExposureCompensation", co.exposureCompensationRange);
 			}
 			if (co.hasExposureMode)
 			{
-				SetPropertyValue<SOLNOTECCameraExposureExposureMode>("ExposureMode", co.exposureMode);
+				onPublishValue<SOLNOTECCameraExposureExposureMode>("ExposureMode", co.exposureMode);
 			}
 			if (co.hasGain)
 			{
-				SetPropertyValue<double>("Gain", co.gain);
+				onPublishValue<double>("Gain", co.gain);
 			}
 			if (co.hasGain || co.hasSetGain)
 			{
-				UpdateDoubleRange("Gain", co.gainRange);
+				onPublishRelativeRange("Gain", co.gainRange);
 			}
 			if (co.hasIris)
 			{
-				SetPropertyValue<double>("Iris", co.iris);
+				onPublishValue<double>("Iris", co.iris);
 			}
 			if (co.hasIris || co.hasSetIris)
 			{
-				UpdateDoubleRange("Iris", co.irisRange);
+				onPublishRelativeRange("Iris", co.irisRange);
 			}
 			if (co.hasIsExposureCompensationEnabled)
 			{
-				SetPropertyValue<bool>("ExposureCompensation.IsEnabled", co.isExposureCompensationEnabled);
+				onPublishValue<bool>("ExposureCompensation.IsEnabled", co.isExposureCompensationEnabled);
 			}
 			if (co.hasShutterSpeed)
 			{
-				SetPropertyValue<double>("ShutterSpeed", co.shutterSpeed);
+				onPublishValue<double>("ShutterSpeed", co.shutterSpeed);
 			}
 			if (co.hasShutterSpeed || co.hasSetShutterSpeed)
 			{
-				UpdateDoubleRange("ShutterSpeed", co.shutterSpeedRange);
+				onPublishRelativeRange("ShutterSpeed", co.shutterSpeedRange);
 			}
 			if (co.hasSupportedExposureModes)
 			{
-				SetPropertyValue<List<SOLNOTECCameraExposureExposureMode>>("SupportedExposureModes", co.supportedExposureModes);
+				onPublishValue<List<SOLNOTECCameraExposureExposureMode>>("SupportedExposureModes", co.supportedExposureModes);
 			}
 		}
 		/// <summary>
@@ -281,49 +281,49 @@ namespace SOLNOTEC.SDK.EntityModel
 			onConsole?.Invoke("-------Ctor " + Name + " >> SOLNOTECCameraPrivacy");
 			if (cp.hasIsAutoModeEnabled)
 			{
-				AddProperty<bool>("PrivacyMode.IsAutoModeEnabled", null, null, null, null, null, null);
+				addProperty<bool>("PrivacyMode.IsAutoModeEnabled", null, null, null, null, null, null);
 			}
 			if (cp.hasIsEnabled)
 			{
-				AddProperty<bool>("PrivacyMode.IsEnabled", null, null, null, null, null, null);
+				addProperty<bool>("PrivacyMode.IsEnabled", null, null, null, null, null, null);
 			}
 			if (cp.hasDisable)
 			{
 				// The command is named DisablePrivacyMode and calls DisablePrivacy. The command
 				// name is what callers use, so it must not be renamed to match the method.
-				AddCommand("DisablePrivacyMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("DisablePrivacyMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await cp.DisablePrivacy();
 					onConsole?.Invoke($"Response DisablePrivacyMode >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (cp.hasDisableAutoMode)
 			{
-				AddCommand("DisablePrivacyModeAutoMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("DisablePrivacyModeAutoMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await cp.DisablePrivacyAutoMode();
 					onConsole?.Invoke($"Response DisablePrivacyModeAutoMode >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (cp.hasEnable)
 			{
-				AddCommand("EnablePrivacyMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("EnablePrivacyMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await cp.EnablePrivacy();
 					onConsole?.Invoke($"Response EnablePrivacyMode >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (cp.hasEnableAutoMode)
 			{
-				AddCommand("EnablePrivacyModeAutoMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("EnablePrivacyModeAutoMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await cp.EnablePrivacyAutoMode();
 					onConsole?.Invoke($"Response EnablePrivacyModeAutoMode >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 		}
 		/// <summary>
@@ -334,11 +334,11 @@ namespace SOLNOTEC.SDK.EntityModel
 			onConsole?.Invoke("-------Set State " + Name + " >> SOLNOTECCameraPrivacy");
 			if (cp.hasIsAutoModeEnabled)
 			{
-				SetPropertyValue<bool>("PrivacyMode.IsAutoModeEnabled", cp.isAutoModeEnabled);
+				onPublishValue<bool>("PrivacyMode.IsAutoModeEnabled", cp.isAutoModeEnabled);
 			}
 			if (cp.hasIsEnabled)
 			{
-				SetPropertyValue<bool>("PrivacyMode.IsEnabled", cp.isEnabled);
+				onPublishValue<bool>("PrivacyMode.IsEnabled", cp.isEnabled);
 			}
 		}
 		/// <summary>
@@ -352,42 +352,42 @@ namespace SOLNOTEC.SDK.EntityModel
 			// SetTrackingFramingProfile has a value list even without a readable ActiveProfile.
 			if (ct.hasActiveProfile || ct.hasSetProfile)
 			{
-				AddSupportedValues("ActiveProfile", ct.supportedProfiles);
+				addAvailableValuesProperty("ActiveProfile", ct.supportedProfiles);
 			}
 			if (ct.hasActiveProfile)
 			{
-				AddProperty<string>("ActiveProfile", null, null, "ActiveProfile", null, null, null);
+				addProperty<string>("ActiveProfile", null, null, "ActiveProfile", null, null, null);
 			}
 			if (ct.hasAllModes)
 			{
-				AddProperty<Dictionary<string, SOLNOTECCameraTrackingFramingMode>>("AllModes", null, null, null, null, null, null);
+				addProperty<Dictionary<string, SOLNOTECCameraTrackingFramingMode>>("AllModes", null, null, null, null, null, null);
 			}
 			if (ct.hasIsEnabled)
 			{
-				AddProperty<bool>("IsEnabled", null, null, null, null, null, null);
+				addProperty<bool>("IsEnabled", null, null, null, null, null, null);
 			}
 			if (ct.hasDisable)
 			{
-				AddCommand("DisableTrackingFramingMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("DisableTrackingFramingMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await ct.DisableTrackingFramingMode();
 					onConsole?.Invoke($"Response DisableTrackingFramingMode >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (ct.hasEnable)
 			{
-				AddCommand("EnableTrackingFramingMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("EnableTrackingFramingMode", null, new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					Response<SOLNOTECAction> response = await ct.EnableTrackingFramingMode();
 					onConsole?.Invoke($"Response EnableTrackingFramingMode >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (ct.hasSetModes)
 			{
 				// Modes arrive as a single JSON string, not as structured parameters.
-				AddCommand("SetTrackingFramingModes", r => onConsole?.Invoke($"Response SetTrackingFramingModes >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("SetTrackingFramingModes", r => onConsole?.Invoke($"Response SetTrackingFramingModes >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					// Malformed JSON makes DeserializeObject throw before the camera is called.
 					// The JSON literal null produces a null dictionary, and that null is passed on
@@ -396,18 +396,18 @@ namespace SOLNOTEC.SDK.EntityModel
 					Response<SOLNOTECAction> response = await ct.SetTrackingFramingModes(JsonConvert.DeserializeObject<Dictionary<string, SOLNOTECCameraTrackingFramingMode>>(r["modes"].StringValue));
 					onConsole?.Invoke($"Response SetTrackingFramingModes >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 			if (ct.hasSetProfile)
 			{
-				AddCommand("SetTrackingFramingProfile", r => onConsole?.Invoke($"Response SetTrackingFramingProfile >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
+				addAction("SetTrackingFramingProfile", r => onConsole?.Invoke($"Response SetTrackingFramingProfile >> {JsonConvert.SerializeObject(r)}"), new Func<IDictionary<string, DriverEntityValue>, Task<Response<SOLNOTECAction>>>(async delegate (IDictionary<string, DriverEntityValue> r)
 				{
 					// The profile is passed through as a raw string. Nothing here checks it
 					// against supportedProfiles.
 					Response<SOLNOTECAction> response = await ct.SetTrackingFramingProfile(r["profile"].StringValue);
 					onConsole?.Invoke($"Response SetTrackingFramingProfile >> {JsonConvert.SerializeObject(response)}");
 					return response;
-				}), requiresCoolDown: false);
+				}), alwaysEnabled: false);
 			}
 		}
 		/// <summary>
@@ -419,19 +419,19 @@ namespace SOLNOTEC.SDK.EntityModel
 			onConsole?.Invoke("-------Set State " + Name + " >> SOLNOTECCameraTrackingFraming");
 			if (ct.hasActiveProfile)
 			{
-				SetPropertyValue<string>("ActiveProfile", ct.activeProfile);
+				onPublishValue<string>("ActiveProfile", ct.activeProfile);
 			}
 			if (ct.hasAllModes)
 			{
-				SetPropertyValue<Dictionary<string, SOLNOTECCameraTrackingFramingMode>>("AllModes", ct.allModes);
+				onPublishValue<Dictionary<string, SOLNOTECCameraTrackingFramingMode>>("AllModes", ct.allModes);
 			}
 			if (ct.hasIsEnabled)
 			{
-				SetPropertyValue<bool>("IsEnabled", ct.isEnabled);
+				onPublishValue<bool>("IsEnabled", ct.isEnabled);
 			}
 			if (ct.hasActiveProfile || ct.hasSetProfile)
 			{
-				UpdateSupportedValues("ActiveProfile", ct.supportedProfiles);
+				onPublishValues("ActiveProfile", ct.supportedProfiles);
 			}
 		}
 	}

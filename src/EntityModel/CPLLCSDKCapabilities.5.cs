@@ -26,58 +26,58 @@ namespace SOLNOTEC.SDK.EntityModel
 			// Each key press forwards a fixed action value to the transport. The command argument
 			// is ignored.
 			if (b.hasBack)
-				SetConfiguration("back", a => DriverSDKCommandTransport.ReceiveBack(SOLNOTECMenuButtonAction.back), null, false);
+				addAction("back", null, a => DriverSDKCommandTransport.ReceiveBack(SOLNOTECMenuButtonAction.back), false);
 
 			if (b.hasClear)
-				SetConfiguration("clear", a => DriverSDKCommandTransport.ReceiveClear(SOLNOTECMenuButtonAction.clear), null, false);
+				addAction("clear", null, a => DriverSDKCommandTransport.ReceiveClear(SOLNOTECMenuButtonAction.clear), false);
 
 			if (b.hasDown)
-				SetConfiguration("down", a => DriverSDKCommandTransport.ReceiveDown(SOLNOTECMenuButtonAction.down), null, false);
+				addAction("down", null, a => DriverSDKCommandTransport.ReceiveDown(SOLNOTECMenuButtonAction.down), false);
 
 			if (b.hasExit)
-				SetConfiguration("exit", a => DriverSDKCommandTransport.ReceiveExit(SOLNOTECMenuButtonAction.exit), null, false);
+				addAction("exit", null, a => DriverSDKCommandTransport.ReceiveExit(SOLNOTECMenuButtonAction.exit), false);
 
 			if (b.hasHome)
-				SetConfiguration("home", a => DriverSDKCommandTransport.ReceiveHome(SOLNOTECMenuButtonAction.home), null, false);
+				addAction("home", null, a => DriverSDKCommandTransport.ReceiveHome(SOLNOTECMenuButtonAction.home), false);
 
 			if (b.hasInfo)
-				SetConfiguration("info", a => DriverSDKCommandTransport.ReceiveInfo(SOLNOTECMenuButtonAction.info), null, false);
+				addAction("info", null, a => DriverSDKCommandTransport.ReceiveInfo(SOLNOTECMenuButtonAction.info), false);
 
 			if (b.hasLeft)
-				SetConfiguration("left", a => DriverSDKCommandTransport.ReceiveLeft(SOLNOTECMenuButtonAction.left), null, false);
+				addAction("left", null, a => DriverSDKCommandTransport.ReceiveLeft(SOLNOTECMenuButtonAction.left), false);
 
 			if (b.hasMenu)
-				SetConfiguration("menu", a => DriverSDKCommandTransport.ReceiveMenu(SOLNOTECMenuButtonAction.menu), null, false);
+				addAction("menu", null, a => DriverSDKCommandTransport.ReceiveMenu(SOLNOTECMenuButtonAction.menu), false);
 
 			if (b.hasOptions)
-				SetConfiguration("options", a => DriverSDKCommandTransport.ReceiveOptions(SOLNOTECMenuButtonAction.options), null, false);
+				addAction("options", null, a => DriverSDKCommandTransport.ReceiveOptions(SOLNOTECMenuButtonAction.options), false);
 
 			if (b.hasPageDown)
-				SetConfiguration("pageDown", a => DriverSDKCommandTransport.ReceivePageDown(SOLNOTECMenuButtonAction.pageDown), null, false);
+				addAction("pageDown", null, a => DriverSDKCommandTransport.ReceivePageDown(SOLNOTECMenuButtonAction.pageDown), false);
 
 			if (b.hasPageUp)
-				SetConfiguration("pageUp", a => DriverSDKCommandTransport.ReceivePageUp(SOLNOTECMenuButtonAction.pageUp), null, false);
+				addAction("pageUp", null, a => DriverSDKCommandTransport.ReceivePageUp(SOLNOTECMenuButtonAction.pageUp), false);
 
 			if (b.hasPopupMenu)
-				SetConfiguration("popupMenu", a => DriverSDKCommandTransport.ReceivePopupMenu(SOLNOTECMenuButtonAction.popupMenu), null, false);
+				addAction("popupMenu", null, a => DriverSDKCommandTransport.ReceivePopupMenu(SOLNOTECMenuButtonAction.popupMenu), false);
 
 			if (b.hasRight)
-				SetConfiguration("right", a => DriverSDKCommandTransport.ReceiveRight(SOLNOTECMenuButtonAction.right), null, false);
+				addAction("right", null, a => DriverSDKCommandTransport.ReceiveRight(SOLNOTECMenuButtonAction.right), false);
 
 			if (b.hasSearch)
-				SetConfiguration("search", a => DriverSDKCommandTransport.ReceiveSearch(SOLNOTECMenuButtonAction.search), null, false);
+				addAction("search", null, a => DriverSDKCommandTransport.ReceiveSearch(SOLNOTECMenuButtonAction.search), false);
 
 			if (b.hasSelect)
-				SetConfiguration("select", a => DriverSDKCommandTransport.ReceiveSelect(SOLNOTECMenuButtonAction.select), null, false);
+				addAction("select", null, a => DriverSDKCommandTransport.ReceiveSelect(SOLNOTECMenuButtonAction.select), false);
 
 			if (b.hasSettings)
-				SetConfiguration("settings", a => DriverSDKCommandTransport.ReceiveSettings(SOLNOTECMenuButtonAction.settings), null, false);
+				addAction("settings", null, a => DriverSDKCommandTransport.ReceiveSettings(SOLNOTECMenuButtonAction.settings), false);
 
 			if (b.hasTopMenu)
-				SetConfiguration("topMenu", a => DriverSDKCommandTransport.ReceiveTopMenu(SOLNOTECMenuButtonAction.topMenu), null, false);
+				addAction("topMenu", null, a => DriverSDKCommandTransport.ReceiveTopMenu(SOLNOTECMenuButtonAction.topMenu), false);
 
 			if (b.hasUp)
-				SetConfiguration("up", a => DriverSDKCommandTransport.ReceiveUp(SOLNOTECMenuButtonAction.up), null, false);
+				addAction("up", null, a => DriverSDKCommandTransport.ReceiveUp(SOLNOTECMenuButtonAction.up), false);
 		}
 
 		/// <summary>
@@ -103,34 +103,34 @@ namespace SOLNOTEC.SDK.EntityModel
 
 			// enteredText is the keypad's only value. Everything else below is a command.
 			if (b.hasText)
-				SetConfiguration<String>("enteredText");
+				addProperty<String>("enteredText");
 
 			if (b.hasAsterisk)
-				SetConfiguration("pressAsterisk", a => DriverSDKCommandTransport.ReceivePressAsterisk(SOLNOTECNumericKeypadAction.pressAsterisk), null, false);
+				addAction("pressAsterisk", null, a => DriverSDKCommandTransport.ReceivePressAsterisk(SOLNOTECNumericKeypadAction.pressAsterisk), false);
 
 			if (b.hasBackspace)
-				SetConfiguration("pressBackspace", a => DriverSDKCommandTransport.ReceivePressBackspace(SOLNOTECNumericKeypadAction.pressBackspace), null, false);
+				addAction("pressBackspace", null, a => DriverSDKCommandTransport.ReceivePressBackspace(SOLNOTECNumericKeypadAction.pressBackspace), false);
 
 			if (b.hasClear)
-				SetConfiguration("pressClear", a => DriverSDKCommandTransport.ReceivePressClear(SOLNOTECNumericKeypadAction.pressClear), null, false);
+				addAction("pressClear", null, a => DriverSDKCommandTransport.ReceivePressClear(SOLNOTECNumericKeypadAction.pressClear), false);
 
 			if (b.hasComma)
-				SetConfiguration("pressComma", a => DriverSDKCommandTransport.ReceivePressComma(SOLNOTECNumericKeypadAction.pressComma), null, false);
+				addAction("pressComma", null, a => DriverSDKCommandTransport.ReceivePressComma(SOLNOTECNumericKeypadAction.pressComma), false);
 
 			if (b.hasEnter)
-				SetConfiguration("pressEnter", a => DriverSDKCommandTransport.ReceivePressEnter(SOLNOTECNumericKeypadAction.pressEnter), null, false);
+				addAction("pressEnter", null, a => DriverSDKCommandTransport.ReceivePressEnter(SOLNOTECNumericKeypadAction.pressEnter), false);
 
 			if (b.hasHyphen)
-				SetConfiguration("pressHyphen", a => DriverSDKCommandTransport.ReceivePressHyphen(SOLNOTECNumericKeypadAction.pressHyphen), null, false);
+				addAction("pressHyphen", null, a => DriverSDKCommandTransport.ReceivePressHyphen(SOLNOTECNumericKeypadAction.pressHyphen), false);
 
 			if (b.hasNumber)
-				SetConfiguration("pressNumber", a => DriverSDKCommandTransport.ReceivePressNumber(SOLNOTECNumericKeypadAction.pressNumber), null, false);
+				addAction("pressNumber", null, a => DriverSDKCommandTransport.ReceivePressNumber(SOLNOTECNumericKeypadAction.pressNumber), false);
 
 			if (b.hasPeriod)
-				SetConfiguration("pressPeriod", a => DriverSDKCommandTransport.ReceivePressPeriod(SOLNOTECNumericKeypadAction.pressPeriod), null, false);
+				addAction("pressPeriod", null, a => DriverSDKCommandTransport.ReceivePressPeriod(SOLNOTECNumericKeypadAction.pressPeriod), false);
 
 			if (b.hasPound)
-				SetConfiguration("pressPound", a => DriverSDKCommandTransport.ReceivePressPound(SOLNOTECNumericKeypadAction.pressPound), null, false);
+				addAction("pressPound", null, a => DriverSDKCommandTransport.ReceivePressPound(SOLNOTECNumericKeypadAction.pressPound), false);
 		}
 
 		/// <summary>
@@ -141,7 +141,7 @@ namespace SOLNOTEC.SDK.EntityModel
             onConsole?.Invoke("Starting Get Configuration " + Name + "." + "NumericKeypad" + "\r\n");
 
 			if (b.hasText)
-				UpdateValue("enteredText", b.text);
+				onPublishValue("enteredText", b.text);
 		}
 
 		#endregion
@@ -160,31 +160,31 @@ namespace SOLNOTEC.SDK.EntityModel
 			// that only offers setMaximumLevel still gets maximumLevelRange. It is declared ahead
 			// of the property below that names it.
 			if (b.hasMaximumLevel || b.hasSetMaximumLevel)
-				SetConfiguration("maximumLevelRange", b.maximumLevelRange);
+				addRangeProperty("maximumLevelRange", b.maximumLevelRange);
 
 			if (b.hasMinimumLevel || b.hasSetMinimumLevel)
-				SetConfiguration("minimumLevelRange", b.minimumLevelRange);
+				addRangeProperty("minimumLevelRange", b.minimumLevelRange);
 
 			// The second argument names the range property declared above. If that range is
 			// declared but this flag is false, the range stands without a value property.
 			if (b.hasMaximumLevel)
-				SetConfiguration<double>("maximumLevel", "maximumLevelRange");
+				addProperty<double>("maximumLevel", "maximumLevelRange");
 
 			if (b.hasMinimumLevel)
-				SetConfiguration<double>("minimumLevel", "minimumLevelRange");
+				addProperty<double>("minimumLevel", "minimumLevelRange");
 
 			if (b.hasRaiseLowerTime)
-				SetConfiguration<long>("raiseLowerTime", null, null, null, "raiseLowerTimeRange");
+				addProperty<long>("raiseLowerTime", null, null, null, "raiseLowerTimeRange");
 
-			// Setter commands pass this.Discover where key-press commands pass null.
+			// Setter commands pass SOLNOTECAction.Register where key-press commands pass null.
 			if (b.hasSetMaximumLevel)
-				SetConfiguration("setMaximumLevel", a => DriverSDKCommandTransport.ReceiveSetMaximumLevel(SOLNOTECLightDimmerConfigurationAction.setMaximumLevel), this.Discover, false);
+				addAction("setMaximumLevel", SOLNOTECAction.Register, a => DriverSDKCommandTransport.ReceiveSetMaximumLevel(SOLNOTECLightDimmerConfigurationAction.setMaximumLevel), false);
 
 			if (b.hasSetMinimumLevel)
-				SetConfiguration("setMinimumLevel", a => DriverSDKCommandTransport.ReceiveSetMinimumLevel(SOLNOTECLightDimmerConfigurationAction.setMinimumLevel), this.Discover, false);
+				addAction("setMinimumLevel", SOLNOTECAction.Register, a => DriverSDKCommandTransport.ReceiveSetMinimumLevel(SOLNOTECLightDimmerConfigurationAction.setMinimumLevel), false);
 
 			if (b.hasSetRaiseLowerTime)
-				SetConfiguration("setRaiseLowerTime", a => DriverSDKCommandTransport.ReceiveSetRaiseLowerTime(SOLNOTECLightDimmerConfigurationAction.setRaiseLowerTime), this.Discover, false);
+				addAction("setRaiseLowerTime", SOLNOTECAction.Register, a => DriverSDKCommandTransport.ReceiveSetRaiseLowerTime(SOLNOTECLightDimmerConfigurationAction.setRaiseLowerTime), false);
 		}
 
 		/// <summary>
@@ -196,21 +196,21 @@ namespace SOLNOTEC.SDK.EntityModel
             onConsole?.Invoke("Starting Get Configuration " + Name + "." + "LightDimmerConfiguration" + "\r\n");
 
 			if (b.hasMaximumLevel)
-				UpdateValue("maximumLevel", b.maximumLevel);
+				onPublishValue("maximumLevel", b.maximumLevel);
 
 			// Same condition as the declaration in SetConfiguration, so a range is only updated
 			// when it was declared. Keep the two conditions matched when editing either.
 			if (b.hasMaximumLevel || b.hasSetMaximumLevel)
-				UpdateValue("maximumLevelRange", b.maximumLevelRange);
+				onPublishRange("maximumLevelRange", b.maximumLevelRange);
 
 			if (b.hasMinimumLevel)
-				UpdateValue("minimumLevel", b.minimumLevel);
+				onPublishValue("minimumLevel", b.minimumLevel);
 
 			if (b.hasMinimumLevel || b.hasSetMinimumLevel)
-				UpdateValue("minimumLevelRange", b.minimumLevelRange);
+				onPublishRange("minimumLevelRange", b.minimumLevelRange);
 
 			if (b.hasRaiseLowerTime)
-				UpdateValue("raiseLowerTime", b.raiseLowerTime);
+				onPublishValue("raiseLowerTime", b.raiseLowerTime);
 		}
 
 		#endregion
@@ -226,7 +226,7 @@ namespace SOLNOTEC.SDK.EntityModel
             onConsole?.Invoke("Starting Set Configuration " + Name + "." + "NetworkAdapterInformation" + "\r\n");
 
 			if (b.hasAdapters)
-				SetConfiguration<Dictionary<String, SOLNOTECNetworkAdapterInformationAdapter>>("adapters");
+				addProperty<Dictionary<String, SOLNOTECNetworkAdapterInformationAdapter>>("adapters");
 		}
 
 		private void GetConfiguration(SOLNOTECNetworkAdapterInformation b)
@@ -234,7 +234,7 @@ namespace SOLNOTEC.SDK.EntityModel
             onConsole?.Invoke("Starting Get Configuration " + Name + "." + "NetworkAdapterInformation" + "\r\n");
 
 			if (b.hasAdapters)
-				UpdateValue("adapters", b.adapters);
+				onPublishValue("adapters", b.adapters);
 		}
 
 		#endregion
@@ -249,22 +249,22 @@ namespace SOLNOTEC.SDK.EntityModel
             onConsole?.Invoke("Starting Set Configuration " + Name + "." + "NetworkPort" + "\r\n");
 
 			if (b.hasIsEnabled)
-				SetConfiguration<Boolean>("isEnabled");
+				addProperty<Boolean>("isEnabled");
 
 			if (b.hasIsLinkUp)
-				SetConfiguration<Boolean>("isLinkUp");
+				addProperty<Boolean>("isLinkUp");
 
 			if (b.hasNumber)
-				SetConfiguration<long>("number");
+				addProperty<long>("number");
 
 			if (b.hasPhysicalStatus)
-				SetConfiguration<SOLNOTECNetworkPortEthernetPhysicalProperties>("physicalStatus");
+				addProperty<SOLNOTECNetworkPortEthernetPhysicalProperties>("physicalStatus");
 
 			if (b.hasDisable)
-				SetConfiguration("disable", null, a => DriverSDKCommandTransport.ReceiveDisable(SOLNOTECNetworkPortAction.disable), false);
+				addAction("disable", null, a => DriverSDKCommandTransport.ReceiveDisable(SOLNOTECNetworkPortAction.disable), false);
 
 			if (b.hasEnable)
-				SetConfiguration("enable", null, a => DriverSDKCommandTransport.ReceiveEnable(SOLNOTECNetworkPortAction.enable), false);
+				addAction("enable", null, a => DriverSDKCommandTransport.ReceiveEnable(SOLNOTECNetworkPortAction.enable), false);
 		}
 
 		/// <summary>
@@ -275,16 +275,16 @@ namespace SOLNOTEC.SDK.EntityModel
             onConsole?.Invoke("Starting Get Configuration " + Name + "." + "NetworkPort" + "\r\n");
 
 			if (b.hasIsEnabled)
-				UpdateValue("isEnabled", b.isEnabled);
+				onPublishValue("isEnabled", b.isEnabled);
 
 			if (b.hasIsLinkUp)
-				UpdateValue("isLinkUp", b.isLinkUp);
+				onPublishValue("isLinkUp", b.isLinkUp);
 
 			if (b.hasNumber)
-				UpdateValue("number", b.number);
+				onPublishValue("number", b.number);
 
 			if (b.hasPhysicalStatus)
-				UpdateValue("physicalStatus", b.physicalStatus);
+				onPublishValue("physicalStatus", b.physicalStatus);
 		}
 
 		/// <summary>
@@ -296,7 +296,7 @@ namespace SOLNOTEC.SDK.EntityModel
             onConsole?.Invoke("Starting Set Configuration " + Name + "." + "NetworkPortContainer" + "\r\n");
 
 			if (b.hasPorts)
-				SetConfiguration("ports", b.ports);
+				onPublishDeviceChildren("ports", b.ports);
 		}
 
 		/// <summary>
@@ -308,7 +308,7 @@ namespace SOLNOTEC.SDK.EntityModel
             onConsole?.Invoke("Starting Get Configuration " + Name + "." + "NetworkPortContainer" + "\r\n");
 
 			if (b.hasPorts)
-				GetConfiguration("ports", b.ports);
+				onUpdateDeviceChildren("ports", b.ports);
 		}
 
 		#endregion
@@ -326,33 +326,33 @@ namespace SOLNOTEC.SDK.EntityModel
 			// As with the dimmer, the range exists when either the timeout value or its setter is
 			// reported, and is declared before programmaticTimeout, which names it.
 			if (b.hasProgrammaticTimeout || b.hasSetProgrammaticTimeout)
-				SetConfiguration("programmaticTimeoutRange", b.programmaticTimeoutRange);
+				addRangeProperty("programmaticTimeoutRange", b.programmaticTimeoutRange);
 
 			if (b.hasIndicatorOperation)
-				SetConfiguration<SOLNOTECOccupancySensorConfigurationIndicatorOperation>("indicatorOperation");
+				addProperty<SOLNOTECOccupancySensorConfigurationIndicatorOperation>("indicatorOperation");
 
 			if (b.hasLocalTimeout)
-				SetConfiguration<String>("localTimeout");
+				addProperty<String>("localTimeout");
 
 			// The range name is passed in two argument positions here, whereas raiseLowerTime
 			// passes it only in the last.
 			if (b.hasProgrammaticTimeout)
-				SetConfiguration<long>("programmaticTimeout", "programmaticTimeoutRange", null, null, "programmaticTimeoutRange");
+				addProperty<long>("programmaticTimeout", "programmaticTimeoutRange", null, null, "programmaticTimeoutRange");
 
 			if (b.hasSupportedIndicatorOperations)
-				SetConfiguration<List<SOLNOTECOccupancySensorConfigurationIndicatorOperation>>("supportedIndicatorOperations");
+				addProperty<List<SOLNOTECOccupancySensorConfigurationIndicatorOperation>>("supportedIndicatorOperations");
 
 			if (b.hasTimeoutType)
-				SetConfiguration<SOLNOTECOccupancySensorConfigurationTimeoutType>("timeoutType");
+				addProperty<SOLNOTECOccupancySensorConfigurationTimeoutType>("timeoutType");
 
 			if (b.hasSetIndicatorOperation)
-				SetConfiguration("setIndicatorOperation", a => DriverSDKCommandTransport.ReceiveSetIndicatorOperation(SOLNOTECOccupancySensorConfigurationAction.setIndicatorOperation), this.Discover, false);
+				addAction("setIndicatorOperation", SOLNOTECAction.Register, a => DriverSDKCommandTransport.ReceiveSetIndicatorOperation(SOLNOTECOccupancySensorConfigurationAction.setIndicatorOperation), false);
 
 			if (b.hasSetProgrammaticTimeout)
-				SetConfiguration("setProgrammaticTimeout", a => DriverSDKCommandTransport.ReceiveSetProgrammaticTimeout(SOLNOTECOccupancySensorConfigurationAction.setProgrammaticTimeout), this.Discover, false);
+				addAction("setProgrammaticTimeout", SOLNOTECAction.Register, a => DriverSDKCommandTransport.ReceiveSetProgrammaticTimeout(SOLNOTECOccupancySensorConfigurationAction.setProgrammaticTimeout), false);
 
 			if (b.hasSetTimeoutType)
-				SetConfiguration("setTimeoutType", a => DriverSDKCommandTransport.ReceiveSetTimeoutType(SOLNOTECOccupancySensorConfigurationAction.setTimeoutType), this.Discover, false);
+				addAction("setTimeoutType", SOLNOTECAction.Register, a => DriverSDKCommandTransport.ReceiveSetTimeoutType(SOLNOTECOccupancySensorConfigurationAction.setTimeoutType), false);
 		}
 
 		/// <summary>
@@ -364,23 +364,23 @@ namespace SOLNOTEC.SDK.EntityModel
             onConsole?.Invoke("Starting Get Configuration " + Name + "." + "OccupancySensorConfiguration" + "\r\n");
 
 			if (b.hasIndicatorOperation)
-				UpdateValue("indicatorOperation", b.indicatorOperation);
+				onPublishValue("indicatorOperation", b.indicatorOperation);
 
 			if (b.hasLocalTimeout)
-				UpdateValue("localTimeout", b.localTimeout);
+				onPublishValue("localTimeout", b.localTimeout);
 
 			if (b.hasProgrammaticTimeout)
-				UpdateValue("programmaticTimeout", b.programmaticTimeout);
+				onPublishValue("programmaticTimeout", b.programmaticTimeout);
 
 			// Uses the same either-flag condition as the range declaration in SetConfiguration.
 			if (b.hasProgrammaticTimeout || b.hasSetProgrammaticTimeout)
-				UpdateValue("programmaticTimeoutRange", b.programmaticTimeoutRange);
+				onPublishRange("programmaticTimeoutRange", b.programmaticTimeoutRange);
 
 			if (b.hasSupportedIndicatorOperations)
-				UpdateValue("supportedIndicatorOperations", b.supportedIndicatorOperations);
+				onPublishValue("supportedIndicatorOperations", b.supportedIndicatorOperations);
 
 			if (b.hasTimeoutType)
-				UpdateValue("timeoutType", b.timeoutType);
+				onPublishValue("timeoutType", b.timeoutType);
 		}
 
 		#endregion

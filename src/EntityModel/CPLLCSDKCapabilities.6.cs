@@ -1,6 +1,6 @@
 using SOLNOTEC.BaseClass;
 using SOLNOTEC.BaseClass.EntityModel;
-using SOLNOTEC.SDK.Definitions;
+using static SOLNOTEC.SDK.Definitions;
 using Crestron.DeviceDrivers.EntityModel.Data;
 using Crestron.DeviceDrivers.SDK.EntityModel;
 using System;
@@ -22,22 +22,22 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (pool.hasIsEnabled)
             {
-                this.dsu<bool>(ao.nk(-262304924), pool.isEnabled);
+                this.onPublishValue<bool>(ao.nk(-262304924), pool.isEnabled);
             }
 
             if (pool.hasParts)
             {
-                this.dst(ao.nk(-262305013), pool.parts);
+                this.onUpdateDeviceChildren(ao.nk(-262305013), pool.parts);
             }
 
             if (pool.hasSections)
             {
-                this.dsu<Dictionary<string, SOLNOTECPoolSection>>(ao.nk(-262304966), pool.sections);
+                this.onPublishValue<Dictionary<string, SOLNOTECPoolSection>>(ao.nk(-262304966), pool.sections);
             }
 
             if (pool.hasType)
             {
-                this.dsu<SOLNOTECPoolType>(ao.nk(-262304978), pool.type);
+                this.onPublishValue<SOLNOTECPoolType>(ao.nk(-262304978), pool.type);
             }
         }
 
@@ -50,12 +50,12 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (controller.hasIsPoolController)
             {
-                this.dss<bool>(ao.nk(-262304797));
+                this.addProperty<bool>(ao.nk(-262304797));
             }
 
             if (controller.hasParts)
             {
-                this.dss(ao.nk(-262304839), controller.parts);
+                this.onPublishDeviceChildren(ao.nk(-262304839), controller.parts);
             }
         }
 
@@ -68,12 +68,12 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (controller.hasIsPoolController)
             {
-                this.dsu<bool>(ao.nk(-262304797), controller.isPoolController);
+                this.onPublishValue<bool>(ao.nk(-262304797), controller.isPoolController);
             }
 
             if (controller.hasParts)
             {
-                this.dst(ao.nk(-262304839), controller.parts);
+                this.onUpdateDeviceChildren(ao.nk(-262304839), controller.parts);
             }
         }
 
@@ -83,17 +83,17 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (part.hasProperties)
             {
-                this.dss<List<SOLNOTECPoolPartProperty>>(ao.nk(-262305173));
+                this.addProperty<List<SOLNOTECPoolPartProperty>>(ao.nk(-262305173));
             }
 
             if (part.hasSectionId)
             {
-                this.dss<string>(ao.nk(-262305259));
+                this.addProperty<string>(ao.nk(-262305259));
             }
 
             if (part.hasType)
             {
-                this.dss<SOLNOTECPoolPartPartType>(ao.nk(-262305220));
+                this.addProperty<SOLNOTECPoolPartPartType>(ao.nk(-262305220));
             }
         }
 
@@ -106,17 +106,17 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (part.hasProperties)
             {
-                this.dsu<List<SOLNOTECPoolPartProperty>>(ao.nk(-262305173), part.properties);
+                this.onPublishValue<List<SOLNOTECPoolPartProperty>>(ao.nk(-262305173), part.properties);
             }
 
             if (part.hasSectionId)
             {
-                this.dsu<string>(ao.nk(-262305259), part.sectionId);
+                this.onPublishValue<string>(ao.nk(-262305259), part.sectionId);
             }
 
             if (part.hasType)
             {
-                this.dsu<SOLNOTECPoolPartPartType>(ao.nk(-262305220), part.type);
+                this.onPublishValue<SOLNOTECPoolPartPartType>(ao.nk(-262305220), part.type);
             }
         }
 
@@ -124,7 +124,7 @@ namespace SOLNOTEC.SDK.EntityModel
         {
             this.onConsole?.Invoke(string.Format(ao.nk(-262305079), ao.nk(-262383995), this.Name, (object)(controller.pools?.Count ?? 0)));
 
-            this.dss<Dictionary<string, PlatformManagedDevice>>(ao.nk(-262305045));
+            this.addProperty<Dictionary<string, PlatformManagedDevice>>(ao.nk(-262305045));
 
             // The list is created only when absent, so calling this again keeps entries already
             // stored.
@@ -142,16 +142,16 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private void UpdatePoolControllerDevices(SOLNOTECPoolController controller)
         {
-            if (!this.dst(ao.nk(-262305045))) { return; }
+            if (!this.hasProperty(ao.nk(-262305045))) { return; }
 
             var pools
              = (controller.pools ?? new List<SOLNOTECBaseDevice>())
              .Where(d => d != null)
              .ToList();
 
-            if (this.dsu(ao.nk(-262305143)) && this.dss(ao.nk(-262305143), (object)pools))
+            if (this.onDeviceListCount(ao.nk(-262305143)) && this.onPublishProperties(ao.nk(-262305143), (object)pools))
             {
-                this.dsu(ao.nk(-262305143), pools);
+                this.onUpdatingDeviceChildren(ao.nk(-262305143), pools);
             }
 
             List<CPLLCSDKDeviceChild> children;
@@ -197,7 +197,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 );
             }
 
-            this.dsu(ao.nk(-262305045), devices);
+            this.onPublishValue(ao.nk(-262305045), devices);
         }
 
         private void AddPoolPartValues(SOLNOTECPoolPart part)
@@ -331,9 +331,9 @@ namespace SOLNOTEC.SDK.EntityModel
             // are declared under the same names.
             if (existing != null)
             {
-                this.huu(name);
-                this.huu(name + ao.nk(-262302437));
-                this.huu(existing.ebn);
+                this.removeProperty(name);
+                this.removeProperty(name + ao.nk(-262302437));
+                this.removeProperty(existing.ebn);
             }
 
             lock (drz)
@@ -350,7 +350,7 @@ namespace SOLNOTEC.SDK.EntityModel
             switch (value.Kind)
             {
                 case SOLNOTECPoolValueKind.OnOff:
-                    this.dss<bool>(name);
+                    this.addProperty<bool>(name);
                     break;
 
                 // A range is attached only when the device reports one. Empty units are passed as
@@ -359,12 +359,12 @@ namespace SOLNOTEC.SDK.EntityModel
                     DriverEntityValueRange valueRange
                      = value.range == null
                      ? null
-                     : this.dss(
+                     : createRange(
                       (double?)value.range.min,
                       (double?)value.range.max
                      );
 
-                    this.dss<double>(
+                    this.addProperty<double>(
                      name,
                      null,
                      null,
@@ -386,13 +386,13 @@ namespace SOLNOTEC.SDK.EntityModel
 
                     if (listName != null)
                     {
-                        this.dss(
+                        this.addAvailableValuesProperty(
                          listName,
                          GetAvailableValues(value)
                         );
                     }
 
-                    this.dss<string>(
+                    this.addProperty<string>(
                      name,
                      null,
                      null,
@@ -442,7 +442,7 @@ namespace SOLNOTEC.SDK.EntityModel
             switch (value.Kind)
             {
                 case SOLNOTECPoolValueKind.OnOff:
-                    this.dss(
+                    this.addAction(
                      value.Property.SetCommand,
                      action => this.SendOnOffCommand(action, value, parameterName, propertyName),
                      values => this.ReadOnOffResult(values, value, parameterName, propertyName),
@@ -456,12 +456,12 @@ namespace SOLNOTEC.SDK.EntityModel
                     DriverEntityValueRange range
                      = value.range == null
                      ? null
-                     : this.dss(
+                     : createRange(
                       (double?)value.range.min,
                       (double?)value.range.max
                      );
 
-                    this.dss(
+                    this.addAction(
                      value.Property.SetCommand,
                      action => this.SendNumberCommand(action, value, parameterName, propertyName, range),
                      values => this.ReadNumberResult(values, value, parameterName, propertyName),
@@ -475,7 +475,7 @@ namespace SOLNOTEC.SDK.EntityModel
                      ? propertyName + ao.nk(-262302437)
                      : null;
 
-                    this.dss(
+                    this.addAction(
                      value.Property.SetCommand,
                      action => this.SendTextCommand(action, value, parameterName, propertyName, listName),
                      values => this.ReadTextResult(values, value, parameterName, propertyName),
@@ -530,19 +530,19 @@ namespace SOLNOTEC.SDK.EntityModel
                 switch (value.Kind)
                 {
                     case SOLNOTECPoolValueKind.OnOff:
-                        this.dsu(name, value.isOn);
+                        this.onPublishValue(name, value.isOn);
                         break;
 
                     case SOLNOTECPoolValueKind.Number:
-                        this.dsu(name, value.number);
+                        this.onPublishValue(name, value.number);
                         break;
 
                     default:
                         // A null text is pushed as an empty string. The choice list is refreshed
                         // on every update because it is not part of the signature's contents, only
                         // whether it exists.
-                        this.dsu(name, value.text ?? string.Empty);
-                        this.dst(name + ao.nk(-262302437), GetAvailableValues(value));
+                        this.onPublishValue(name, value.text ?? string.Empty);
+                        this.onPublishValues(name + ao.nk(-262302437), GetAvailableValues(value));
                         break;
                 }
             }
@@ -566,7 +566,7 @@ namespace SOLNOTEC.SDK.EntityModel
             // value.
             if (definitionChanged)
             {
-                this.dss().Entity.RaiseDefinitionChangedEvent();
+                this.owner.Entity.RaiseDefinitionChangedEvent();
             }
         }
 
@@ -586,16 +586,16 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (schedulingService.hasMeetings)
             {
-                this.dss<List<SOLNOTECSchedulingServiceMeeting>>(ao.nk(-262302211));
+                this.addProperty<List<SOLNOTECSchedulingServiceMeeting>>(ao.nk(-262302211));
             }
 
             if (schedulingService.hasCheckIntoMeeting)
             {
                 // Each command handler keeps the service instance given here, not the one passed
                 // to later updates.
-                this.dss(
+                this.addAction(
                  ao.nk(-262302308),
-                 action => OnCheckIntoMeeting(action),
+                 SOLNOTECAction.Register,
                  values => this.CheckIntoMeeting(schedulingService, values),
                  false
                 );
@@ -603,9 +603,9 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (schedulingService.hasEndMeeting)
             {
-                this.dss(
+                this.addAction(
                  ao.nk(-262302281),
-                 action => OnEndMeeting(action),
+                 SOLNOTECAction.Register,
                  values => this.EndMeeting(schedulingService, values),
                  false
                 );
@@ -613,9 +613,9 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (schedulingService.hasExtendMeeting)
             {
-                this.dss(
+                this.addAction(
                  ao.nk(-262302648),
-                 action => OnExtendMeeting(action),
+                 SOLNOTECAction.Register,
                  values => this.ExtendMeeting(schedulingService, values),
                  false
                 );
@@ -623,9 +623,9 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (schedulingService.hasReserveNow)
             {
-                this.dss(
+                this.addAction(
                  ao.nk(-262302610),
-                 action => OnReserveNow(action),
+                 SOLNOTECAction.Register,
                  values => this.ReserveNow(schedulingService, values),
                  false
                 );
@@ -642,7 +642,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (schedulingService.hasMeetings)
             {
-                this.dsu<List<SOLNOTECSchedulingServiceMeeting>>(ao.nk(-262302211), schedulingService.meetings);
+                this.onPublishValue<List<SOLNOTECSchedulingServiceMeeting>>(ao.nk(-262302211), schedulingService.meetings);
             }
         }
 
@@ -654,89 +654,89 @@ namespace SOLNOTEC.SDK.EntityModel
             // command. The update method pushes this property under the same flag.
             if (securitySystem.hasSetCustomArmingMode)
             {
-                this.dss(ao.nk(-262383675), securitySystem.customArmingOperations);
+                this.addAvailableValuesProperty(ao.nk(-262383675), securitySystem.customArmingOperations);
             }
 
             if (securitySystem.hasArmingMode)
             {
-                this.dss<SOLNOTECSecuritySystemArmingMode>(ao.nk(-262302525));
+                this.addProperty<SOLNOTECSecuritySystemArmingMode>(ao.nk(-262302525));
             }
 
             if (securitySystem.hasCustomArmingMode)
             {
-                this.dss<string>(ao.nk(-262302493));
+                this.addProperty<string>(ao.nk(-262302493));
             }
 
             if (securitySystem.hasEmulatedFunctionButtons)
             {
-                this.dss<Dictionary<string, SOLNOTECSecuritySystemFunctionButton>>(ao.nk(-262302535));
+                this.addProperty<Dictionary<string, SOLNOTECSecuritySystemFunctionButton>>(ao.nk(-262302535));
             }
 
             if (securitySystem.hasEmulatedIndicatorLights)
             {
-                this.dss<Dictionary<string, SOLNOTECSecuritySystemIndicatorLight>>(ao.nk(-262301868));
+                this.addProperty<Dictionary<string, SOLNOTECSecuritySystemIndicatorLight>>(ao.nk(-262301868));
             }
 
             if (securitySystem.hasIsAlarmActive)
             {
-                this.dss<bool>(ao.nk(-262301853));
+                this.addProperty<bool>(ao.nk(-262301853));
             }
 
             if (securitySystem.hasIsBurglarAlarmActive)
             {
-                this.dss<bool>(ao.nk(-262301948));
+                this.addProperty<bool>(ao.nk(-262301948));
             }
 
             if (securitySystem.hasIsEntryDelayActive)
             {
-                this.dss<bool>(ao.nk(-262301730));
+                this.addProperty<bool>(ao.nk(-262301730));
             }
 
             if (securitySystem.hasIsExitDelayActive)
             {
-                this.dss<bool>(ao.nk(-262301706));
+                this.addProperty<bool>(ao.nk(-262301706));
             }
 
             if (securitySystem.hasIsFireAlarmActive)
             {
-                this.dss<bool>(ao.nk(-262301809));
+                this.addProperty<bool>(ao.nk(-262301809));
             }
 
             if (securitySystem.hasIsMedicalAlarmActive)
             {
-                this.dss<bool>(ao.nk(-262301788));
+                this.addProperty<bool>(ao.nk(-262301788));
             }
 
             if (securitySystem.hasIsPowerFailure)
             {
-                this.dss<bool>(ao.nk(-262302082));
+                this.addProperty<bool>(ao.nk(-262302082));
             }
 
             if (securitySystem.hasIsReady)
             {
-                this.dss<bool>(ao.nk(-262302190));
+                this.addProperty<bool>(ao.nk(-262302190));
             }
 
             if (securitySystem.hasIsTamperAlarmActive)
             {
-                this.dss<bool>(ao.nk(-262302159));
+                this.addProperty<bool>(ao.nk(-262302159));
             }
 
             if (securitySystem.hasIsTelcoFailure)
             {
-                this.dss<bool>(ao.nk(-262302008));
+                this.addProperty<bool>(ao.nk(-262302008));
             }
 
             if (securitySystem.hasSupportedArmingOperations)
             {
-                this.dss<List<SOLNOTECSecuritySystemArmingOperation>>(ao.nk(-262301972));
+                this.addProperty<List<SOLNOTECSecuritySystemArmingOperation>>(ao.nk(-262301972));
             }
 
             if (securitySystem.hasSetArmingMode)
             {
-                this.dss(
+                this.addAction(
                  ao.nk(-262302019),
-                 action => OnSetArmingMode(action),
+                 SOLNOTECAction.Register,
                  values => this.SetArmingMode(securitySystem, values),
                  false
                 );
@@ -744,9 +744,9 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (securitySystem.hasSetCustomArmingMode)
             {
-                this.dss(
+                this.addAction(
                  ao.nk(-262303394),
-                 action => OnSetCustomArmingMode(action),
+                 SOLNOTECAction.Register,
                  values => this.SetCustomArmingMode(securitySystem, values),
                  false
                 );
@@ -754,9 +754,9 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (securitySystem.hasTriggerFunctionButton)
             {
-                this.dss(
+                this.addAction(
                  ao.nk(-262303383),
-                 action => OnTriggerFunctionButton(action),
+                 SOLNOTECAction.Register,
                  values => this.TriggerFunctionButton(securitySystem, values),
                  false
                 );
@@ -773,82 +773,82 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (securitySystem.hasArmingMode)
             {
-                this.dsu<SOLNOTECSecuritySystemArmingMode>(ao.nk(-262302525), securitySystem.armingMode);
+                this.onPublishValue<SOLNOTECSecuritySystemArmingMode>(ao.nk(-262302525), securitySystem.armingMode);
             }
 
             if (securitySystem.hasCustomArmingMode)
             {
-                this.dsu<string>(ao.nk(-262302493), securitySystem.customArmingMode);
+                this.onPublishValue<string>(ao.nk(-262302493), securitySystem.customArmingMode);
             }
 
             if (securitySystem.hasSetCustomArmingMode)
             {
-                this.dst(ao.nk(-262383675), securitySystem.customArmingOperations);
+                this.onPublishValues(ao.nk(-262383675), securitySystem.customArmingOperations);
             }
 
             if (securitySystem.hasEmulatedFunctionButtons)
             {
-                this.dsu<Dictionary<string, SOLNOTECSecuritySystemFunctionButton>>(ao.nk(-262302535), securitySystem.emulatedFunctionButtons);
+                this.onPublishValue<Dictionary<string, SOLNOTECSecuritySystemFunctionButton>>(ao.nk(-262302535), securitySystem.emulatedFunctionButtons);
             }
 
             if (securitySystem.hasEmulatedIndicatorLights)
             {
-                this.dsu<Dictionary<string, SOLNOTECSecuritySystemIndicatorLight>>(ao.nk(-262301868), securitySystem.emulatedIndicatorLights);
+                this.onPublishValue<Dictionary<string, SOLNOTECSecuritySystemIndicatorLight>>(ao.nk(-262301868), securitySystem.emulatedIndicatorLights);
             }
 
             if (securitySystem.hasIsAlarmActive)
             {
-                this.dsu<bool>(ao.nk(-262301853), securitySystem.isAlarmActive);
+                this.onPublishValue<bool>(ao.nk(-262301853), securitySystem.isAlarmActive);
             }
 
             if (securitySystem.hasIsBurglarAlarmActive)
             {
-                this.dsu<bool>(ao.nk(-262301948), securitySystem.isBurglarAlarmActive);
+                this.onPublishValue<bool>(ao.nk(-262301948), securitySystem.isBurglarAlarmActive);
             }
 
             if (securitySystem.hasIsEntryDelayActive)
             {
-                this.dsu<bool>(ao.nk(-262301730), securitySystem.isEntryDelayActive);
+                this.onPublishValue<bool>(ao.nk(-262301730), securitySystem.isEntryDelayActive);
             }
 
             if (securitySystem.hasIsExitDelayActive)
             {
-                this.dsu<bool>(ao.nk(-262301706), securitySystem.isExitDelayActive);
+                this.onPublishValue<bool>(ao.nk(-262301706), securitySystem.isExitDelayActive);
             }
 
             if (securitySystem.hasIsFireAlarmActive)
             {
-                this.dsu<bool>(ao.nk(-262301809), securitySystem.isFireAlarmActive);
+                this.onPublishValue<bool>(ao.nk(-262301809), securitySystem.isFireAlarmActive);
             }
 
             if (securitySystem.hasIsMedicalAlarmActive)
             {
-                this.dsu<bool>(ao.nk(-262301788), securitySystem.isMedicalAlarmActive);
+                this.onPublishValue<bool>(ao.nk(-262301788), securitySystem.isMedicalAlarmActive);
             }
 
             if (securitySystem.hasIsPowerFailure)
             {
-                this.dsu<bool>(ao.nk(-262302082), securitySystem.isPowerFailure);
+                this.onPublishValue<bool>(ao.nk(-262302082), securitySystem.isPowerFailure);
             }
 
             if (securitySystem.hasIsReady)
             {
-                this.dsu<bool>(ao.nk(-262302190), securitySystem.isReady);
+                this.onPublishValue<bool>(ao.nk(-262302190), securitySystem.isReady);
             }
 
             if (securitySystem.hasIsTamperAlarmActive)
             {
-                this.dsu<bool>(ao.nk(-262302159), securitySystem.isTamperAlarmActive);
+                this.onPublishValue<bool>(ao.nk(-262302159), securitySystem.isTamperAlarmActive);
             }
 
             if (securitySystem.hasIsTelcoFailure)
             {
-                this.dsu<bool>(ao.nk(-262302008), securitySystem.isTelcoFailure);
+                this.onPublishValue<bool>(ao.nk(-262302008), securitySystem.isTelcoFailure);
             }
 
             if (securitySystem.hasSupportedArmingOperations)
             {
-                this.dsu<List<SOLNOTECSecuritySystemArmingOperation>>(ao.nk(-262301972), securitySystem.supportedArmingOperations);
+                this.onPublishValue<List<SOLNOTECSecuritySystemArmingOperation>>(ao.nk(-262301972), securitySystem.supportedArmingOperations);
             }
         }
 
@@ -858,7 +858,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (area.hasZones)
             {
-                this.dss(ao.nk(-262303291), area.zones);
+                this.onPublishDeviceChildren(ao.nk(-262303291), area.zones);
             }
         }
 
@@ -871,7 +871,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (area.hasZones)
             {
-                this.dst(ao.nk(-262303291), area.zones);
+                this.onUpdateDeviceChildren(ao.nk(-262303291), area.zones);
             }
         }
     }

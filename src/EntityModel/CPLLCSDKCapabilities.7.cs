@@ -20,7 +20,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasAreas)
             {
-                Build("areas",  capability.areas);
+                onPublishDeviceChildren("areas",  capability.areas);
             }
 
             if (capability.hasSetArmingMode)
@@ -28,12 +28,12 @@ namespace SOLNOTEC.SDK.EntityModel
                 // The lambdas read the event fields when the command runs, not when it is built. A
                 // handler attached after build is still reached, and with no subscriber the
                 // command does nothing.
-                Build("setArmingMode", a => onSetArmingModeNewTypeExecute?.Invoke(a), p => onSetArmingModeNewTypeParameters?.Invoke(p), false);
+                addAction("setArmingMode", a => onSetArmingModeNewTypeExecute?.Invoke(a), p => onSetArmingModeNewTypeParameters?.Invoke(p), false);
             }
 
             if (capability.hasSetCustomArmingMode)
             {
-                Build("setCustomArmingMode", a => onSetCustomArmingModeExecute?.Invoke(a), p => onSetCustomArmingModeParameters?.Invoke(p), false);
+                addAction("setCustomArmingMode", a => onSetCustomArmingModeExecute?.Invoke(a), p => onSetCustomArmingModeParameters?.Invoke(p), false);
             }
         }
 
@@ -46,7 +46,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasAreas)
             {
-                Apply("areas",  capability.areas);
+                onUpdateDeviceChildren("areas",  capability.areas);
             }
         }
 
@@ -60,39 +60,39 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasIsBypassed)
             {
-                Build<bool>("isBypassed", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("isBypassed", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasIsFaulted)
             {
-                Build<bool>("isFaulted", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("isFaulted", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasIsMissing)
             {
-                Build<bool>("isMissing", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("isMissing", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasIsTampered)
             {
-                Build<bool>("isTampered", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("isTampered", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasType)
             {
-                Build<SOLNOTECSecuritySystemZoneType>("type", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<SOLNOTECSecuritySystemZoneType>("type", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             // Bypass and unbypass are separate commands, each with its own flag. A zone can expose
             // one without the other.
             if (capability.hasBypass)
             {
-                Build("bypass", a => onBypassExecute?.Invoke(a), p => onBypassParameters?.Invoke(p), false);
+                addAction("bypass", a => onBypassExecute?.Invoke(a), p => onBypassParameters?.Invoke(p), false);
             }
 
             if (capability.hasUnbypass)
             {
-                Build("unbypass", a => onUnbypassExecute?.Invoke(a), p => onUnbypassParameters?.Invoke(p), false);
+                addAction("unbypass", a => onUnbypassExecute?.Invoke(a), p => onUnbypassParameters?.Invoke(p), false);
             }
         }
 
@@ -106,27 +106,27 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasIsBypassed)
             {
-                Apply("isBypassed", capability.isBypassed);
+                onPublishValue("isBypassed", capability.isBypassed);
             }
 
             if (capability.hasIsFaulted)
             {
-                Apply("isFaulted", capability.isFaulted);
+                onPublishValue("isFaulted", capability.isFaulted);
             }
 
             if (capability.hasIsMissing)
             {
-                Apply("isMissing", capability.isMissing);
+                onPublishValue("isMissing", capability.isMissing);
             }
 
             if (capability.hasIsTampered)
             {
-                Apply("isTampered", capability.isTampered);
+                onPublishValue("isTampered", capability.isTampered);
             }
 
             if (capability.hasType)
             {
-                Apply("type", capability.type);
+                onPublishValue("type", capability.type);
             }
         }
 
@@ -143,12 +143,12 @@ namespace SOLNOTEC.SDK.EntityModel
             // false and hasSetJogTime true still builds jogTimeRange.
             if (capability.hasJogTime || capability.hasSetJogTime)
             {
-                Build("jogTimeRange", capability.jogTimeRange);
+                addRangeProperty("jogTimeRange", capability.jogTimeRange);
             }
 
             if (capability.hasLockoutTime || capability.hasSetLockoutTime)
             {
-                Build("lockoutTimeRange", capability.lockoutTimeRange);
+                addRangeProperty("lockoutTimeRange", capability.lockoutTimeRange);
             }
 
             if (capability.hasMaximumMovementTime || capability.hasSetMaximumMovementTime)
@@ -156,49 +156,49 @@ namespace SOLNOTEC.SDK.EntityModel
                 // The range is named movementTimeRange, not maximumMovementTimeRange. The
                 // maximumMovementTime property below refers to it by that exact string, so
                 // renaming one means renaming both.
-                Build("movementTimeRange", capability.movementTimeRange);
+                addRangeProperty("movementTimeRange", capability.movementTimeRange);
             }
 
             // Each time property is tied to its range by the second argument rather than given a
             // range object, so its last argument is null.
             if (capability.hasJogTime)
             {
-                Build<Int64>("jogTime", "jogTimeRange", (string)null, (string)null, "", (string)null, (DriverEntityValueRange)null);
+                addProperty<Int64>("jogTime", "jogTimeRange", (string)null, (string)null, "", (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasLockoutTime)
             {
-                Build<Int64>("lockoutTime", "lockoutTimeRange", (string)null, (string)null, "", (string)null, (DriverEntityValueRange)null);
+                addProperty<Int64>("lockoutTime", "lockoutTimeRange", (string)null, (string)null, "", (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasMaximumMovementTime)
             {
-                Build<Int64>("maximumMovementTime", "movementTimeRange", (string)null, (string)null, "", (string)null, (DriverEntityValueRange)null);
+                addProperty<Int64>("maximumMovementTime", "movementTimeRange", (string)null, (string)null, "", (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasRemoteSwitchType)
             {
-                Build<SOLNOTECShadeAdvancedMotorControlsRemoteSwitchMode>("remoteSwitchType", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<SOLNOTECShadeAdvancedMotorControlsRemoteSwitchMode>("remoteSwitchType", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasSetJogTime)
             {
-                Build("setJogTime", a => onSetJogTimeExecute?.Invoke(a), p => onSetJogTimeParameters?.Invoke(p), false);
+                addAction("setJogTime", a => onSetJogTimeExecute?.Invoke(a), p => onSetJogTimeParameters?.Invoke(p), false);
             }
 
             if (capability.hasSetLockoutTime)
             {
-                Build("setLockoutTime", a => onSetLockoutTimeExecute?.Invoke(a), p => onSetLockoutTimeParameters?.Invoke(p), false);
+                addAction("setLockoutTime", a => onSetLockoutTimeExecute?.Invoke(a), p => onSetLockoutTimeParameters?.Invoke(p), false);
             }
 
             if (capability.hasSetMaximumMovementTime)
             {
-                Build("setMaximumMovementTime", a => onSetMaximumMovementTimeExecute?.Invoke(a), p => onSetMaximumMovementTimeParameters?.Invoke(p), false);
+                addAction("setMaximumMovementTime", a => onSetMaximumMovementTimeExecute?.Invoke(a), p => onSetMaximumMovementTimeParameters?.Invoke(p), false);
             }
 
             if (capability.hasSetRemoteSwitchType)
             {
-                Build("setRemoteSwitchType", a => onSetRemoteSwitchTypeExecute?.Invoke(a), p => onSetRemoteSwitchTypeParameters?.Invoke(p), false);
+                addAction("setRemoteSwitchType", a => onSetRemoteSwitchTypeExecute?.Invoke(a), p => onSetRemoteSwitchTypeParameters?.Invoke(p), false);
             }
         }
 
@@ -213,40 +213,40 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasJogTime)
             {
-                Apply("jogTime", capability.jogTime);
+                onPublishValue("jogTime", capability.jogTime);
             }
 
             // Same either-flag test as in build. If only one side checked hasSetJogTime, a
             // setter-only device would be out of step between build and apply.
             if (capability.hasJogTime || capability.hasSetJogTime)
             {
-                Apply("jogTimeRange", capability.jogTimeRange);
+                onPublishRange("jogTimeRange", capability.jogTimeRange);
             }
 
             if (capability.hasLockoutTime)
             {
-                Apply("lockoutTime", capability.lockoutTime);
+                onPublishValue("lockoutTime", capability.lockoutTime);
             }
 
             if (capability.hasLockoutTime || capability.hasSetLockoutTime)
             {
-                Apply("lockoutTimeRange", capability.lockoutTimeRange);
+                onPublishRange("lockoutTimeRange", capability.lockoutTimeRange);
             }
 
             if (capability.hasMaximumMovementTime)
             {
-                Apply("maximumMovementTime", capability.maximumMovementTime);
+                onPublishValue("maximumMovementTime", capability.maximumMovementTime);
             }
 
             // The name matches the one registered in build, not the property name.
             if (capability.hasMaximumMovementTime || capability.hasSetMaximumMovementTime)
             {
-                Apply("movementTimeRange", capability.movementTimeRange);
+                onPublishRange("movementTimeRange", capability.movementTimeRange);
             }
 
             if (capability.hasRemoteSwitchType)
             {
-                Apply("remoteSwitchType", capability.remoteSwitchType);
+                onPublishValue("remoteSwitchType", capability.remoteSwitchType);
             }
         }
 
@@ -260,62 +260,62 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasFirmwareLoadError)
             {
-                Build<bool>("firmwareLoadError", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("firmwareLoadError", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasFirmwareUpgradeInProgress)
             {
-                Build<bool>("firmwareUpgradeInProgress", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("firmwareUpgradeInProgress", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasLatchedOvercurrent)
             {
-                Build<bool>("latchedOvercurrent", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("latchedOvercurrent", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasMotorCommunicationError)
             {
-                Build<bool>("motorCommunicationError", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("motorCommunicationError", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasMotorDriverOvercurrent)
             {
-                Build<bool>("motorDriverOvercurrent", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("motorDriverOvercurrent", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasMotorDriverOvertemperature)
             {
-                Build<bool>("motorDriverOvertemperature", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("motorDriverOvertemperature", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasMotorDriverOvervoltage)
             {
-                Build<bool>("motorDriverOvervoltage", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("motorDriverOvervoltage", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasMotorDriverUndervoltage)
             {
-                Build<bool>("motorDriverUndervoltage", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("motorDriverUndervoltage", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasObstacleDetected)
             {
-                Build<bool>("obstacleDetected", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("obstacleDetected", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasOvercurrentProtection)
             {
-                Build<bool>("overcurrentProtection", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("overcurrentProtection", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasThermalProtection)
             {
-                Build<bool>("thermalProtection", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("thermalProtection", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasTorqueExceeded)
             {
-                Build<bool>("torqueExceeded", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("torqueExceeded", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
         }
 
@@ -329,62 +329,62 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasFirmwareLoadError)
             {
-                Apply("firmwareLoadError", capability.firmwareLoadError);
+                onPublishValue("firmwareLoadError", capability.firmwareLoadError);
             }
 
             if (capability.hasFirmwareUpgradeInProgress)
             {
-                Apply("firmwareUpgradeInProgress", capability.firmwareUpgradeInProgress);
+                onPublishValue("firmwareUpgradeInProgress", capability.firmwareUpgradeInProgress);
             }
 
             if (capability.hasLatchedOvercurrent)
             {
-                Apply("latchedOvercurrent", capability.latchedOvercurrent);
+                onPublishValue("latchedOvercurrent", capability.latchedOvercurrent);
             }
 
             if (capability.hasMotorCommunicationError)
             {
-                Apply("motorCommunicationError", capability.motorCommunicationError);
+                onPublishValue("motorCommunicationError", capability.motorCommunicationError);
             }
 
             if (capability.hasMotorDriverOvercurrent)
             {
-                Apply("motorDriverOvercurrent", capability.motorDriverOvercurrent);
+                onPublishValue("motorDriverOvercurrent", capability.motorDriverOvercurrent);
             }
 
             if (capability.hasMotorDriverOvertemperature)
             {
-                Apply("motorDriverOvertemperature", capability.motorDriverOvertemperature);
+                onPublishValue("motorDriverOvertemperature", capability.motorDriverOvertemperature);
             }
 
             if (capability.hasMotorDriverOvervoltage)
             {
-                Apply("motorDriverOvervoltage", capability.motorDriverOvervoltage);
+                onPublishValue("motorDriverOvervoltage", capability.motorDriverOvervoltage);
             }
 
             if (capability.hasMotorDriverUndervoltage)
             {
-                Apply("motorDriverUndervoltage", capability.motorDriverUndervoltage);
+                onPublishValue("motorDriverUndervoltage", capability.motorDriverUndervoltage);
             }
 
             if (capability.hasObstacleDetected)
             {
-                Apply("obstacleDetected", capability.obstacleDetected);
+                onPublishValue("obstacleDetected", capability.obstacleDetected);
             }
 
             if (capability.hasOvercurrentProtection)
             {
-                Apply("overcurrentProtection", capability.overcurrentProtection);
+                onPublishValue("overcurrentProtection", capability.overcurrentProtection);
             }
 
             if (capability.hasThermalProtection)
             {
-                Apply("thermalProtection", capability.thermalProtection);
+                onPublishValue("thermalProtection", capability.thermalProtection);
             }
 
             if (capability.hasTorqueExceeded)
             {
-                Apply("torqueExceeded", capability.torqueExceeded);
+                onPublishValue("torqueExceeded", capability.torqueExceeded);
             }
         }
 
@@ -397,14 +397,14 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasIsFindingLimits)
             {
-                Build<bool>("isFindingLimits", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("isFindingLimits", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasFindLimits)
             {
                 // findLimits is built with no execute action, only a parameters callback. The null
                 // is cast so the compiler can resolve the Build overload.
-                Build("findLimits", (Action<SOLNOTECAction>)null, p => onFindLimitsParameters?.Invoke(p), false);
+                addAction("findLimits", (Action<SOLNOTECAction>)null, new ez { dxj = capability }.dxk, false);
             }
         }
 
@@ -414,7 +414,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasIsFindingLimits)
             {
-                Apply("isFindingLimits", capability.isFindingLimits);
+                onPublishValue("isFindingLimits", capability.isFindingLimits);
             }
         }
 
@@ -430,12 +430,12 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 // Built with no execute action, like the other one-shot shade commands below. Only
                 // the parameters callback is wired.
-                Build("close", (Action<SOLNOTECAction>)null, p => onCloseParameters?.Invoke(p), false);
+                addAction("close", (Action<SOLNOTECAction>)null, new fh { dym = capability }.dyn, false);
             }
 
             if (capability.hasOpen)
             {
-                Build("open", (Action<SOLNOTECAction>)null, p => onOpenParameters?.Invoke(p), false);
+                addAction("open", (Action<SOLNOTECAction>)null, new fh { dym = capability }.dyo, false);
             }
         }
 
@@ -458,59 +458,59 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasIsCloseLimitSet)
             {
-                Build<bool>("isCloseLimitSet", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("isCloseLimitSet", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasIsOpenLimitSet)
             {
-                Build<bool>("isOpenLimitSet", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("isOpenLimitSet", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasOpenDirection)
             {
-                Build<SOLNOTECShadeLimitSettingsDirection>("openDirection", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<SOLNOTECShadeLimitSettingsDirection>("openDirection", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasClearCloseLimit)
             {
-                Build("clearCloseLimit", (Action<SOLNOTECAction>)null, p => onClearCloseLimitParameters?.Invoke(p), false);
+                addAction("clearCloseLimit", (Action<SOLNOTECAction>)null, p => onClearCloseLimitParameters?.Invoke(p), false);
             }
 
             if (capability.hasClearOpenLimit)
             {
-                Build("clearOpenLimit", (Action<SOLNOTECAction>)null, p => onClearOpenLimitParameters?.Invoke(p), false);
+                addAction("clearOpenLimit", (Action<SOLNOTECAction>)null, p => onClearOpenLimitParameters?.Invoke(p), false);
             }
 
             if (capability.hasCloseIgnoringLimit)
             {
-                Build("closeIgnoringLimit", (Action<SOLNOTECAction>)null, p => onCloseIgnoringLimitParameters?.Invoke(p), false);
+                addAction("closeIgnoringLimit", (Action<SOLNOTECAction>)null, p => onCloseIgnoringLimitParameters?.Invoke(p), false);
             }
 
             if (capability.hasOpenIgnoringLimit)
             {
-                Build("openIgnoringLimit", (Action<SOLNOTECAction>)null, p => onOpenIgnoringLimitParameters?.Invoke(p), false);
+                addAction("openIgnoringLimit", (Action<SOLNOTECAction>)null, p => onOpenIgnoringLimitParameters?.Invoke(p), false);
             }
 
             if (capability.hasSetCloseLimit)
             {
-                Build("setCloseLimit", (Action<SOLNOTECAction>)null, p => onSetCloseLimitParameters?.Invoke(p), false);
+                addAction("setCloseLimit", (Action<SOLNOTECAction>)null, p => onSetCloseLimitParameters?.Invoke(p), false);
             }
 
             if (capability.hasSetOpenDirection)
             {
                 // This is the one command in this group with an execute callback, since it carries
                 // a direction choice rather than being a plain trigger.
-                Build("setOpenDirection", a => onSetOpenDirectionExecute?.Invoke(a), p => onSetOpenDirectionParameters?.Invoke(p), false);
+                addAction("setOpenDirection", a => onSetOpenDirectionExecute?.Invoke(a), p => onSetOpenDirectionParameters?.Invoke(p), false);
             }
 
             if (capability.hasSetOpenLimit)
             {
-                Build("setOpenLimit", (Action<SOLNOTECAction>)null, p => onSetOpenLimitParameters?.Invoke(p), false);
+                addAction("setOpenLimit", (Action<SOLNOTECAction>)null, p => onSetOpenLimitParameters?.Invoke(p), false);
             }
 
             if (capability.hasStopLimit)
             {
-                Build("stopLimit", (Action<SOLNOTECAction>)null, p => onStopLimitParameters?.Invoke(p), false);
+                addAction("stopLimit", (Action<SOLNOTECAction>)null, p => onStopLimitParameters?.Invoke(p), false);
             }
         }
 
@@ -524,17 +524,17 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasIsCloseLimitSet)
             {
-                Apply("isCloseLimitSet", capability.isCloseLimitSet);
+                onPublishValue("isCloseLimitSet", capability.isCloseLimitSet);
             }
 
             if (capability.hasIsOpenLimitSet)
             {
-                Apply("isOpenLimitSet", capability.isOpenLimitSet);
+                onPublishValue("isOpenLimitSet", capability.isOpenLimitSet);
             }
 
             if (capability.hasOpenDirection)
             {
-                Apply("openDirection", capability.openDirection);
+                onPublishValue("openDirection", capability.openDirection);
             }
         }
 
@@ -547,12 +547,12 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasTiltDown)
             {
-                Build("tiltDown", (Action<SOLNOTECAction>)null, p => onTiltDownParameters?.Invoke(p), false);
+                addAction("tiltDown", (Action<SOLNOTECAction>)null, p => onTiltDownParameters?.Invoke(p), false);
             }
 
             if (capability.hasTiltUp)
             {
-                Build("tiltUp", (Action<SOLNOTECAction>)null, p => onTiltUpParameters?.Invoke(p), false);
+                addAction("tiltUp", (Action<SOLNOTECAction>)null, p => onTiltUpParameters?.Invoke(p), false);
             }
         }
 
@@ -574,32 +574,32 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasIsUpperLimitSet)
             {
-                Build<bool>("isUpperLimitSet", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
+                addProperty<bool>("isUpperLimitSet", (string)null, (string)null, (string)null, (string)null, (string)null, (DriverEntityValueRange)null);
             }
 
             if (capability.hasClearUpperLimit)
             {
-                Build("clearUpperLimit", (Action<SOLNOTECAction>)null, p => onClearUpperLimitParameters?.Invoke(p), false);
+                addAction("clearUpperLimit", (Action<SOLNOTECAction>)null, new fs { eay = capability }.eaz, false);
             }
 
             if (capability.hasSetUpperLimit)
             {
-                Build("setUpperLimit", (Action<SOLNOTECAction>)null, p => onSetUpperLimitParameters?.Invoke(p), false);
+                addAction("setUpperLimit", (Action<SOLNOTECAction>)null, new fs { eay = capability }.eba, false);
             }
 
             if (capability.hasStartTiltDown)
             {
-                Build("startTiltDown", (Action<SOLNOTECAction>)null, p => onStartTiltDownParameters?.Invoke(p), false);
+                addAction("startTiltDown", (Action<SOLNOTECAction>)null, new fs { eay = capability }.ebb, false);
             }
 
             if (capability.hasStartTiltUp)
             {
-                Build("startTiltUp", (Action<SOLNOTECAction>)null, p => onStartTiltUpParameters?.Invoke(p), false);
+                addAction("startTiltUp", (Action<SOLNOTECAction>)null, new fs { eay = capability }.ebc, false);
             }
 
             if (capability.hasStopTilt)
             {
-                Build("stopTilt", (Action<SOLNOTECAction>)null, p => onStopTiltParameters?.Invoke(p), false);
+                addAction("stopTilt", (Action<SOLNOTECAction>)null, new fs { eay = capability }.ebd, false);
             }
         }
 
@@ -613,7 +613,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
             if (capability.hasIsUpperLimitSet)
             {
-                Apply("isUpperLimitSet", capability.isUpperLimitSet);
+                onPublishValue("isUpperLimitSet", capability.isUpperLimitSet);
             }
         }
     }

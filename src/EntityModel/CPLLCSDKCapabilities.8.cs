@@ -181,41 +181,41 @@ namespace SOLNOTEC.SDK.EntityModel
             // Each has-flag must match the one used in addShadeTiltPositionEntities.
             if (shadeTiltPosition.hasFullyOpenTiltAmount)
             {
-                updateProperty<double>("fullyOpenTiltAmount", shadeTiltPosition.fullyOpenTiltAmount);
+                onPublishValue<double>("fullyOpenTiltAmount", shadeTiltPosition.fullyOpenTiltAmount);
             }
             if (shadeTiltPosition.hasIsFullyClosed)
             {
-                updateProperty<bool>("isFullyClosed", shadeTiltPosition.isFullyClosed);
+                onPublishValue<bool>("isFullyClosed", shadeTiltPosition.isFullyClosed);
             }
             if (shadeTiltPosition.hasIsFullyOpen)
             {
-                updateProperty<bool>("isFullyOpen", shadeTiltPosition.isFullyOpen);
+                onPublishValue<bool>("isFullyOpen", shadeTiltPosition.isFullyOpen);
             }
             if (shadeTiltPosition.hasLevelTransition)
             {
-                updateProperty<SOLNOTECLevelTransition>("levelTransition", shadeTiltPosition.levelTransition);
+                onPublishValue<SOLNOTECLevelTransition>("levelTransition", shadeTiltPosition.levelTransition);
             }
             if (shadeTiltPosition.hasPosition)
             {
-                updateProperty<double>("position", shadeTiltPosition.position);
+                onPublishValue<double>("position", shadeTiltPosition.position);
             }
             // Keep this condition identical to the one used when adding, so the range is updated
             // exactly when it was created.
             if (shadeTiltPosition.hasPosition || shadeTiltPosition.hasSetPosition)
             {
-                updateRelativeRangeProperty("positionRange", shadeTiltPosition.positionRange);
+                onPublishRelativeRange("positionRange", shadeTiltPosition.positionRange);
             }
             if (shadeTiltPosition.hasSupportsTiltAtAnyPosition)
             {
-                updateProperty<bool>("supportsTiltAtAnyPosition", shadeTiltPosition.supportsTiltAtAnyPosition);
+                onPublishValue<bool>("supportsTiltAtAnyPosition", shadeTiltPosition.supportsTiltAtAnyPosition);
             }
             if (shadeTiltPosition.hasTiltAmount)
             {
-                updateProperty<double>("tiltAmount", shadeTiltPosition.tiltAmount);
+                onPublishValue<double>("tiltAmount", shadeTiltPosition.tiltAmount);
             }
             if (shadeTiltPosition.hasTiltAmount || shadeTiltPosition.hasSetTiltAmount)
             {
-                updateRelativeRangeProperty("tiltAmountRange", shadeTiltPosition.tiltAmountRange);
+                onPublishRelativeRange("tiltAmountRange", shadeTiltPosition.tiltAmountRange);
             }
         }
 
@@ -266,9 +266,9 @@ namespace SOLNOTEC.SDK.EntityModel
                 // metering, pool controller and pool part, each only when present.
                 addCapabilities(capabilities);
 
-                if (capabilities.powerMetering != null) { addPowerMeteringInstances(capabilities.powerMetering); }
-                if (capabilities.poolController != null) { addPoolControllerInstances(capabilities.poolController); }
-                if (capabilities.poolPart != null) { addPoolPartInstances(capabilities.poolPart); }
+                if (capabilities.powerMetering != null) { oPublishPowerMeter(capabilities.powerMetering); }
+                if (capabilities.poolController != null) { AddPoolControllerDevices(capabilities.poolController); }
+                if (capabilities.poolPart != null) { AddPoolPartValues(capabilities.poolPart); }
             }
             catch (Exception ex)
             {
@@ -315,9 +315,9 @@ namespace SOLNOTEC.SDK.EntityModel
                     return;
                 }
                 updateCapabilities(capabilities);
-                if (capabilities.powerMetering != null) { updatePowerMeteringInstances(capabilities.powerMetering); }
-                if (capabilities.poolController != null) { updatePoolControllerInstances(capabilities.poolController); }
-                if (capabilities.poolPart != null) { updatePoolPartInstances(capabilities.poolPart); }
+                if (capabilities.powerMetering != null) { oUnpublishPowerMeter(capabilities.powerMetering); }
+                if (capabilities.poolController != null) { UpdatePoolControllerDevices(capabilities.poolController); }
+                if (capabilities.poolPart != null) { UpdatePoolPartValues(capabilities.poolPart); }
                 foreach (var child in getDeviceChildren())
                 {
                     // isTesting is pushed to every child on each update. The licence state is
@@ -392,7 +392,7 @@ namespace SOLNOTEC.SDK.EntityModel
         private void remove(bool withdraw)
         {
             onConsole?.Invoke(string.Format(@"{0}:{1}:Remove:{2}", @"Capabilities", Name, withdraw));
-            setRemoved(true);
+            disconnectForReady(true);
             try
             {
                 List<CPLLCSDKDeviceChild> children;
@@ -433,7 +433,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 {
                     // Withdraw sends no new entities together with the Ids of every removed child.
                     // Dispose skips this step.
-                    updateDriverEntities(new List<ConfigurableDriverEntity>(), children.Select(child => child.Id).ToList());
+                    onPublishChildren(new List<ConfigurableDriverEntity>(), children.Select(child => child.Id).ToList());
                 }
             }
             catch (Exception ex)
@@ -499,7 +499,7 @@ namespace SOLNOTEC.SDK.EntityModel
             }
         }
 
-        private void addProperty<T>(string key, string label, string rangeKey, string description, string units, string valuesKey, DriverEntityValueRange range)
+        private void addProperty<T>(string key, string label = null, string rangeKey = null, string description = null, string units = null, string valuesKey = null, DriverEntityValueRange range = null)
         {
             onConsole?.Invoke(Name + @":Add Property " + key);
             if (!registerProperty(key))
@@ -530,7 +530,7 @@ namespace SOLNOTEC.SDK.EntityModel
             owner.Properties[key] = new SOLNOTECProperty<DriverEntityValueRange>(owner, key, null, null, null, null, false, true, false, null, null, null, null, null);
             // The property is created empty and then filled from range, so the first value goes
             // through the same path as later updates.
-            updateRangeProperty(key, range);
+            onPublishRange(key, range);
         }
 
         private void addRelativeRangeProperty(string key, SOLNOTECRange range)
@@ -541,7 +541,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 return;
             }
             owner.Properties[key] = new SOLNOTECProperty<DriverEntityValueRelativeRange>(owner, key, null, null, null, null, false, true, false, null, null, null, null, null);
-            updateRelativeRangeProperty(key, range);
+            onPublishRelativeRange(key, range);
         }
 
         private void addAvailableValuesProperty(string key, List<string> values)
@@ -552,10 +552,10 @@ namespace SOLNOTEC.SDK.EntityModel
                 return;
             }
             owner.Properties[key] = new SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>>(owner, key, null, null, null, null, false, true, false, null, null, null, null, null);
-            updateAvailableValuesProperty(key, values);
+            onPublishValues(key, values);
         }
 
-        private void addAction(string key, Action<SOLNOTECAction> configure, Func<IDictionary<string, DriverEntityValue>, object> execute, bool alwaysEnabled)
+        private void addAction(string key, Action<SOLNOTECAction> configure = null, Func<IDictionary<string, DriverEntityValue>, object> execute = null, bool alwaysEnabled = false)
         {
             onConsole?.Invoke(Name + @":Add Action " + key);
             if (!registerProperty(key))
@@ -614,68 +614,68 @@ namespace SOLNOTEC.SDK.EntityModel
         private void addCapabilities(SOLNOTECCapabilities capabilities)
         {
             onConsole?.Invoke(Name + @":Drop Driver Entities");
-            if (capabilities.batteryInformation != null) { addBatteryInformationEntities(capabilities.batteryInformation); }
-            if (capabilities.cameraBrightness != null) { addCameraBrightnessEntities(capabilities.cameraBrightness); }
-            if (capabilities.cameraExposure != null) { addCameraExposureEntities(capabilities.cameraExposure); }
-            if (capabilities.cameraPrivacy != null) { addCameraPrivacyEntities(capabilities.cameraPrivacy); }
-            if (capabilities.cameraTrackingFraming != null) { addCameraTrackingFramingEntities(capabilities.cameraTrackingFraming); }
-            if (capabilities.controlPanel != null) { addControlPanelEntities(capabilities.controlPanel); }
-            if (capabilities.customCommand != null) { addCustomCommandEntities(capabilities.customCommand); }
-            if (capabilities.deviceAutoPowerOff != null) { addDeviceAutoPowerOffEntities(capabilities.deviceAutoPowerOff); }
-            if (capabilities.deviceComponentLabel != null) { addDeviceComponentLabelEntities(capabilities.deviceComponentLabel); }
-            if (capabilities.deviceConfiguration != null) { addDeviceConfigurationEntities(capabilities.deviceConfiguration); }
-            if (capabilities.deviceIdentification != null) { addDeviceIdentificationEntities(capabilities.deviceIdentification); }
-            if (capabilities.deviceInformation != null) { addDeviceInformationEntities(capabilities.deviceInformation); }
-            if (capabilities.deviceName != null) { addDeviceNameEntities(capabilities.deviceName); }
-            if (capabilities.devicePower != null) { addDevicePowerEntities(capabilities.devicePower); }
-            if (capabilities.devicePowerSaving != null) { addDevicePowerSavingEntities(capabilities.devicePowerSaving); }
-            if (capabilities.errorIndicator != null) { addErrorIndicatorEntities(capabilities.errorIndicator); }
-            if (capabilities.imageConfiguration != null) { addImageConfigurationEntities(capabilities.imageConfiguration); }
-            if (capabilities.imageFocus != null) { addImageFocusEntities(capabilities.imageFocus); }
-            if (capabilities.imageZoom != null) { addImageZoomEntities(capabilities.imageZoom); }
-            if (capabilities.indicatorLight != null) { addIndicatorLightEntities(capabilities.indicatorLight); }
-            if (capabilities.lightDimmerConfiguration != null) { addLightDimmerConfigurationEntities(capabilities.lightDimmerConfiguration); }
-            if (capabilities.mediaContentContext != null) { addMediaContentContextEntities(capabilities.mediaContentContext); }
-            if (capabilities.mediaDevice != null) { addMediaDeviceEntities(capabilities.mediaDevice); }
-            if (capabilities.mediaSignal != null) { addMediaSignalEntities(capabilities.mediaSignal); }
-            if (capabilities.mediaStream != null) { addMediaStreamEntities(capabilities.mediaStream); }
-            if (capabilities.menuButton != null) { addMenuButtonEntities(capabilities.menuButton); }
-            if (capabilities.networkAdapterInformation != null) { addNetworkAdapterInformationEntities(capabilities.networkAdapterInformation); }
-            if (capabilities.networkPort != null) { addNetworkPortEntities(capabilities.networkPort); }
-            if (capabilities.networkPortContainer != null) { addNetworkPortContainerEntities(capabilities.networkPortContainer); }
-            if (capabilities.numericKeypad != null) { addNumericKeypadEntities(capabilities.numericKeypad); }
-            if (capabilities.occupancySensorConfiguration != null) { addOccupancySensorConfigurationEntities(capabilities.occupancySensorConfiguration); }
-            if (capabilities.pingDeviceMonitoring != null) { addPingDeviceMonitoringEntities(capabilities.pingDeviceMonitoring); }
-            if (capabilities.platformEthernetController != null) { addPlatformEthernetControllerEntities(capabilities.platformEthernetController); }
-            if (capabilities.platformPairing != null) { addPlatformPairingEntities(capabilities.platformPairing); }
-            if (capabilities.platformWirelessController != null) { addPlatformWirelessControllerEntities(capabilities.platformWirelessController); }
-            if (capabilities.pool != null) { addPoolEntities(capabilities.pool); }
-            if (capabilities.poolController != null) { addPoolControllerEntities(capabilities.poolController); }
-            if (capabilities.poolPart != null) { addPoolPartEntities(capabilities.poolPart); }
-            if (capabilities.powerBank != null) { addPowerBankEntities(capabilities.powerBank); }
-            if (capabilities.powerBankContainer != null) { addPowerBankContainerEntities(capabilities.powerBankContainer); }
-            if (capabilities.powerFaults != null) { addPowerFaultsEntities(capabilities.powerFaults); }
-            if (capabilities.powerOverEthernetPort != null) { addPowerOverEthernetPortEntities(capabilities.powerOverEthernetPort); }
-            if (capabilities.rebootController != null) { addRebootControllerEntities(capabilities.rebootController); }
-            if (capabilities.reporting != null) { addReportingEntities(capabilities.reporting); }
-            if (capabilities.sceneController != null) { addSceneControllerEntities(capabilities.sceneController); }
-            if (capabilities.schedulingService != null) { addSchedulingServiceEntities(capabilities.schedulingService); }
-            if (capabilities.securitySystem != null) { addSecuritySystemEntities(capabilities.securitySystem); }
-            if (capabilities.securitySystemArea != null) { addSecuritySystemAreaEntities(capabilities.securitySystemArea); }
-            if (capabilities.securitySystemAreaContainer != null) { addSecuritySystemAreaContainerEntities(capabilities.securitySystemAreaContainer); }
-            if (capabilities.securitySystemZone != null) { addSecuritySystemZoneEntities(capabilities.securitySystemZone); }
-            if (capabilities.shadeAdvancedMotorControls != null) { addShadeAdvancedMotorControlsEntities(capabilities.shadeAdvancedMotorControls); }
-            if (capabilities.shadeErrorStatus != null) { addShadeErrorStatusEntities(capabilities.shadeErrorStatus); }
-            if (capabilities.shadeLimitAutomaticAdjustment != null) { addShadeLimitAutomaticAdjustmentEntities(capabilities.shadeLimitAutomaticAdjustment); }
-            if (capabilities.shadeLimitJog != null) { addShadeLimitJogEntities(capabilities.shadeLimitJog); }
-            if (capabilities.shadeLimitSettings != null) { addShadeLimitSettingsEntities(capabilities.shadeLimitSettings); }
-            if (capabilities.shadeTiltLimitJog != null) { addShadeTiltLimitJogEntities(capabilities.shadeTiltLimitJog); }
-            if (capabilities.shadeTiltLimitSettings != null) { addShadeTiltLimitSettingsEntities(capabilities.shadeTiltLimitSettings); }
+            if (capabilities.batteryInformation != null) { linkCapability(capabilities.batteryInformation); }
+            if (capabilities.cameraBrightness != null) { AddCapabilities(capabilities.cameraBrightness); }
+            if (capabilities.cameraExposure != null) { CreateEntities(capabilities.cameraExposure); }
+            if (capabilities.cameraPrivacy != null) { CreateEntities(capabilities.cameraPrivacy); }
+            if (capabilities.cameraTrackingFraming != null) { CreateEntities(capabilities.cameraTrackingFraming); }
+            if (capabilities.controlPanel != null) { linkCapability(capabilities.controlPanel); }
+            if (capabilities.customCommand != null) { linkCapability(capabilities.customCommand); }
+            if (capabilities.deviceAutoPowerOff != null) { linkCapability(capabilities.deviceAutoPowerOff); }
+            if (capabilities.deviceComponentLabel != null) { linkCapability(capabilities.deviceComponentLabel); }
+            if (capabilities.deviceConfiguration != null) { linkCapability(capabilities.deviceConfiguration); }
+            if (capabilities.deviceIdentification != null) { linkCapability(capabilities.deviceIdentification); }
+            if (capabilities.deviceInformation != null) { linkCapability(capabilities.deviceInformation); }
+            if (capabilities.deviceName != null) { linkCapability(capabilities.deviceName); }
+            if (capabilities.devicePower != null) { linkCapability(capabilities.devicePower); }
+            if (capabilities.devicePowerSaving != null) { linkCapability(capabilities.devicePowerSaving); }
+            if (capabilities.errorIndicator != null) { linkCapability(capabilities.errorIndicator); }
+            if (capabilities.imageConfiguration != null) { LoadEntityModelForImageCapabilities(capabilities.imageConfiguration); }
+            if (capabilities.imageFocus != null) { InitCapability(capabilities.imageFocus); }
+            if (capabilities.imageZoom != null) { InitCapability(capabilities.imageZoom); }
+            if (capabilities.indicatorLight != null) { AddCapabilities(capabilities.indicatorLight); }
+            if (capabilities.lightDimmerConfiguration != null) { SetConfiguration(capabilities.lightDimmerConfiguration); }
+            if (capabilities.mediaContentContext != null) { InitCapability(capabilities.mediaContentContext); }
+            if (capabilities.mediaDevice != null) { InitCapability(capabilities.mediaDevice); }
+            if (capabilities.mediaSignal != null) { InitCapability(capabilities.mediaSignal); }
+            if (capabilities.mediaStream != null) { InitCapability(capabilities.mediaStream); }
+            if (capabilities.menuButton != null) { SetConfiguration(capabilities.menuButton); }
+            if (capabilities.networkAdapterInformation != null) { SetConfiguration(capabilities.networkAdapterInformation); }
+            if (capabilities.networkPort != null) { SetConfiguration(capabilities.networkPort); }
+            if (capabilities.networkPortContainer != null) { SetConfiguration(capabilities.networkPortContainer); }
+            if (capabilities.numericKeypad != null) { SetConfiguration(capabilities.numericKeypad); }
+            if (capabilities.occupancySensorConfiguration != null) { SetConfiguration(capabilities.occupancySensorConfiguration); }
+            if (capabilities.pingDeviceMonitoring != null) { SubscribeToPingDeviceMonitoring(capabilities.pingDeviceMonitoring); }
+            if (capabilities.platformEthernetController != null) { SubscribeToPlatformEthernetController(capabilities.platformEthernetController); }
+            if (capabilities.platformPairing != null) { SubscribeToPlatformPairing(capabilities.platformPairing); }
+            if (capabilities.platformWirelessController != null) { SubscribeToPlatformWirelessController(capabilities.platformWirelessController); }
+            if (capabilities.pool != null) { SubscribeToPool(capabilities.pool); }
+            if (capabilities.poolController != null) { AddPoolController(capabilities.poolController); }
+            if (capabilities.poolPart != null) { AddPoolPart(capabilities.poolPart); }
+            if (capabilities.powerBank != null) { SubscribeToPowerBank(capabilities.powerBank); }
+            if (capabilities.powerBankContainer != null) { SubscribeToPowerBankContainer(capabilities.powerBankContainer); }
+            if (capabilities.powerFaults != null) { SubscribeToPowerFaults(capabilities.powerFaults); }
+            if (capabilities.powerOverEthernetPort != null) { SubscribeToPowerOverEthernetPort(capabilities.powerOverEthernetPort); }
+            if (capabilities.rebootController != null) { AddCapabilities(capabilities.rebootController); }
+            if (capabilities.reporting != null) { AddCapabilities(capabilities.reporting); }
+            if (capabilities.sceneController != null) { AddCapabilities(capabilities.sceneController); }
+            if (capabilities.schedulingService != null) { AddSchedulingService(capabilities.schedulingService); }
+            if (capabilities.securitySystem != null) { AddSecuritySystem(capabilities.securitySystem); }
+            if (capabilities.securitySystemArea != null) { AddSecuritySystemArea(capabilities.securitySystemArea); }
+            if (capabilities.securitySystemAreaContainer != null) { buildSOLNOTECSecuritySystemArea(capabilities.securitySystemAreaContainer); }
+            if (capabilities.securitySystemZone != null) { buildSOLNOTECSecuritySystemZone(capabilities.securitySystemZone); }
+            if (capabilities.shadeAdvancedMotorControls != null) { buildSOLNOTECShadeAdvancedMotorControls(capabilities.shadeAdvancedMotorControls); }
+            if (capabilities.shadeErrorStatus != null) { buildSOLNOTECShadeErrorStatus(capabilities.shadeErrorStatus); }
+            if (capabilities.shadeLimitAutomaticAdjustment != null) { buildSOLNOTECShadeLimitAutomaticAdjustment(capabilities.shadeLimitAutomaticAdjustment); }
+            if (capabilities.shadeLimitJog != null) { buildSOLNOTECShadeLimitJog(capabilities.shadeLimitJog); }
+            if (capabilities.shadeLimitSettings != null) { buildSOLNOTECShadeLimitSettings(capabilities.shadeLimitSettings); }
+            if (capabilities.shadeTiltLimitJog != null) { buildSOLNOTECShadeTiltLimitJog(capabilities.shadeTiltLimitJog); }
+            if (capabilities.shadeTiltLimitSettings != null) { buildSOLNOTECShadeTiltLimitSettings(capabilities.shadeTiltLimitSettings); }
             if (capabilities.shadeTiltPosition != null) { addShadeTiltPositionEntities(capabilities.shadeTiltPosition); }
-            if (capabilities.signalStrength != null) { addSignalStrengthEntities(capabilities.signalStrength); }
-            if (capabilities.softwareUpdate != null) { addSoftwareUpdateEntities(capabilities.softwareUpdate); }
-            if (capabilities.systemDiagnostics != null) { addSystemDiagnosticsEntities(capabilities.systemDiagnostics); }
-            if (capabilities.webConfigurable != null) { addWebConfigurableEntities(capabilities.webConfigurable); }
+            if (capabilities.signalStrength != null) { AddCapabilities(capabilities.signalStrength); }
+            if (capabilities.softwareUpdate != null) { AddCapabilities(capabilities.softwareUpdate); }
+            if (capabilities.systemDiagnostics != null) { AddCapabilities(capabilities.systemDiagnostics); }
+            if (capabilities.webConfigurable != null) { AddCapabilities(capabilities.webConfigurable); }
         }
 
         /// <summary>
@@ -685,68 +685,68 @@ namespace SOLNOTEC.SDK.EntityModel
         private void updateCapabilities(SOLNOTECCapabilities capabilities)
         {
             onConsole?.Invoke(Name + @":Drop Driver Entities");
-            if (capabilities.batteryInformation != null) { updateBatteryInformationEntities(capabilities.batteryInformation); }
-            if (capabilities.cameraBrightness != null) { updateCameraBrightnessEntities(capabilities.cameraBrightness); }
-            if (capabilities.cameraExposure != null) { updateCameraExposureEntities(capabilities.cameraExposure); }
-            if (capabilities.cameraPrivacy != null) { updateCameraPrivacyEntities(capabilities.cameraPrivacy); }
-            if (capabilities.cameraTrackingFraming != null) { updateCameraTrackingFramingEntities(capabilities.cameraTrackingFraming); }
-            if (capabilities.controlPanel != null) { updateControlPanelEntities(capabilities.controlPanel); }
-            if (capabilities.customCommand != null) { updateCustomCommandEntities(capabilities.customCommand); }
-            if (capabilities.deviceAutoPowerOff != null) { updateDeviceAutoPowerOffEntities(capabilities.deviceAutoPowerOff); }
-            if (capabilities.deviceComponentLabel != null) { updateDeviceComponentLabelEntities(capabilities.deviceComponentLabel); }
-            if (capabilities.deviceConfiguration != null) { updateDeviceConfigurationEntities(capabilities.deviceConfiguration); }
-            if (capabilities.deviceIdentification != null) { updateDeviceIdentificationEntities(capabilities.deviceIdentification); }
-            if (capabilities.deviceInformation != null) { updateDeviceInformationEntities(capabilities.deviceInformation); }
-            if (capabilities.deviceName != null) { updateDeviceNameEntities(capabilities.deviceName); }
-            if (capabilities.devicePower != null) { updateDevicePowerEntities(capabilities.devicePower); }
-            if (capabilities.devicePowerSaving != null) { updateDevicePowerSavingEntities(capabilities.devicePowerSaving); }
-            if (capabilities.errorIndicator != null) { updateErrorIndicatorEntities(capabilities.errorIndicator); }
-            if (capabilities.imageConfiguration != null) { updateImageConfigurationEntities(capabilities.imageConfiguration); }
-            if (capabilities.imageFocus != null) { updateImageFocusEntities(capabilities.imageFocus); }
-            if (capabilities.imageZoom != null) { updateImageZoomEntities(capabilities.imageZoom); }
-            if (capabilities.indicatorLight != null) { updateIndicatorLightEntities(capabilities.indicatorLight); }
-            if (capabilities.lightDimmerConfiguration != null) { updateLightDimmerConfigurationEntities(capabilities.lightDimmerConfiguration); }
-            if (capabilities.mediaContentContext != null) { updateMediaContentContextEntities(capabilities.mediaContentContext); }
-            if (capabilities.mediaDevice != null) { updateMediaDeviceEntities(capabilities.mediaDevice); }
-            if (capabilities.mediaSignal != null) { updateMediaSignalEntities(capabilities.mediaSignal); }
-            if (capabilities.mediaStream != null) { updateMediaStreamEntities(capabilities.mediaStream); }
-            if (capabilities.menuButton != null) { updateMenuButtonEntities(capabilities.menuButton); }
-            if (capabilities.networkAdapterInformation != null) { updateNetworkAdapterInformationEntities(capabilities.networkAdapterInformation); }
-            if (capabilities.networkPort != null) { updateNetworkPortEntities(capabilities.networkPort); }
-            if (capabilities.networkPortContainer != null) { updateNetworkPortContainerEntities(capabilities.networkPortContainer); }
-            if (capabilities.numericKeypad != null) { updateNumericKeypadEntities(capabilities.numericKeypad); }
-            if (capabilities.occupancySensorConfiguration != null) { updateOccupancySensorConfigurationEntities(capabilities.occupancySensorConfiguration); }
-            if (capabilities.pingDeviceMonitoring != null) { updatePingDeviceMonitoringEntities(capabilities.pingDeviceMonitoring); }
-            if (capabilities.platformEthernetController != null) { updatePlatformEthernetControllerEntities(capabilities.platformEthernetController); }
-            if (capabilities.platformPairing != null) { updatePlatformPairingEntities(capabilities.platformPairing); }
-            if (capabilities.platformWirelessController != null) { updatePlatformWirelessControllerEntities(capabilities.platformWirelessController); }
-            if (capabilities.pool != null) { updatePoolEntities(capabilities.pool); }
-            if (capabilities.poolController != null) { updatePoolControllerEntities(capabilities.poolController); }
-            if (capabilities.poolPart != null) { updatePoolPartEntities(capabilities.poolPart); }
-            if (capabilities.powerBank != null) { updatePowerBankEntities(capabilities.powerBank); }
-            if (capabilities.powerBankContainer != null) { updatePowerBankContainerEntities(capabilities.powerBankContainer); }
-            if (capabilities.powerFaults != null) { updatePowerFaultsEntities(capabilities.powerFaults); }
-            if (capabilities.powerOverEthernetPort != null) { updatePowerOverEthernetPortEntities(capabilities.powerOverEthernetPort); }
-            if (capabilities.rebootController != null) { updateRebootControllerEntities(capabilities.rebootController); }
-            if (capabilities.reporting != null) { updateReportingEntities(capabilities.reporting); }
-            if (capabilities.sceneController != null) { updateSceneControllerEntities(capabilities.sceneController); }
-            if (capabilities.schedulingService != null) { updateSchedulingServiceEntities(capabilities.schedulingService); }
-            if (capabilities.securitySystem != null) { updateSecuritySystemEntities(capabilities.securitySystem); }
-            if (capabilities.securitySystemArea != null) { updateSecuritySystemAreaEntities(capabilities.securitySystemArea); }
-            if (capabilities.securitySystemAreaContainer != null) { updateSecuritySystemAreaContainerEntities(capabilities.securitySystemAreaContainer); }
-            if (capabilities.securitySystemZone != null) { updateSecuritySystemZoneEntities(capabilities.securitySystemZone); }
-            if (capabilities.shadeAdvancedMotorControls != null) { updateShadeAdvancedMotorControlsEntities(capabilities.shadeAdvancedMotorControls); }
-            if (capabilities.shadeErrorStatus != null) { updateShadeErrorStatusEntities(capabilities.shadeErrorStatus); }
-            if (capabilities.shadeLimitAutomaticAdjustment != null) { updateShadeLimitAutomaticAdjustmentEntities(capabilities.shadeLimitAutomaticAdjustment); }
-            if (capabilities.shadeLimitJog != null) { updateShadeLimitJogEntities(capabilities.shadeLimitJog); }
-            if (capabilities.shadeLimitSettings != null) { updateShadeLimitSettingsEntities(capabilities.shadeLimitSettings); }
-            if (capabilities.shadeTiltLimitJog != null) { updateShadeTiltLimitJogEntities(capabilities.shadeTiltLimitJog); }
-            if (capabilities.shadeTiltLimitSettings != null) { updateShadeTiltLimitSettingsEntities(capabilities.shadeTiltLimitSettings); }
+            if (capabilities.batteryInformation != null) { navigateCapability(capabilities.batteryInformation); }
+            if (capabilities.cameraBrightness != null) { UpdateCapabilities(capabilities.cameraBrightness); }
+            if (capabilities.cameraExposure != null) { UpdateEntities(capabilities.cameraExposure); }
+            if (capabilities.cameraPrivacy != null) { UpdateEntities(capabilities.cameraPrivacy); }
+            if (capabilities.cameraTrackingFraming != null) { UpdateEntities(capabilities.cameraTrackingFraming); }
+            if (capabilities.controlPanel != null) { navigateCapability(capabilities.controlPanel); }
+            if (capabilities.customCommand != null) { navigateCapability(capabilities.customCommand); }
+            if (capabilities.deviceAutoPowerOff != null) { navigateCapability(capabilities.deviceAutoPowerOff); }
+            if (capabilities.deviceComponentLabel != null) { navigateCapability(capabilities.deviceComponentLabel); }
+            if (capabilities.deviceConfiguration != null) { navigateCapability(capabilities.deviceConfiguration); }
+            if (capabilities.deviceIdentification != null) { navigateCapability(capabilities.deviceIdentification); }
+            if (capabilities.deviceInformation != null) { navigateCapability(capabilities.deviceInformation); }
+            if (capabilities.deviceName != null) { navigateCapability(capabilities.deviceName); }
+            if (capabilities.devicePower != null) { navigateCapability(capabilities.devicePower); }
+            if (capabilities.devicePowerSaving != null) { navigateCapability(capabilities.devicePowerSaving); }
+            if (capabilities.errorIndicator != null) { navigateCapability(capabilities.errorIndicator); }
+            if (capabilities.imageConfiguration != null) { LoadDriverEntityModelForImageCapabilities(capabilities.imageConfiguration); }
+            if (capabilities.imageFocus != null) { PollCapability(capabilities.imageFocus); }
+            if (capabilities.imageZoom != null) { PollCapability(capabilities.imageZoom); }
+            if (capabilities.indicatorLight != null) { UpdateCapabilities(capabilities.indicatorLight); }
+            if (capabilities.lightDimmerConfiguration != null) { GetConfiguration(capabilities.lightDimmerConfiguration); }
+            if (capabilities.mediaContentContext != null) { PollCapability(capabilities.mediaContentContext); }
+            if (capabilities.mediaDevice != null) { PollCapability(capabilities.mediaDevice); }
+            if (capabilities.mediaSignal != null) { PollCapability(capabilities.mediaSignal); }
+            if (capabilities.mediaStream != null) { PollCapability(capabilities.mediaStream); }
+            if (capabilities.menuButton != null) { GetConfiguration(capabilities.menuButton); }
+            if (capabilities.networkAdapterInformation != null) { GetConfiguration(capabilities.networkAdapterInformation); }
+            if (capabilities.networkPort != null) { GetConfiguration(capabilities.networkPort); }
+            if (capabilities.networkPortContainer != null) { GetConfiguration(capabilities.networkPortContainer); }
+            if (capabilities.numericKeypad != null) { GetConfiguration(capabilities.numericKeypad); }
+            if (capabilities.occupancySensorConfiguration != null) { GetConfiguration(capabilities.occupancySensorConfiguration); }
+            if (capabilities.pingDeviceMonitoring != null) { SubscribeToPingDeviceMonitoringStates(capabilities.pingDeviceMonitoring); }
+            if (capabilities.platformEthernetController != null) { SubscribeToPlatformEthernetControllerStates(capabilities.platformEthernetController); }
+            if (capabilities.platformPairing != null) { SubscribeToPlatformPairingStates(capabilities.platformPairing); }
+            if (capabilities.platformWirelessController != null) { SubscribeToPlatformWirelessControllerStates(capabilities.platformWirelessController); }
+            if (capabilities.pool != null) { UpdatePool(capabilities.pool); }
+            if (capabilities.poolController != null) { UpdatePoolController(capabilities.poolController); }
+            if (capabilities.poolPart != null) { UpdatePoolPart(capabilities.poolPart); }
+            if (capabilities.powerBank != null) { SubscribeToPowerBankStates(capabilities.powerBank); }
+            if (capabilities.powerBankContainer != null) { SubscribeToPowerBankContainerStates(capabilities.powerBankContainer); }
+            if (capabilities.powerFaults != null) { SubscribeToPowerFaultsStates(capabilities.powerFaults); }
+            if (capabilities.powerOverEthernetPort != null) { SubscribeToPowerOverEthernetPortStates(capabilities.powerOverEthernetPort); }
+            if (capabilities.rebootController != null) { UpdateCapabilities(capabilities.rebootController); }
+            if (capabilities.reporting != null) { UpdateCapabilities(capabilities.reporting); }
+            if (capabilities.sceneController != null) { UpdateCapabilities(capabilities.sceneController); }
+            if (capabilities.schedulingService != null) { UpdateSchedulingService(capabilities.schedulingService); }
+            if (capabilities.securitySystem != null) { UpdateSecuritySystem(capabilities.securitySystem); }
+            if (capabilities.securitySystemArea != null) { UpdateSecuritySystemArea(capabilities.securitySystemArea); }
+            if (capabilities.securitySystemAreaContainer != null) { ApplySOLNOTECSecuritySystemArea(capabilities.securitySystemAreaContainer); }
+            if (capabilities.securitySystemZone != null) { ApplySOLNOTECSecuritySystemZone(capabilities.securitySystemZone); }
+            if (capabilities.shadeAdvancedMotorControls != null) { ApplySOLNOTECShadeAdvancedMotorControls(capabilities.shadeAdvancedMotorControls); }
+            if (capabilities.shadeErrorStatus != null) { ApplySOLNOTECShadeErrorStatus(capabilities.shadeErrorStatus); }
+            if (capabilities.shadeLimitAutomaticAdjustment != null) { ApplySOLNOTECShadeLimitAutomaticAdjustment(capabilities.shadeLimitAutomaticAdjustment); }
+            if (capabilities.shadeLimitJog != null) { ApplySOLNOTECShadeLimitJog(capabilities.shadeLimitJog); }
+            if (capabilities.shadeLimitSettings != null) { ApplySOLNOTECShadeLimitSettings(capabilities.shadeLimitSettings); }
+            if (capabilities.shadeTiltLimitJog != null) { ApplySOLNOTECShadeTiltLimitJog(capabilities.shadeTiltLimitJog); }
+            if (capabilities.shadeTiltLimitSettings != null) { ApplySOLNOTECShadeTiltLimitSettings(capabilities.shadeTiltLimitSettings); }
             if (capabilities.shadeTiltPosition != null) { updateShadeTiltPositionEntities(capabilities.shadeTiltPosition); }
-            if (capabilities.signalStrength != null) { updateSignalStrengthEntities(capabilities.signalStrength); }
-            if (capabilities.softwareUpdate != null) { updateSoftwareUpdateEntities(capabilities.softwareUpdate); }
-            if (capabilities.systemDiagnostics != null) { updateSystemDiagnosticsEntities(capabilities.systemDiagnostics); }
-            if (capabilities.webConfigurable != null) { updateWebConfigurableEntities(capabilities.webConfigurable); }
+            if (capabilities.signalStrength != null) { UpdateCapabilities(capabilities.signalStrength); }
+            if (capabilities.softwareUpdate != null) { UpdateCapabilities(capabilities.softwareUpdate); }
+            if (capabilities.systemDiagnostics != null) { UpdateCapabilities(capabilities.systemDiagnostics); }
+            if (capabilities.webConfigurable != null) { UpdateCapabilities(capabilities.webConfigurable); }
         }
     }
 }

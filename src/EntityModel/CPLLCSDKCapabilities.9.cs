@@ -26,7 +26,7 @@ namespace SOLNOTEC.SDK.EntityModel
 		private object onHandleExecuteCommand(string sCommand, Func<object> oExecute)
 		{
 			// Whether the device was off or powering off before the command
-			SOLNOTECDevicePower power = getDevice().Capabilities?.devicePower;
+			SOLNOTECDevicePower power = device.Capabilities?.devicePower;
 			// This is captured before the command runs, because running it can change the power
 			// state being tested.
 			bool bWaiting = (power != null) && power.hasState &&
@@ -118,7 +118,7 @@ namespace SOLNOTEC.SDK.EntityModel
 					onConsole?.Invoke("CPLLCSDKCapabilities." + Name + ".onReadyTimeout() - reconnecting " + cEntry.Key);
 					// The entry is already dequeued, so if the connection is down it is dropped,
 					// not retried.
-					if (isConnected())                            // Outside the lock
+					if (isLicensedAndAvailable())                            // Outside the lock
 						cEntry.Value();
 				}
 				catch (Exception cException)
@@ -169,11 +169,11 @@ namespace SOLNOTEC.SDK.EntityModel
 
 		private bool onPublishValue<T>(string sKey, T cValue)
 		{
-			if (!publishProperty(sKey))
+			if (!hasProperty(sKey))
 				return false;
 
 			ICPLLCProperty cProperty;
-			if (!getEntity().Properties.TryGetValue(sKey, out cProperty))
+			if (!owner.Properties.TryGetValue(sKey, out cProperty))
 				return false;
 
 			SOLNOTECProperty<T> cTypedProperty = cProperty as SOLNOTECProperty<T>;
@@ -195,29 +195,29 @@ namespace SOLNOTEC.SDK.EntityModel
 		{
 			// publishProperty is tested first, so no signature is recorded for a property that is
 			// not published.
-			if (!publishProperty(sKey) || !onPublishProperties(sKey, cRange))
+			if (!hasProperty(sKey) || !onPublishProperties(sKey, cRange))
 				return;
 
-			SOLNOTECProperty<DriverEntityValueRange> cProperty = getEntity().Properties[sKey] as SOLNOTECProperty<DriverEntityValueRange>;
+			SOLNOTECProperty<DriverEntityValueRange> cProperty = owner.Properties[sKey] as SOLNOTECProperty<DriverEntityValueRange>;
 			if (cProperty != null)
 				cProperty.Value = SOLNOTECEntityConvert.toRange(cRange);
 		}
 
 		private void onPublishRelativeRange(string sKey, SOLNOTECRange cRange)
 		{
-			if (!publishProperty(sKey) || !onPublishProperties(sKey, cRange))
+			if (!hasProperty(sKey) || !onPublishProperties(sKey, cRange))
 				return;
 
 			// With a null range or a step of zero or less, no increment is published.
 			double? fIncrement = (cRange != null && cRange.step > 0) ? cRange.step : (double?)null;
-			SOLNOTECProperty<DriverEntityValueRelativeRange> cProperty = getEntity().Properties[sKey] as SOLNOTECProperty<DriverEntityValueRelativeRange>;
+			SOLNOTECProperty<DriverEntityValueRelativeRange> cProperty = owner.Properties[sKey] as SOLNOTECProperty<DriverEntityValueRelativeRange>;
 			if (cProperty != null)
 				cProperty.Value = new DriverEntityValueRelativeRange(fIncrement);
 		}
 
 		private void onPublishValues(string sKey, List<string> xValues)
 		{
-			if (!publishProperty(sKey) || !onPublishProperties(sKey, xValues))
+			if (!hasProperty(sKey) || !onPublishProperties(sKey, xValues))
 				return;
 
 			List<DriverEntityAvailableValue> xAvailable = new List<DriverEntityAvailableValue>();
@@ -227,7 +227,7 @@ namespace SOLNOTEC.SDK.EntityModel
 				xAvailable.Add(CPLLCIO.CreateAvailableValue(sValue, sValue));
 			}
 
-			SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>> cProperty = getEntity().Properties[sKey] as SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>>;
+			SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>> cProperty = owner.Properties[sKey] as SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>>;
 			if (cProperty != null)
 				cProperty.Value = xAvailable;
 		}
@@ -359,19 +359,19 @@ namespace SOLNOTEC.SDK.EntityModel
 		private string getDeviceID(SOLNOTECBaseDevice cDevice)
 		{
 			// Controller ID of a device child: the parent's controller ID and the device's ID
-			return ((BaseDriverEntity)getEntity().Entity).ControllerId + "." + cDevice.ID;
+			return ((BaseDriverEntity)owner.Entity).ControllerId + "." + cDevice.ID;
 		}
 
 		private void onPublishDeviceChildren(string sKey, List<SOLNOTECBaseDevice> xDevices)
 		{
 			onConsole?.Invoke("CPLLCSDKCapabilities." + Name + ".onPublishDeviceChildren(" + sKey);
 
-			if (!publishDeviceProperty(sKey))
+			if (!registerProperty(sKey))
 				return;
 
 			// Published as a list of the children's controller IDs
-			getEntity().Properties[sKey] = new SOLNOTECPropertyList<string>(
-				getEntity(),
+			owner.Properties[sKey] = new SOLNOTECPropertyList<string>(
+				owner,
 				sKey,
 				null,
 				DriverEntityValueType.List);
@@ -388,7 +388,7 @@ namespace SOLNOTEC.SDK.EntityModel
 		{
 			// The backoff check runs before the signature is recorded, so an update skipped here
 			// does not mark that list as already published.
-			if (!publishProperty(sKey) || !onDeviceListCount(sKey) || !onPublishProperties(sKey, xDevices))
+			if (!hasProperty(sKey) || !onDeviceListCount(sKey) || !onPublishProperties(sKey, xDevices))
 				return;
 
 			onConsole?.Invoke(string.Format("{0}.{1}.onUpdateDeviceChildren({2}) - {3} devices", "CPLLCSDKCapabilities", Name, sKey, xDevices?.Count ?? 0));
@@ -397,7 +397,7 @@ namespace SOLNOTEC.SDK.EntityModel
 			onUpdatingDeviceChildren(sKey, xDevices);
 
 			ICPLLCProperty cProperty;
-			if (!getEntity().Properties.TryGetValue(sKey, out cProperty))
+			if (!owner.Properties.TryGetValue(sKey, out cProperty))
 				return;
 
 			SOLNOTECPropertyList<string> cTypedProperty = cProperty as SOLNOTECPropertyList<string>;
@@ -648,7 +648,7 @@ namespace SOLNOTEC.SDK.EntityModel
 		{
 			onConsole?.Invoke("CPLLCSDKCapabilities." + Name + ".onConstructDeviceChild(" + cDevice.ID);
 
-			CPLLCSDKExtensionBase cEntity = getEntity().Entity as CPLLCSDKExtensionBase;
+			CPLLCSDKExtensionBase cEntity = owner.Entity as CPLLCSDKExtensionBase;
 			if (cEntity == null)
 			{
 				onException?.Invoke("CPLLCSDKCapabilities." + Name + ".onConstructDeviceChild(" + cDevice.ID, new InvalidOperationException("The SDK extension entity this device entity was created from is not available."));
@@ -663,7 +663,7 @@ namespace SOLNOTEC.SDK.EntityModel
 			onConsole?.Invoke(string.Format("{0}.{1}.onPublishChildren() - oPublishable:{2}, xRemove:{3}", "CPLLCSDKCapabilities", Name, oPublishable.Count, xRemove.Count));
 
 			// Published through the parent extension
-			(getEntity().Entity as CPLLCSDKExtensionBase)?.publishChildren(oPublishable, xRemove);
+			(owner.Entity as CPLLCSDKExtensionBase)?.publishChildren(oPublishable, xRemove);
 		}
 
 		/// <summary>
@@ -704,23 +704,23 @@ namespace SOLNOTEC.SDK.EntityModel
 				"CPLLCSDKCapabilities", Name, cPowerMeter.hasVoltage, cPowerMeter.hasAmperage, cPowerMeter.hasPower, cPowerMeter.hasEnergy, cPowerMeter.hasFrequency, cPowerMeter.canResetEnergy));
 
 			if (cPowerMeter.hasVoltage)
-				this.onPublishCustomProperty<double>("IoVoltage", null, null, null, "IO Voltage", null, null);
+				this.addProperty<double>("IoVoltage", null, null, null, "IO Voltage", null, null);
 	
 			if(cPowerMeter.hasAmperage)
-				this.onPublishCustomProperty<double>("IoAmperage", null, null, null, "IO Amperage", null, null);
+				this.addProperty<double>("IoAmperage", null, null, null, "IO Amperage", null, null);
 
 			if (cPowerMeter.hasPower)
-				this.onPublishCustomProperty<double>("IoPower", null, null, null, "IO Power", null, null);
+				this.addProperty<double>("IoPower", null, null, null, "IO Power", null, null);
 
 			if (cPowerMeter.hasEnergy)
-				this.onPublishCustomProperty<double>("IoEnergy", null, null, null, "IO Energy", null, null);
+				this.addProperty<double>("IoEnergy", null, null, null, "IO Energy", null, null);
 
 			if (cPowerMeter.hasFrequency)
-				this.onPublishCustomProperty<double>("IoFrequency", null, null, null, "IO Frequency", null, null);
+				this.addProperty<double>("IoFrequency", null, null, null, "IO Frequency", null, null);
 	
 			// Reset is offered only when the meter is present and can reset energy.
 			if(cPowerMeter.isPresent && cPowerMeter.canResetEnergy)
-				this.onPublishCustomMethod("ResetEnergy", null, oValues => { onUserControl(cPowerMeter, "ResetEnergy", null); return null; }, false) ;
+				this.addAction("ResetEnergy", null, oValues => { new fz { ecd = this, ece = cPowerMeter }.ecf(oValues); return null; }, false) ;
 		}
 
 		/// <summary>

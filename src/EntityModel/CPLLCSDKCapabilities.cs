@@ -26,37 +26,37 @@ namespace SOLNOTEC.SDK.EntityModel
         /// This is keyed by name, so there is at most one entry per name; a second one under the
         /// same name replaces or conflicts with the first.
         /// </summary>
-        private readonly Dictionary<string, CPLLCSDKCapabilities.fu> handlers = new Dictionary<string, CPLLCSDKCapabilities.fu>();
+        private readonly Dictionary<string, CPLLCSDKCapabilities.fu> drz = new Dictionary<string, CPLLCSDKCapabilities.fu>();
 
         /// <summary>
         /// A set records each property name once, however often it is added.
         /// </summary>
-        private readonly HashSet<string> registeredProperties = new HashSet<string>();
+        private readonly HashSet<string> dsd = new HashSet<string>();
 
-        private readonly Dictionary<string, string> propertyValueLists = new Dictionary<string, string>();
+        private readonly Dictionary<string, string> dse = new Dictionary<string, string>();
 
-        private readonly Dictionary<string, List<string>> valueLists = new Dictionary<string, List<string>>();
+        private readonly Dictionary<string, List<string>> dsf = new Dictionary<string, List<string>>();
 
-        private readonly Dictionary<string, CPLLCSDKDeviceChild> children = new Dictionary<string, CPLLCSDKDeviceChild>();
+        private readonly Dictionary<string, CPLLCSDKDeviceChild> dsg = new Dictionary<string, CPLLCSDKDeviceChild>();
 
         /// <summary>
         /// A list keeps insertion order, which the set of registered names does not.
         /// </summary>
-        private readonly List<string> propertyOrder = new List<string>();
+        private readonly List<string> dsh = new List<string>();
 
-        private readonly object propertyLock = new object();
+        private readonly object dsi = new object();
 
-        private readonly Dictionary<string, int[]> indexMap = new Dictionary<string, int[]>();
+        private readonly Dictionary<string, int[]> dsk = new Dictionary<string, int[]>();
 
-        private readonly object actionLock = new object();
+        private readonly object dsl = new object();
 
         /// <summary>
         /// This is a list of pairs rather than a dictionary, so order is kept and one key may
         /// appear more than once.
         /// </summary>
-        private readonly List<KeyValuePair<string, Action>> pendingActions = new List<KeyValuePair<string, Action>>();
+        private readonly List<KeyValuePair<string, Action>> dsm = new List<KeyValuePair<string, Action>>();
 
-        private Action<string> consoleOutput;
+        private Action<string> dsa;
 
         /// <summary>
         /// Gets or sets exception logging delegate, used to log or process exceptions.
@@ -66,19 +66,19 @@ namespace SOLNOTEC.SDK.EntityModel
         /// integration with external logging frameworks or notification systems.</remarks>
         public Action<string, Exception> onException;
 
-        private ICPLLCOwner owner;
+        private ICPLLCOwner dsb;
 
-        private SOLNOTECBaseDevice device;
+        private SOLNOTECBaseDevice dsc;
 
-        private bool isLinked;
+        private bool dso;
 
-        private bool isNavigatePending;
+        private bool dsn;
 
-        private bool isDisposed;
+        private bool dsj;
 
-        private int navigateCount;
+        private int dsp;
 
-        private SOLNOTECTimer navigateTimer;
+        private SOLNOTECTimer dsq;
 
         /// <summary>
         /// Initializes a new instance of the CPLLCSDKCapabilities class with the specified owner and device.
@@ -87,14 +87,14 @@ namespace SOLNOTEC.SDK.EntityModel
         /// <param name="device">The SOLNOTEC device associated with these capabilities.</param>
         public CPLLCSDKCapabilities(ICPLLCOwner owner, SOLNOTECBaseDevice device)
         {
-            this.dss(owner);
-            this.dss(device);
+            this.owner = owner;
+            this.device = device;
         }
 
         /// <summary>
         /// This is static, so the cache is shared by every instance of this class.
         /// </summary>
-        private static readonly Dictionary<Type, System.Reflection.PropertyInfo[]> propertyInfoCache = new Dictionary<Type, System.Reflection.PropertyInfo[]>();
+        private static readonly Dictionary<Type, System.Reflection.PropertyInfo[]> dsr = new Dictionary<Type, System.Reflection.PropertyInfo[]>();
 
         /// <summary>
         /// This handles only the battery values whose has-flag is true. Each name must match the
@@ -114,56 +114,56 @@ namespace SOLNOTEC.SDK.EntityModel
             if (hasBatteryCount)
             {
                 // The range pair is 0.0 and null: zero as the floor, with no ceiling.
-                this.dss<long>("batteryCount", null, null, null, null, null, this.dss(0.0, null));
+                this.addProperty<long>("batteryCount", null, null, null, null, null, createRange(0.0, null));
             }
             bool hasBatterySize = capability.hasBatterySize;
             if (hasBatterySize)
             {
-                this.dss<SOLNOTECBatteryInformationBatterySize>("batterySize", null, null, null, null, null, null);
+                this.addProperty<SOLNOTECBatteryInformationBatterySize>("batterySize", null, null, null, null, null, null);
             }
             bool hasCustomBatterySize = capability.hasCustomBatterySize;
             if (hasCustomBatterySize)
             {
-                this.dss<string>("customBatterySize", null, null, null, null, null, null);
+                this.addProperty<string>("customBatterySize", null, null, null, null, null, null);
             }
             bool hasCycles = capability.hasCycles;
             if (hasCycles)
             {
-                this.dss<long>("cycles", null, null, null, null, null, this.dss(0.0, null));
+                this.addProperty<long>("cycles", null, null, null, null, null, createRange(0.0, null));
             }
             bool hasHealth = capability.hasHealth;
             if (hasHealth)
             {
                 // The unit is "%" and the range is 0.0 to 100.0, so 100 is the top value. level
                 // below uses the same range.
-                this.dss<long>("health", null, null, null, "%", null, this.dss(0.0, 100.0));
+                this.addProperty<long>("health", null, null, null, "%", null, createRange(0.0, 100.0));
             }
             bool hasIsCharging = capability.hasIsCharging;
             if (hasIsCharging)
             {
-                this.dss<bool>("isCharging", null, null, null, null, null, null);
+                this.addProperty<bool>("isCharging", null, null, null, null, null, null);
             }
             bool hasIsRechargeable = capability.hasIsRechargeable;
             if (hasIsRechargeable)
             {
-                this.dss<bool>("isRechargeable", null, null, null, null, null, null);
+                this.addProperty<bool>("isRechargeable", null, null, null, null, null, null);
             }
             bool hasLevel = capability.hasLevel;
             if (hasLevel)
             {
-                this.dss<long>("level", null, null, null, "%", null, this.dss(0.0, 100.0));
+                this.addProperty<long>("level", null, null, null, "%", null, createRange(0.0, 100.0));
             }
             bool hasRemainingTimeToEmpty = capability.hasRemainingTimeToEmpty;
             if (hasRemainingTimeToEmpty)
             {
                 // This is in seconds with a floor of zero. For example, 90 minutes to empty is
                 // pushed as 5400.
-                this.dss<long>("remainingTimeToEmpty", null, null, null, "s", null, this.dss(0.0, null));
+                this.addProperty<long>("remainingTimeToEmpty", null, null, null, "s", null, createRange(0.0, null));
             }
             bool hasState = capability.hasState;
             if (hasState)
             {
-                this.dss<SOLNOTECBatteryInformationBatteryState>("state", null, null, null, null, null, null);
+                this.addProperty<SOLNOTECBatteryInformationBatteryState>("state", null, null, null, null, null, null);
             }
         }
 
@@ -181,52 +181,52 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasBatteryCount = capability.hasBatteryCount;
             if (hasBatteryCount)
             {
-                this.dsu("batteryCount", capability.batteryCount);
+                this.onPublishValue("batteryCount", capability.batteryCount);
             }
             bool hasBatterySize = capability.hasBatterySize;
             if (hasBatterySize)
             {
-                this.dsu("batterySize", capability.batterySize);
+                this.onPublishValue("batterySize", capability.batterySize);
             }
             bool hasCustomBatterySize = capability.hasCustomBatterySize;
             if (hasCustomBatterySize)
             {
-                this.dsu("customBatterySize", capability.customBatterySize);
+                this.onPublishValue("customBatterySize", capability.customBatterySize);
             }
             bool hasCycles = capability.hasCycles;
             if (hasCycles)
             {
-                this.dsu("cycles", capability.cycles);
+                this.onPublishValue("cycles", capability.cycles);
             }
             bool hasHealth = capability.hasHealth;
             if (hasHealth)
             {
-                this.dsu("health", capability.health);
+                this.onPublishValue("health", capability.health);
             }
             bool hasIsCharging = capability.hasIsCharging;
             if (hasIsCharging)
             {
-                this.dsu("isCharging", capability.isCharging);
+                this.onPublishValue("isCharging", capability.isCharging);
             }
             bool hasIsRechargeable = capability.hasIsRechargeable;
             if (hasIsRechargeable)
             {
-                this.dsu("isRechargeable", capability.isRechargeable);
+                this.onPublishValue("isRechargeable", capability.isRechargeable);
             }
             bool hasLevel = capability.hasLevel;
             if (hasLevel)
             {
-                this.dsu("level", capability.level);
+                this.onPublishValue("level", capability.level);
             }
             bool hasRemainingTimeToEmpty = capability.hasRemainingTimeToEmpty;
             if (hasRemainingTimeToEmpty)
             {
-                this.dsu("remainingTimeToEmpty", capability.remainingTimeToEmpty);
+                this.onPublishValue("remainingTimeToEmpty", capability.remainingTimeToEmpty);
             }
             bool hasState = capability.hasState;
             if (hasState)
             {
-                this.dsu("state", capability.state);
+                this.onPublishValue("state", capability.state);
             }
         }
 
@@ -244,7 +244,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasIsPanelLocked = capability.hasIsPanelLocked;
             if (hasIsPanelLocked)
             {
-                this.dss<bool>("isPanelLocked", null, null, null, null, null, null);
+                this.addProperty<bool>("isPanelLocked", null, null, null, null, null, null);
             }
             bool hasDisablePanelLock = capability.hasDisablePanelLock;
             if (hasDisablePanelLock)
@@ -252,7 +252,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 // The lambda captures capability itself, so capability.device.Key is read each
                 // time the command runs, not once here; whatever device the capability points to
                 // at that moment is the one addressed.
-                this.dss("disablePanelLock", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("disablePanelLock", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -260,7 +260,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasEnablePanelLock = capability.hasEnablePanelLock;
             if (hasEnablePanelLock)
             {
-                this.dss("enablePanelLock", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("enablePanelLock", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -280,7 +280,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasIsPanelLocked = capability.hasIsPanelLocked;
             if (hasIsPanelLocked)
             {
-                this.dsu("isPanelLocked", capability.isPanelLocked);
+                this.onPublishValue("isPanelLocked", capability.isPanelLocked);
             }
         }
 
@@ -297,17 +297,16 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasSendData = capability.hasSendData;
             if (hasSendData)
             {
-                // Commands that take a parameter pass an Analytics.increment callback with their
-                // own counter instance, while parameterless ones such as disablePanelLock pass
-                // null. Map.entityValue runs on every invocation, so the incoming values are
-                // matched against whatever capability.data holds at that time.
-                this.dss("sendData", delegate (SOLNOTECAction action)
+                // Commands that take a parameter pass SOLNOTECAction.Register, while parameterless
+                // ones such as disablePanelLock pass null. The argument is read from the incoming
+                // values on every invocation.
+                this.addAction("sendData", delegate (SOLNOTECAction action)
                 {
-                    Analytics.increment(action, Analytics.fri.Instance);
+                    SOLNOTECAction.Register(action);
                 }, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key,
-                    data = Map.entityValue(capability.data, values)
+                    data = getParameter<string>(values, "data")
                 }, false);
             }
         }
@@ -341,7 +340,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasSupportedConfigurations = capability.hasConfiguration || capability.hasConfigure;
             if (hasSupportedConfigurations)
             {
-                this.dss("supportedConfigurations", capability.supportedConfigurations);
+                this.addAvailableValuesProperty("supportedConfigurations", capability.supportedConfigurations);
             }
             bool hasConfiguration = capability.hasConfiguration;
             if (hasConfiguration)
@@ -349,42 +348,42 @@ namespace SOLNOTEC.SDK.EntityModel
                 // The fourth argument names "supportedConfigurations". hasConfiguration implies
                 // the condition above, so that name has always been handled before this line runs.
                 // Keep the list ahead of this call.
-                this.dss<string>("configuration", null, null, "supportedConfigurations", null, null, null);
+                this.addProperty<string>("configuration", null, null, "supportedConfigurations", null, null, null);
             }
             bool hasRemainingTime = capability.hasRemainingTime;
             if (hasRemainingTime)
             {
                 // remainingTime and time are both in seconds. For example, a 15-minute auto-off is
                 // 900.
-                this.dss<long>("remainingTime", null, null, null, "s", null, this.dss(0.0, null));
+                this.addProperty<long>("remainingTime", null, null, null, "s", null, createRange(0.0, null));
             }
             bool hasTime = capability.hasTime;
             if (hasTime)
             {
-                this.dss<long>("time", null, null, null, "s", null, this.dss(0.0, null));
+                this.addProperty<long>("time", null, null, null, "s", null, createRange(0.0, null));
             }
             bool hasConfigure = capability.hasConfigure;
             if (hasConfigure)
             {
-                this.dss("configure", delegate (SOLNOTECAction action)
+                this.addAction("configure", delegate (SOLNOTECAction action)
                 {
-                    Analytics.increment(action, Analytics.frj.Instance);
+                    SOLNOTECAction.Register(action);
                 }, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key,
-                    configuration = Map.entityValue(capability.configuration, values)
+                    configuration = getParameter<string>(values, "configuration")
                 }, false);
             }
             bool hasSetTime = capability.hasSetTime;
             if (hasSetTime)
             {
-                this.dss("setTime", delegate (SOLNOTECAction action)
+                this.addAction("setTime", delegate (SOLNOTECAction action)
                 {
-                    Analytics.increment(action, Analytics.frk.Instance);
+                    SOLNOTECAction.Register(action);
                 }, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key,
-                    time = Map.entityValue(capability.time, values)
+                    time = getParameter<long>(values, "time")
                 }, false);
             }
         }
@@ -402,12 +401,12 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasConfiguration = capability.hasConfiguration;
             if (hasConfiguration)
             {
-                this.dsu("configuration", capability.configuration);
+                this.onPublishValue("configuration", capability.configuration);
             }
             bool hasRemainingTime = capability.hasRemainingTime;
             if (hasRemainingTime)
             {
-                this.dsu("remainingTime", capability.remainingTime);
+                this.onPublishValue("remainingTime", capability.remainingTime);
             }
             // This must stay the same condition as in linkCapability, so the list is only pushed
             // under a name that was set up there.
@@ -417,12 +416,12 @@ namespace SOLNOTEC.SDK.EntityModel
                 // The value list goes through dst, while the single values in this method go
                 // through dsu. The list is pushed after configuration here, unlike in
                 // linkCapability.
-                this.dst("supportedConfigurations", capability.supportedConfigurations);
+                this.onPublishValues("supportedConfigurations", capability.supportedConfigurations);
             }
             bool hasTime = capability.hasTime;
             if (hasTime)
             {
-                this.dsu("time", capability.time);
+                this.onPublishValue("time", capability.time);
             }
         }
 
@@ -439,12 +438,12 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasNumber = capability.hasNumber;
             if (hasNumber)
             {
-                this.dss<long>("number", null, null, null, null, null, null);
+                this.addProperty<long>("number", null, null, null, null, null, null);
             }
             bool hasText = capability.hasText;
             if (hasText)
             {
-                this.dss<string>("text", null, null, null, null, null, null);
+                this.addProperty<string>("text", null, null, null, null, null, null);
             }
         }
 
@@ -461,12 +460,12 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasNumber = capability.hasNumber;
             if (hasNumber)
             {
-                this.dsu("number", capability.number);
+                this.onPublishValue("number", capability.number);
             }
             bool hasText = capability.hasText;
             if (hasText)
             {
-                this.dsu("text", capability.text);
+                this.onPublishValue("text", capability.text);
             }
         }
 
@@ -483,7 +482,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasFactoryReset = capability.hasFactoryReset;
             if (hasFactoryReset)
             {
-                this.dss("factoryReset", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("factoryReset", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -491,7 +490,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasResetToDefaults = capability.hasResetToDefaults;
             if (hasResetToDefaults)
             {
-                this.dss("resetToDefaults", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("resetToDefaults", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -523,12 +522,12 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasIsIdentifying = capability.hasIsIdentifying;
             if (hasIsIdentifying)
             {
-                this.dss<bool>("isIdentifying", null, null, null, null, null, null);
+                this.addProperty<bool>("isIdentifying", null, null, null, null, null, null);
             }
             bool hasStartIdentifying = capability.hasStartIdentifying;
             if (hasStartIdentifying)
             {
-                this.dss("startIdentifying", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("startIdentifying", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -536,7 +535,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasStopIdentifying = capability.hasStopIdentifying;
             if (hasStopIdentifying)
             {
-                this.dss("stopIdentifying", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("stopIdentifying", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -556,7 +555,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasIsIdentifying = capability.hasIsIdentifying;
             if (hasIsIdentifying)
             {
-                this.dsu("isIdentifying", capability.isIdentifying);
+                this.onPublishValue("isIdentifying", capability.isIdentifying);
             }
         }
 
@@ -575,42 +574,42 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasAdditionalProperties = capability.hasAdditionalProperties;
             if (hasAdditionalProperties)
             {
-                this.dss<List<string>>("additionalProperties", null, null, null, null, null, null);
+                this.addProperty<List<string>>("additionalProperties", null, null, null, null, null, null);
             }
             bool hasAdditionalUxCategories = capability.hasAdditionalUxCategories;
             if (hasAdditionalUxCategories)
             {
-                this.dss<List<string>>("additionalUxCategories", null, null, null, null, null, null);
+                this.addProperty<List<string>>("additionalUxCategories", null, null, null, null, null, null);
             }
             bool hasFirmwareVersion = capability.hasFirmwareVersion;
             if (hasFirmwareVersion)
             {
-                this.dss<string>("firmwareVersion", null, null, null, null, null, null);
+                this.addProperty<string>("firmwareVersion", null, null, null, null, null, null);
             }
             bool hasManufacturer = capability.hasManufacturer;
             if (hasManufacturer)
             {
-                this.dss<string>("manufacturer", null, null, null, null, null, null);
+                this.addProperty<string>("manufacturer", null, null, null, null, null, null);
             }
             bool hasModel = capability.hasModel;
             if (hasModel)
             {
-                this.dss<string>("model", null, null, null, null, null, null);
+                this.addProperty<string>("model", null, null, null, null, null, null);
             }
             bool hasSerialNumber = capability.hasSerialNumber;
             if (hasSerialNumber)
             {
-                this.dss<string>("serialNumber", null, null, null, null, null, null);
+                this.addProperty<string>("serialNumber", null, null, null, null, null, null);
             }
             bool hasSystemComponentVersions = capability.hasSystemComponentVersions;
             if (hasSystemComponentVersions)
             {
-                this.dss<Dictionary<string, string>>("systemComponentVersions", null, null, null, null, null, null);
+                this.addProperty<Dictionary<string, string>>("systemComponentVersions", null, null, null, null, null, null);
             }
             bool hasUxCategory = capability.hasUxCategory;
             if (hasUxCategory)
             {
-                this.dss<string>("uxCategory", null, null, null, null, null, null);
+                this.addProperty<string>("uxCategory", null, null, null, null, null, null);
             }
         }
 
@@ -627,44 +626,44 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasAdditionalProperties = capability.hasAdditionalProperties;
             if (hasAdditionalProperties)
             {
-                this.dsu("additionalProperties", capability.additionalProperties);
+                this.onPublishValue("additionalProperties", capability.additionalProperties);
             }
             bool hasAdditionalUxCategories = capability.hasAdditionalUxCategories;
             if (hasAdditionalUxCategories)
             {
-                this.dsu("additionalUxCategories", capability.additionalUxCategories);
+                this.onPublishValue("additionalUxCategories", capability.additionalUxCategories);
             }
             bool hasFirmwareVersion = capability.hasFirmwareVersion;
             if (hasFirmwareVersion)
             {
                 // This is gated by the flag only, so a null firmwareVersion with
                 // hasFirmwareVersion set is still passed on as it is.
-                this.dsu("firmwareVersion", capability.firmwareVersion);
+                this.onPublishValue("firmwareVersion", capability.firmwareVersion);
             }
             bool hasManufacturer = capability.hasManufacturer;
             if (hasManufacturer)
             {
-                this.dsu("manufacturer", capability.manufacturer);
+                this.onPublishValue("manufacturer", capability.manufacturer);
             }
             bool hasModel = capability.hasModel;
             if (hasModel)
             {
-                this.dsu("model", capability.model);
+                this.onPublishValue("model", capability.model);
             }
             bool hasSerialNumber = capability.hasSerialNumber;
             if (hasSerialNumber)
             {
-                this.dsu("serialNumber", capability.serialNumber);
+                this.onPublishValue("serialNumber", capability.serialNumber);
             }
             bool hasSystemComponentVersions = capability.hasSystemComponentVersions;
             if (hasSystemComponentVersions)
             {
-                this.dsu("systemComponentVersions", capability.systemComponentVersions);
+                this.onPublishValue("systemComponentVersions", capability.systemComponentVersions);
             }
             bool hasUxCategory = capability.hasUxCategory;
             if (hasUxCategory)
             {
-                this.dsu("uxCategory", capability.uxCategory);
+                this.onPublishValue("uxCategory", capability.uxCategory);
             }
         }
 
@@ -681,20 +680,20 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasName = capability.hasName;
             if (hasName)
             {
-                this.dss<string>("name", null, null, null, null, null, null);
+                this.addProperty<string>("name", null, null, null, null, null, null);
             }
             bool hasSetName = capability.hasSetName;
             if (hasSetName)
             {
                 // The name in the payload comes from capability.name mapped against the incoming
                 // values, not from the pushed name property.
-                this.dss("setName", delegate (SOLNOTECAction action)
+                this.addAction("setName", delegate (SOLNOTECAction action)
                 {
-                    Analytics.increment(action, Analytics.fro.Instance);
+                    SOLNOTECAction.Register(action);
                 }, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key,
-                    name = Map.entityValue(capability.name, values)
+                    name = getParameter<string>(values, "name")
                 }, false);
             }
         }
@@ -712,7 +711,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasName = capability.hasName;
             if (hasName)
             {
-                this.dsu("name", capability.name);
+                this.onPublishValue("name", capability.name);
             }
         }
 
@@ -733,34 +732,34 @@ namespace SOLNOTEC.SDK.EntityModel
                 // The unit is the key "modelUnits.timeUnits.timeUnits", not the literal "s" that
                 // remainingTime and time use. navigateCapability passes the value on unchanged, so
                 // nothing converts between the two.
-                this.dss<long>("defaultReadyTimeAfterPowerOff", null, null, null, "modelUnits.timeUnits.timeUnits", null, this.dss(0.0, null));
+                this.addProperty<long>("defaultReadyTimeAfterPowerOff", null, null, null, "modelUnits.timeUnits.timeUnits", null, createRange(0.0, null));
             }
             bool hasDefaultReadyTimeAfterPowerOn = capability.hasDefaultReadyTimeAfterPowerOn;
             if (hasDefaultReadyTimeAfterPowerOn)
             {
-                this.dss<long>("defaultReadyTimeAfterPowerOn", null, null, null, "modelUnits.timeUnits.timeUnits", null, this.dss(0.0, null));
+                this.addProperty<long>("defaultReadyTimeAfterPowerOn", null, null, null, "modelUnits.timeUnits.timeUnits", null, createRange(0.0, null));
             }
             bool hasReadyTimeAfterPowerOff = capability.hasReadyTimeAfterPowerOff;
             if (hasReadyTimeAfterPowerOff)
             {
-                this.dss<long>("readyTimeAfterPowerOff", null, null, null, "modelUnits.timeUnits.timeUnits", null, this.dss(0.0, null));
+                this.addProperty<long>("readyTimeAfterPowerOff", null, null, null, "modelUnits.timeUnits.timeUnits", null, createRange(0.0, null));
             }
             bool hasReadyTimeAfterPowerOn = capability.hasReadyTimeAfterPowerOn;
             if (hasReadyTimeAfterPowerOn)
             {
-                this.dss<long>("readyTimeAfterPowerOn", null, null, null, "modelUnits.timeUnits.timeUnits", null, this.dss(0.0, null));
+                this.addProperty<long>("readyTimeAfterPowerOn", null, null, null, "modelUnits.timeUnits.timeUnits", null, createRange(0.0, null));
             }
             bool hasState = capability.hasState;
             if (hasState)
             {
-                this.dss<SOLNOTECDevicePowerState>("state", null, null, null, null, null, null);
+                this.addProperty<SOLNOTECDevicePowerState>("state", null, null, null, null, null, null);
             }
             bool hasOff = capability.hasOff;
             if (hasOff)
             {
                 // off, on and toggle send only the device key; the command name alone says which
                 // one runs.
-                this.dss("off", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("off", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -768,7 +767,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasOn = capability.hasOn;
             if (hasOn)
             {
-                this.dss("on", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("on", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -776,34 +775,33 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasSetReadyTimeAfterPowerOff = capability.hasSetReadyTimeAfterPowerOff;
             if (hasSetReadyTimeAfterPowerOff)
             {
-                // Both ready-time setters read the same capability.readyTime field. Only the
-                // command name and its Analytics counter (frs here, frt below) tell power-off from
-                // power-on, so keep each pair together.
-                this.dss("setReadyTimeAfterPowerOff", delegate (SOLNOTECAction action)
+                // Both ready-time setters read the same readyTime argument. Only the command name
+                // tells power-off from power-on, so keep each pair together.
+                this.addAction("setReadyTimeAfterPowerOff", delegate (SOLNOTECAction action)
                 {
-                    Analytics.increment(action, Analytics.frs.Instance);
+                    SOLNOTECAction.Register(action);
                 }, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key,
-                    readyTime = Map.entityValue(capability.readyTime, values)
+                    readyTime = getParameter<long>(values, "readyTime")
                 }, false);
             }
             bool hasSetReadyTimeAfterPowerOn = capability.hasSetReadyTimeAfterPowerOn;
             if (hasSetReadyTimeAfterPowerOn)
             {
-                this.dss("setReadyTimeAfterPowerOn", delegate (SOLNOTECAction action)
+                this.addAction("setReadyTimeAfterPowerOn", delegate (SOLNOTECAction action)
                 {
-                    Analytics.increment(action, Analytics.frt.Instance);
+                    SOLNOTECAction.Register(action);
                 }, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key,
-                    readyTime = Map.entityValue(capability.readyTime, values)
+                    readyTime = getParameter<long>(values, "readyTime")
                 }, false);
             }
             bool hasToggle = capability.hasToggle;
             if (hasToggle)
             {
-                this.dss("toggle", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("toggle", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -824,27 +822,27 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasDefaultReadyTimeAfterPowerOff = capability.hasDefaultReadyTimeAfterPowerOff;
             if (hasDefaultReadyTimeAfterPowerOff)
             {
-                this.dsu("defaultReadyTimeAfterPowerOff", capability.defaultReadyTimeAfterPowerOff);
+                this.onPublishValue("defaultReadyTimeAfterPowerOff", capability.defaultReadyTimeAfterPowerOff);
             }
             bool hasDefaultReadyTimeAfterPowerOn = capability.hasDefaultReadyTimeAfterPowerOn;
             if (hasDefaultReadyTimeAfterPowerOn)
             {
-                this.dsu("defaultReadyTimeAfterPowerOn", capability.defaultReadyTimeAfterPowerOn);
+                this.onPublishValue("defaultReadyTimeAfterPowerOn", capability.defaultReadyTimeAfterPowerOn);
             }
             bool hasReadyTimeAfterPowerOff = capability.hasReadyTimeAfterPowerOff;
             if (hasReadyTimeAfterPowerOff)
             {
-                this.dsu("readyTimeAfterPowerOff", capability.readyTimeAfterPowerOff);
+                this.onPublishValue("readyTimeAfterPowerOff", capability.readyTimeAfterPowerOff);
             }
             bool hasReadyTimeAfterPowerOn = capability.hasReadyTimeAfterPowerOn;
             if (hasReadyTimeAfterPowerOn)
             {
-                this.dsu("readyTimeAfterPowerOn", capability.readyTimeAfterPowerOn);
+                this.onPublishValue("readyTimeAfterPowerOn", capability.readyTimeAfterPowerOn);
             }
             bool hasState = capability.hasState;
             if (hasState)
             {
-                this.dsu("state", capability.state);
+                this.onPublishValue("state", capability.state);
             }
         }
 
@@ -863,32 +861,32 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasSupportedModes = capability.hasMode || capability.hasSetMode;
             if (hasSupportedModes)
             {
-                this.dss("supportedModes", capability.supportedModes);
+                this.addAvailableValuesProperty("supportedModes", capability.supportedModes);
             }
             bool hasMode = capability.hasMode;
             if (hasMode)
             {
                 // The fourth argument names "supportedModes", which is always handled above
                 // whenever hasMode is true.
-                this.dss<string>("mode", null, null, "supportedModes", null, null, null);
+                this.addProperty<string>("mode", null, null, "supportedModes", null, null, null);
             }
             bool hasSetMode = capability.hasSetMode;
             if (hasSetMode)
             {
-                this.dss("setMode", delegate (SOLNOTECAction action)
+                this.addAction("setMode", delegate (SOLNOTECAction action)
                 {
-                    Analytics.increment(action, Analytics.fru.Instance);
+                    SOLNOTECAction.Register(action);
                 }, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key,
-                    mode = Map.entityValue(capability.mode, values)
+                    mode = getParameter<string>(values, "mode")
                 }, false);
             }
             bool hasSleep = capability.hasSleep;
             if (hasSleep)
             {
                 // sleep and wake send only the device key, as the power commands do.
-                this.dss("sleep", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("sleep", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -896,7 +894,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasWake = capability.hasWake;
             if (hasWake)
             {
-                this.dss("wake", null, (IDictionary<string, DriverEntityValue> values) => new
+                this.addAction("wake", null, (IDictionary<string, DriverEntityValue> values) => new
                 {
                     deviceKey = capability.device.Key
                 }, false);
@@ -916,13 +914,13 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasMode = capability.hasMode;
             if (hasMode)
             {
-                this.dsu("mode", capability.mode);
+                this.onPublishValue("mode", capability.mode);
             }
             // This must match the condition in linkCapability for supportedModes.
             bool hasSupportedModes = capability.hasMode || capability.hasSetMode;
             if (hasSupportedModes)
             {
-                this.dst("supportedModes", capability.supportedModes);
+                this.onPublishValues("supportedModes", capability.supportedModes);
             }
         }
 
@@ -939,7 +937,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasErrorCodes = capability.hasErrorCodes;
             if (hasErrorCodes)
             {
-                this.dss<List<SOLNOTECErrorIndicatorDeviceErrorCode>>("errorCodes", null, null, null, null, null, null);
+                this.addProperty<List<SOLNOTECErrorIndicatorDeviceErrorCode>>("errorCodes", null, null, null, null, null, null);
             }
         }
 
@@ -959,7 +957,7 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 // An empty errorCodes list is pushed like any other whenever hasErrorCodes is
                 // true, so clearing all errors is still sent.
-                this.dsu("errorCodes", capability.errorCodes);
+                this.onPublishValue("errorCodes", capability.errorCodes);
             }
         }
     }

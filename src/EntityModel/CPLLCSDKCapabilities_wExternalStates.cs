@@ -26,86 +26,86 @@ namespace SOLNOTEC.SDK.EntityModel
     		{
     			// This range is registered before the pingDelay variable that names it through
     			// parentLowerLink.
-    			SubscribeToVariableRange("pingDelayRange", entity.pingDelayRange);
+    			addRangeProperty("pingDelayRange", entity.pingDelayRange);
     		}
     
     		if (entity.hasPingInterval || entity.hasSetPingInterval)
     		{
-    			SubscribeToVariableRange("pingIntervalRange", entity.pingIntervalRange);
+    			addRangeProperty("pingIntervalRange", entity.pingIntervalRange);
     		}
     
     		if (entity.hasPingRetries || entity.hasSetPingRetries)
     		{
-    			SubscribeToVariableRange("pingRetriesRange", entity.pingRetriesRange);
+    			addRangeProperty("pingRetriesRange", entity.pingRetriesRange);
     		}
     
     		if (entity.hasPingTimeout || entity.hasSetPingTimeout)
     		{
-    			SubscribeToVariableRange("pingTimeoutRange", entity.pingTimeoutRange);
+    			addRangeProperty("pingTimeoutRange", entity.pingTimeoutRange);
     		}
     
     		if (entity.hasRebootAttempts || entity.hasSetRebootAttempts)
     		{
-    			SubscribeToVariableRange("rebootAttemptsRange", entity.rebootAttemptsRange);
+    			addRangeProperty("rebootAttemptsRange", entity.rebootAttemptsRange);
     		}
     
     		if (entity.hasFailedPingAttempts)
     		{
-    			SubscribeToVariable<long>("failedPingAttempts");
+    			addProperty<long>("failedPingAttempts");
     		}
     
     		if (entity.hasIsEnabled)
     		{
-    			SubscribeToVariable<bool>("isEnabled");
+    			addProperty<bool>("isEnabled");
     		}
     
     		if (entity.hasNumberOfTargetsSupported)
     		{
-    			SubscribeToVariable<long>("numberOfTargetsSupported");
+    			addProperty<long>("numberOfTargetsSupported");
     		}
     
     		// The parentLowerLink name must equal the key the range was registered under above. A
     		// mismatch leaves the variable tied to a range that was never registered.
     		if (entity.hasPingDelay)
     		{
-    			SubscribeToVariable<long>("pingDelay",parentLowerLink: "pingDelayRange");
+    			addProperty<long>("pingDelay",label: "pingDelayRange");
     		}
     
     		if (entity.hasPingInterval)
     		{
-    			SubscribeToVariable<long>("pingInterval",parentLowerLink: "pingIntervalRange");
+    			addProperty<long>("pingInterval",label: "pingIntervalRange");
     		}
     
     		if (entity.hasPingRetries)
     		{
-    			SubscribeToVariable<long>("pingRetries",parentLowerLink: "pingRetriesRange");
+    			addProperty<long>("pingRetries",label: "pingRetriesRange");
     		}
     
     		if (entity.hasPingTargets)
     		{
-    			SubscribeToVariable<List<string>>("pingTargets");
+    			addProperty<List<string>>("pingTargets");
     		}
     
     		if (entity.hasPingTimeout)
     		{
-    			SubscribeToVariable<long>("pingTimeout",parentLowerLink: "pingTimeoutRange");
+    			addProperty<long>("pingTimeout",label: "pingTimeoutRange");
     		}
     
     		if (entity.hasRebootAttempts)
     		{
-    			SubscribeToVariable<long>("rebootAttempts",parentLowerLink: "rebootAttemptsRange");
+    			addProperty<long>("rebootAttempts",label: "rebootAttemptsRange");
     		}
     
     		if (entity.hasRebootMode)
     		{
-    			SubscribeToVariable<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPingDeviceMonitoringPingTargetRebootMode>("rebootMode");
+    			addProperty<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPingDeviceMonitoringPingTargetRebootMode>("rebootMode");
     		}
     
     		if (entity.hasClearPingTargets)
     		{
     			// Commands without arguments are registered with directCall only, since there is
     			// no named argument to map.
-    			SubscribeToAction("clearPingTargets", directCall: (args) =>
+    			addAction("clearPingTargets", execute: (args) =>
     			                              {
     			                              	return entity.ClearPingTargets(CreateFromArgs(args));
     			                              });
@@ -113,7 +113,7 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasDisable)
     		{
-    			SubscribeToAction("disable", directCall: (args) =>
+    			addAction("disable", execute: (args) =>
     			                              {
     			                              	return entity.Disable(CreateFromArgs(args));
     			                              });
@@ -121,7 +121,7 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasEnable)
     		{
-    			SubscribeToAction("enable", directCall: (args) =>
+    			addAction("enable", execute: (args) =>
     			                              {
     			                              	return entity.Enable(CreateFromArgs(args));
     			                              });
@@ -132,8 +132,8 @@ namespace SOLNOTEC.SDK.EntityModel
     			// The "method" form maps named arguments onto the entity call, and "directCall"
     			// hands the raw args through CreateFromArgs. The argument key is "delayDuration",
     			// not "pingDelay". Renaming it breaks callers that send the argument by name.
-    			SubscribeToAction("setPingDelay", method: (args) => entity.SetPingDelay(
-    "delayDuration",args), directCall: (args) =>
+    			addAction("setPingDelay", configure: (args) => entity.SetPingDelay(
+    "delayDuration",args), execute: (args) =>
     			                              {
     			                              	return entity.SetPingDelay(CreateFromArgs(args));
     			                              });
@@ -141,8 +141,8 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasSetPingInterval)
     		{
-    			SubscribeToAction("setPingInterval", method: (args) => entity.SetPingInterval(
-    "pingInterval",args), directCall: (args) =>
+    			addAction("setPingInterval", configure: (args) => entity.SetPingInterval(
+    "pingInterval",args), execute: (args) =>
     			                              {
     			                              	return entity.SetPingInterval(CreateFromArgs(args));
     			                              });
@@ -150,8 +150,8 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasSetPingRetries)
     		{
-    			SubscribeToAction("setPingRetries", method: (args) => entity.SetPingRetries(
-    "pingRetries",args), directCall: (args) =>
+    			addAction("setPingRetries", configure: (args) => entity.SetPingRetries(
+    "pingRetries",args), execute: (args) =>
     			                              {
     			                              	return entity.SetPingRetries(CreateFromArgs(args));
     			                              });
@@ -159,8 +159,8 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasSetPingTargets)
     		{
-    			SubscribeToAction("setPingTargets", method: (args) => entity.SetPingTargets(
-    "pingTargets",args), directCall: (args) =>
+    			addAction("setPingTargets", configure: (args) => entity.SetPingTargets(
+    "pingTargets",args), execute: (args) =>
     			                              {
     			                              	return entity.SetPingTargets(CreateFromArgs(args));
     			                              });
@@ -168,8 +168,8 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasSetPingTimeout)
     		{
-    			SubscribeToAction("setPingTimeout", method: (args) => entity.SetPingTimeout(
-    "pingTimeout",args), directCall: (args) =>
+    			addAction("setPingTimeout", configure: (args) => entity.SetPingTimeout(
+    "pingTimeout",args), execute: (args) =>
     			                              {
     			                              	return entity.SetPingTimeout(CreateFromArgs(args));
     			                              });
@@ -177,8 +177,8 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasSetRebootAttempts)
     		{
-    			SubscribeToAction("setRebootAttempts", method: (args) => entity.SetRebootAttempts(
-    "rebootAttempts",args), directCall: (args) =>
+    			addAction("setRebootAttempts", configure: (args) => entity.SetRebootAttempts(
+    "rebootAttempts",args), execute: (args) =>
     			                              {
     			                              	return entity.SetRebootAttempts(CreateFromArgs(args));
     			                              });
@@ -188,8 +188,8 @@ namespace SOLNOTEC.SDK.EntityModel
     		{
     			// The argument key is "pingTargetRebootMode", not the action or variable name
     			// "rebootMode".
-    			SubscribeToAction("setRebootMode", method: (args) => entity.SetRebootMode(
-    "pingTargetRebootMode",args), directCall: (args) =>
+    			addAction("setRebootMode", configure: (args) => entity.SetRebootMode(
+    "pingTargetRebootMode",args), execute: (args) =>
     			                              {
     			                              	return entity.SetRebootMode(CreateFromArgs(args));
     			                              });
@@ -210,79 +210,79 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasFailedPingAttempts)
     		{
-    			SubscribeToState<long>("failedPingAttempts", entity.failedPingAttempts);  
+    			onPublishValue<long>("failedPingAttempts", entity.failedPingAttempts);  
     		}
     
     		if (entity.hasIsEnabled)
     		{
-    			SubscribeToState<bool>("isEnabled", entity.isEnabled);  
+    			onPublishValue<bool>("isEnabled", entity.isEnabled);  
     		}
     
     		if (entity.hasNumberOfTargetsSupported)
     		{
-    			SubscribeToState<long>("numberOfTargetsSupported", entity.numberOfTargetsSupported);  
+    			onPublishValue<long>("numberOfTargetsSupported", entity.numberOfTargetsSupported);  
     		}
     
     		if (entity.hasPingDelay)
     		{
-    			SubscribeToState<long>("pingDelay", entity.pingDelay);  
+    			onPublishValue<long>("pingDelay", entity.pingDelay);  
     		}
     
     		// This uses the same either-flag condition as the range variable, so a set-only device
     		// still reports its bounds.
     		if (entity.hasPingDelay || entity.hasSetPingDelay)
     		{
-    			SubscribeToStateRange("pingDelayRange", entity.pingDelayRange);
+    			onPublishRange("pingDelayRange", entity.pingDelayRange);
     		}
     
     		if (entity.hasPingInterval)
     		{
-    			SubscribeToState<long>("pingInterval", entity.pingInterval);  
+    			onPublishValue<long>("pingInterval", entity.pingInterval);  
     		}
     
     		if (entity.hasPingInterval || entity.hasSetPingInterval)
     		{
-    			SubscribeToStateRange("pingIntervalRange", entity.pingIntervalRange);
+    			onPublishRange("pingIntervalRange", entity.pingIntervalRange);
     		}
     
     		if (entity.hasPingRetries)
     		{
-    			SubscribeToState<long>("pingRetries", entity.pingRetries);  
+    			onPublishValue<long>("pingRetries", entity.pingRetries);  
     		}
     
     		if (entity.hasPingRetries || entity.hasSetPingRetries)
     		{
-    			SubscribeToStateRange("pingRetriesRange", entity.pingRetriesRange);
+    			onPublishRange("pingRetriesRange", entity.pingRetriesRange);
     		}
     
     		if (entity.hasPingTargets)
     		{
-    			SubscribeToState<List<string>>("pingTargets", entity.pingTargets);  
+    			onPublishValue<List<string>>("pingTargets", entity.pingTargets);  
     		}
     
     		if (entity.hasPingTimeout)
     		{
-    			SubscribeToState<long>("pingTimeout", entity.pingTimeout);  
+    			onPublishValue<long>("pingTimeout", entity.pingTimeout);  
     		}
     
     		if (entity.hasPingTimeout || entity.hasSetPingTimeout)
     		{
-    			SubscribeToStateRange("pingTimeoutRange", entity.pingTimeoutRange);
+    			onPublishRange("pingTimeoutRange", entity.pingTimeoutRange);
     		}
     
     		if (entity.hasRebootAttempts)
     		{
-    			SubscribeToState<long>("rebootAttempts", entity.rebootAttempts);  
+    			onPublishValue<long>("rebootAttempts", entity.rebootAttempts);  
     		}
     
     		if (entity.hasRebootAttempts || entity.hasSetRebootAttempts)
     		{
-    			SubscribeToStateRange("rebootAttemptsRange", entity.rebootAttemptsRange);
+    			onPublishRange("rebootAttemptsRange", entity.rebootAttemptsRange);
     		}
     
     		if (entity.hasRebootMode)
     		{
-    			SubscribeToState<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPingDeviceMonitoringPingTargetRebootMode>("rebootMode", entity.rebootMode);  
+    			onPublishValue<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPingDeviceMonitoringPingTargetRebootMode>("rebootMode", entity.rebootMode);  
     		}
     
     	}
@@ -299,32 +299,32 @@ namespace SOLNOTEC.SDK.EntityModel
     		// parentLowerLink.
     		if (entity.hasCyclePowerDelay || entity.hasSetCyclePowerDelay)
     		{
-    			SubscribeToVariableRange("cyclePowerDelayRange", entity.cyclePowerDelayRange);
+    			addRangeProperty("cyclePowerDelayRange", entity.cyclePowerDelayRange);
     		}
     
     		if (entity.hasControlMode)
     		{
-    			SubscribeToVariable<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPowerBankControlMode>("controlMode");
+    			addProperty<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPowerBankControlMode>("controlMode");
     		}
     
     		if (entity.hasCyclePowerDelay)
     		{
-    			SubscribeToVariable<double>("cyclePowerDelay",parentLowerLink: "cyclePowerDelayRange");
+    			addProperty<double>("cyclePowerDelay",label: "cyclePowerDelayRange");
     		}
     
     		if (entity.hasIsOn)
     		{
-    			SubscribeToVariable<bool>("isOn");
+    			addProperty<bool>("isOn");
     		}
     
     		if (entity.hasNumberOfLoads)
     		{
-    			SubscribeToVariable<long>("numberOfLoads");
+    			addProperty<long>("numberOfLoads");
     		}
     
     		if (entity.hasCyclePower)
     		{
-    			SubscribeToAction("cyclePower", directCall: (args) =>
+    			addAction("cyclePower", execute: (args) =>
     			                              {
     			                              	return entity.CyclePower(CreateFromArgs(args));
     			                              });
@@ -332,7 +332,7 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasOff)
     		{
-    			SubscribeToAction("off", directCall: (args) =>
+    			addAction("off", execute: (args) =>
     			                              {
     			                              	return entity.Off(CreateFromArgs(args));
     			                              });
@@ -340,7 +340,7 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasOn)
     		{
-    			SubscribeToAction("on", directCall: (args) =>
+    			addAction("on", execute: (args) =>
     			                              {
     			                              	return entity.On(CreateFromArgs(args));
     			                              });
@@ -349,8 +349,8 @@ namespace SOLNOTEC.SDK.EntityModel
     		if (entity.hasSetControlMode)
     		{
     			// The argument key matches the variable name "controlMode".
-    			SubscribeToAction("setControlMode", method: (args) => entity.SetControlMode(
-    "controlMode",args), directCall: (args) =>
+    			addAction("setControlMode", configure: (args) => entity.SetControlMode(
+    "controlMode",args), execute: (args) =>
     			                              {
     			                              	return entity.SetControlMode(CreateFromArgs(args));
     			                              });
@@ -360,8 +360,8 @@ namespace SOLNOTEC.SDK.EntityModel
     		{
     			// The argument key "delayDuration" is the same key setPingDelay uses, but it
     			// belongs to a different entity and method.
-    			SubscribeToAction("setCyclePowerDelay", method: (args) => entity.SetCyclePowerDelay(
-    "delayDuration",args), directCall: (args) =>
+    			addAction("setCyclePowerDelay", configure: (args) => entity.SetCyclePowerDelay(
+    "delayDuration",args), execute: (args) =>
     			                              {
     			                              	return entity.SetCyclePowerDelay(CreateFromArgs(args));
     			                              });
@@ -369,7 +369,7 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasToggle)
     		{
-    			SubscribeToAction("toggle", directCall: (args) =>
+    			addAction("toggle", execute: (args) =>
     			                              {
     			                              	return entity.Toggle(CreateFromArgs(args));
     			                              });
@@ -388,27 +388,27 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasControlMode)
     		{
-    			SubscribeToState<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPowerBankControlMode>("controlMode", entity.controlMode);  
+    			onPublishValue<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPowerBankControlMode>("controlMode", entity.controlMode);  
     		}
     
     		if (entity.hasCyclePowerDelay)
     		{
-    			SubscribeToState<double>("cyclePowerDelay", entity.cyclePowerDelay);  
+    			onPublishValue<double>("cyclePowerDelay", entity.cyclePowerDelay);  
     		}
     
     		if (entity.hasCyclePowerDelay || entity.hasSetCyclePowerDelay)
     		{
-    			SubscribeToStateRange("cyclePowerDelayRange", entity.cyclePowerDelayRange);
+    			onPublishRange("cyclePowerDelayRange", entity.cyclePowerDelayRange);
     		}
     
     		if (entity.hasIsOn)
     		{
-    			SubscribeToState<bool>("isOn", entity.isOn);  
+    			onPublishValue<bool>("isOn", entity.isOn);  
     		}
     
     		if (entity.hasNumberOfLoads)
     		{
-    			SubscribeToState<long>("numberOfLoads", entity.numberOfLoads);  
+    			onPublishValue<long>("numberOfLoads", entity.numberOfLoads);  
     		}
     
     	}
@@ -426,18 +426,18 @@ namespace SOLNOTEC.SDK.EntityModel
     		// key "banks".
     		if (entity.hasBanks)
     		{
-    			SubscribeToCollection("banks", entity.banks);
+    			onPublishDeviceChildren("banks", entity.banks);
     		}
     
     		if (entity.hasPowerOnSequence)
     		{
-    			SubscribeToVariable<List<string>>("powerOnSequence");
+    			addProperty<List<string>>("powerOnSequence");
     		}
     
     		if (entity.hasSetPowerOnSequence)
     		{
-    			SubscribeToAction("setPowerOnSequence", method: (args) => entity.SetPowerOnSequence(
-    "powerOnSequence",args), directCall: (args) =>
+    			addAction("setPowerOnSequence", configure: (args) => entity.SetPowerOnSequence(
+    "powerOnSequence",args), execute: (args) =>
     			                              {
     			                              	return entity.SetPowerOnSequence(CreateFromArgs(args));
     			                              });
@@ -456,7 +456,7 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasBanks)
     		{
-    			SubscribeToCollectionStates("banks", entity.banks);
+    			onUpdateDeviceChildren("banks", entity.banks);
     		}
     
     		if (entity.hasPowerOnSequence)
@@ -464,7 +464,7 @@ namespace SOLNOTEC.SDK.EntityModel
     			// Unlike the other states, this value passes through
     			// GetPowerBankContainerByconsoleResponse_powerOnSequence instead of going out
     			// directly from the entity.
-    			SubscribeToState<List<string>>("powerOnSequence", GetPowerBankContainerByconsoleResponse_powerOnSequence(entity.powerOnSequence));  
+    			onPublishValue<List<string>>("powerOnSequence", onPublishControllerIDs(entity.powerOnSequence));  
     		}
     
     	}
@@ -479,71 +479,71 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasIsDisabledByFault)
     		{
-    			SubscribeToVariable<bool>("isDisabledByFault");
+    			addProperty<bool>("isDisabledByFault");
     		}
     
     		if (entity.hasIsHighDcOffset)
     		{
-    			SubscribeToVariable<bool>("isHighDcOffset");
+    			addProperty<bool>("isHighDcOffset");
     		}
     
     		if (entity.hasIsOverCurrent)
     		{
-    			SubscribeToVariable<bool>("isOverCurrent");
+    			addProperty<bool>("isOverCurrent");
     		}
     
     		if (entity.hasIsOverHumidity)
     		{
-    			SubscribeToVariable<bool>("isOverHumidity");
+    			addProperty<bool>("isOverHumidity");
     		}
     
     		if (entity.hasIsOverTemperature)
     		{
-    			SubscribeToVariable<bool>("isOverTemperature");
+    			addProperty<bool>("isOverTemperature");
     		}
     
     		if (entity.hasIsOverVoltage)
     		{
-    			SubscribeToVariable<bool>("isOverVoltage");
+    			addProperty<bool>("isOverVoltage");
     		}
     
     		if (entity.hasIsUnderVoltage)
     		{
-    			SubscribeToVariable<bool>("isUnderVoltage");
+    			addProperty<bool>("isUnderVoltage");
     		}
     
     		// Each threshold variable depends only on its read flag. A device that can set a
     		// threshold but does not report it gets the action without a variable.
     		if (entity.hasOverCurrentThreshold)
     		{
-    			SubscribeToVariable<double>("overCurrentThreshold");
+    			addProperty<double>("overCurrentThreshold");
     		}
     
     		if (entity.hasOverHumidityThreshold)
     		{
-    			SubscribeToVariable<double>("overHumidityThreshold");
+    			addProperty<double>("overHumidityThreshold");
     		}
     
     		if (entity.hasOverTemperatureThreshold)
     		{
-    			SubscribeToVariable<double>("overTemperatureThreshold");
+    			addProperty<double>("overTemperatureThreshold");
     		}
     
     		if (entity.hasOverVoltageThreshold)
     		{
-    			SubscribeToVariable<double>("overVoltageThreshold");
+    			addProperty<double>("overVoltageThreshold");
     		}
     
     		if (entity.hasUnderVoltageThreshold)
     		{
-    			SubscribeToVariable<double>("underVoltageThreshold");
+    			addProperty<double>("underVoltageThreshold");
     		}
     
     		// Each setter's argument key equals the threshold variable name it changes.
     		if (entity.hasSetOverCurrentThreshold)
     		{
-    			SubscribeToAction("setOverCurrentThreshold", method: (args) => entity.SetOverCurrentThreshold(
-    "overCurrentThreshold",args), directCall: (args) =>
+    			addAction("setOverCurrentThreshold", configure: (args) => entity.SetOverCurrentThreshold(
+    "overCurrentThreshold",args), execute: (args) =>
     			                              {
     			                              	return entity.SetOverCurrentThreshold(CreateFromArgs(args));
     			                              });
@@ -551,8 +551,8 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasSetOverHumidityThreshold)
     		{
-    			SubscribeToAction("setOverHumidityThreshold", method: (args) => entity.SetOverHumidityThreshold(
-    "overHumidityThreshold",args), directCall: (args) =>
+    			addAction("setOverHumidityThreshold", configure: (args) => entity.SetOverHumidityThreshold(
+    "overHumidityThreshold",args), execute: (args) =>
     			                              {
     			                              	return entity.SetOverHumidityThreshold(CreateFromArgs(args));
     			                              });
@@ -560,8 +560,8 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasSetOverTemperatureThreshold)
     		{
-    			SubscribeToAction("setOverTemperatureThreshold", method: (args) => entity.SetOverTemperatureThreshold(
-    "overTemperatureThreshold",args), directCall: (args) =>
+    			addAction("setOverTemperatureThreshold", configure: (args) => entity.SetOverTemperatureThreshold(
+    "overTemperatureThreshold",args), execute: (args) =>
     			                              {
     			                              	return entity.SetOverTemperatureThreshold(CreateFromArgs(args));
     			                              });
@@ -569,8 +569,8 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasSetOverVoltageThreshold)
     		{
-    			SubscribeToAction("setOverVoltageThreshold", method: (args) => entity.SetOverVoltageThreshold(
-    "overVoltageThreshold",args), directCall: (args) =>
+    			addAction("setOverVoltageThreshold", configure: (args) => entity.SetOverVoltageThreshold(
+    "overVoltageThreshold",args), execute: (args) =>
     			                              {
     			                              	return entity.SetOverVoltageThreshold(CreateFromArgs(args));
     			                              });
@@ -578,8 +578,8 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasSetUnderVoltageThreshold)
     		{
-    			SubscribeToAction("setUnderVoltageThreshold", method: (args) => entity.SetUnderVoltageThreshold(
-    "underVoltageThreshold",args), directCall: (args) =>
+    			addAction("setUnderVoltageThreshold", configure: (args) => entity.SetUnderVoltageThreshold(
+    "underVoltageThreshold",args), execute: (args) =>
     			                              {
     			                              	return entity.SetUnderVoltageThreshold(CreateFromArgs(args));
     			                              });
@@ -598,62 +598,62 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasIsDisabledByFault)
     		{
-    			SubscribeToState<bool>("isDisabledByFault", entity.isDisabledByFault);  
+    			onPublishValue<bool>("isDisabledByFault", entity.isDisabledByFault);  
     		}
     
     		if (entity.hasIsHighDcOffset)
     		{
-    			SubscribeToState<bool>("isHighDcOffset", entity.isHighDcOffset);  
+    			onPublishValue<bool>("isHighDcOffset", entity.isHighDcOffset);  
     		}
     
     		if (entity.hasIsOverCurrent)
     		{
-    			SubscribeToState<bool>("isOverCurrent", entity.isOverCurrent);  
+    			onPublishValue<bool>("isOverCurrent", entity.isOverCurrent);  
     		}
     
     		if (entity.hasIsOverHumidity)
     		{
-    			SubscribeToState<bool>("isOverHumidity", entity.isOverHumidity);  
+    			onPublishValue<bool>("isOverHumidity", entity.isOverHumidity);  
     		}
     
     		if (entity.hasIsOverTemperature)
     		{
-    			SubscribeToState<bool>("isOverTemperature", entity.isOverTemperature);  
+    			onPublishValue<bool>("isOverTemperature", entity.isOverTemperature);  
     		}
     
     		if (entity.hasIsOverVoltage)
     		{
-    			SubscribeToState<bool>("isOverVoltage", entity.isOverVoltage);  
+    			onPublishValue<bool>("isOverVoltage", entity.isOverVoltage);  
     		}
     
     		if (entity.hasIsUnderVoltage)
     		{
-    			SubscribeToState<bool>("isUnderVoltage", entity.isUnderVoltage);  
+    			onPublishValue<bool>("isUnderVoltage", entity.isUnderVoltage);  
     		}
     
     		if (entity.hasOverCurrentThreshold)
     		{
-    			SubscribeToState<double>("overCurrentThreshold", entity.overCurrentThreshold);  
+    			onPublishValue<double>("overCurrentThreshold", entity.overCurrentThreshold);  
     		}
     
     		if (entity.hasOverHumidityThreshold)
     		{
-    			SubscribeToState<double>("overHumidityThreshold", entity.overHumidityThreshold);  
+    			onPublishValue<double>("overHumidityThreshold", entity.overHumidityThreshold);  
     		}
     
     		if (entity.hasOverTemperatureThreshold)
     		{
-    			SubscribeToState<double>("overTemperatureThreshold", entity.overTemperatureThreshold);  
+    			onPublishValue<double>("overTemperatureThreshold", entity.overTemperatureThreshold);  
     		}
     
     		if (entity.hasOverVoltageThreshold)
     		{
-    			SubscribeToState<double>("overVoltageThreshold", entity.overVoltageThreshold);  
+    			onPublishValue<double>("overVoltageThreshold", entity.overVoltageThreshold);  
     		}
     
     		if (entity.hasUnderVoltageThreshold)
     		{
-    			SubscribeToState<double>("underVoltageThreshold", entity.underVoltageThreshold);  
+    			onPublishValue<double>("underVoltageThreshold", entity.underVoltageThreshold);  
     		}
     
     	}
@@ -667,17 +667,17 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasDeviceAttached)
     		{
-    			SubscribeToVariable<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPowerOverEthernetPortAttachmentStatus>("deviceAttached");
+    			addProperty<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPowerOverEthernetPortAttachmentStatus>("deviceAttached");
     		}
     
     		if (entity.hasEffectivePowerAllocation)
     		{
-    			SubscribeToVariable<double>("effectivePowerAllocation");
+    			addProperty<double>("effectivePowerAllocation");
     		}
     
     		if (entity.hasPowerClass)
     		{
-    			SubscribeToVariable<long>("powerClass");
+    			addProperty<long>("powerClass");
     		}
     
     		
@@ -694,17 +694,17 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasDeviceAttached)
     		{
-    			SubscribeToState<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPowerOverEthernetPortAttachmentStatus>("deviceAttached", entity.deviceAttached);  
+    			onPublishValue<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPowerOverEthernetPortAttachmentStatus>("deviceAttached", entity.deviceAttached);  
     		}
     
     		if (entity.hasEffectivePowerAllocation)
     		{
-    			SubscribeToState<double>("effectivePowerAllocation", entity.effectivePowerAllocation);  
+    			onPublishValue<double>("effectivePowerAllocation", entity.effectivePowerAllocation);  
     		}
     
     		if (entity.hasPowerClass)
     		{
-    			SubscribeToState<long>("powerClass", entity.powerClass);  
+    			onPublishValue<long>("powerClass", entity.powerClass);  
     		}
     
     	}
@@ -719,13 +719,13 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasAddDevice)
     		{
-    			// This is the only action registered with authorized: true. Its three argument
+    			// This is the only action registered with alwaysEnabled: true. Its three argument
     			// keys are given in the order "sessionId", "timeoutMs", "devicePortIndex", and
     			// this order must match the AddDevice overload that takes names.
-    			SubscribeToAction("addDevice", method: (args) => entity.AddDevice(
+    			addAction("addDevice", configure: (args) => entity.AddDevice(
     "sessionId","timeoutMs","devicePortIndex"
     
-                ,args), authorized: true, directCall: (args) =>
+                ,args), alwaysEnabled: true, execute: (args) =>
     			                              {
     			                              	return entity.AddDevice(CreateFromArgs(args));
     			                              });
@@ -735,8 +735,8 @@ namespace SOLNOTEC.SDK.EntityModel
     		{
     			// The wireless controller registers the same "removeDevice" key with a "deviceId"
     			// argument, but on its own entity.
-    			SubscribeToAction("removeDevice", method: (args) => entity.RemoveDevice(
-    "deviceId",args), directCall: (args) =>
+    			addAction("removeDevice", configure: (args) => entity.RemoveDevice(
+    "deviceId",args), execute: (args) =>
     			                              {
     			                              	return entity.RemoveDevice(CreateFromArgs(args));
     			                              });
@@ -764,12 +764,12 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasIsPairing)
     		{
-    			SubscribeToVariable<bool>("isPairing");
+    			addProperty<bool>("isPairing");
     		}
     
     		if (entity.hasDisablePairing)
     		{
-    			SubscribeToAction("disablePairing", directCall: (args) =>
+    			addAction("disablePairing", execute: (args) =>
     			                              {
     			                              	return entity.DisablePairing(CreateFromArgs(args));
     			                              });
@@ -777,7 +777,7 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasEnablePairing)
     		{
-    			SubscribeToAction("enablePairing", directCall: (args) =>
+    			addAction("enablePairing", execute: (args) =>
     			                              {
     			                              	return entity.EnablePairing(CreateFromArgs(args));
     			                              });
@@ -796,7 +796,7 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasIsPairing)
     		{
-    			SubscribeToState<bool>("isPairing", entity.isPairing);  
+    			onPublishValue<bool>("isPairing", entity.isPairing);  
     		}
     
     	}
@@ -810,8 +810,8 @@ namespace SOLNOTEC.SDK.EntityModel
     
     		if (entity.hasRemoveDevice)
     		{
-    			SubscribeToAction("removeDevice", method: (args) => entity.RemoveDevice(
-    "deviceId",args), directCall: (args) =>
+    			addAction("removeDevice", configure: (args) => entity.RemoveDevice(
+    "deviceId",args), execute: (args) =>
     			                              {
     			                              	return entity.RemoveDevice(CreateFromArgs(args));
     			                              });
@@ -841,26 +841,26 @@ namespace SOLNOTEC.SDK.EntityModel
     		// separate entities.
     		if (entity.hasIsEnabled)
     		{
-    			SubscribeToVariable<bool>("isEnabled");
+    			addProperty<bool>("isEnabled");
     		}
     
     		if (entity.hasParts)
     		{
     			// The parts are registered as a collection, like banks on the power bank
     			// container.
-    			SubscribeToCollection("parts", entity.parts);
+    			onPublishDeviceChildren("parts", entity.parts);
     		}
     
     		// The sections are registered as one dictionary-typed variable keyed by string, not as
     		// a collection.
     		if (entity.hasSections)
     		{
-    			SubscribeToVariable<Dictionary<string, SOLNOTEC.BaseClass.EntityModel.SOLNOTECPoolSection>>("sections");
+    			addProperty<Dictionary<string, SOLNOTEC.BaseClass.EntityModel.SOLNOTECPoolSection>>("sections");
     		}
     
     		if (entity.hasType)
     		{
-    			SubscribeToVariable<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPoolType>("type");
+    			addProperty<SOLNOTEC.BaseClass.EntityModel.SOLNOTECPoolType>("type");
     		}
     
     		

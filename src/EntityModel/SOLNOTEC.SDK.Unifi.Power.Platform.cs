@@ -22,39 +22,39 @@ namespace SOLNOTEC.SDK.EntityModel
 
             // Capabilites
             if (imgCfg.hasBrightness || imgCfg.hasSetBrightness)
-                SetTypeInCapabilitiesFile("Brightness", imgCfg.brightnessRange);
+                addRelativeRangeProperty("Brightness", imgCfg.brightnessRange);
             // A type is declared when either the read-only value or its set command is supported.
             // This way a device that can only be set still has its range or mode list declared.
             if (imgCfg.hasColorTemperature || imgCfg.hasSetColorTemperature)
-                SetTypeInCapabilitiesFile("ColorTemperature", imgCfg.colorTemperatureRange);
+                addRangeProperty("ColorTemperature", imgCfg.colorTemperatureRange);
             if (imgCfg.hasContrast || imgCfg.hasSetContrast)
-                SetTypeInCapabilitiesFile("Contrast", imgCfg.contrastRange);
+                addRelativeRangeProperty("Contrast", imgCfg.contrastRange);
             if (imgCfg.hasNoiseReductionLevel || imgCfg.hasSetNoiseReductionLevel)
-                SetTypeInCapabilitiesFile("NoiseReductionLevel", imgCfg.noiseReductionLevelRange);
+                addRelativeRangeProperty("NoiseReductionLevel", imgCfg.noiseReductionLevelRange);
             if (imgCfg.hasRelativeColorTemperature || imgCfg.hasSetRelativeColorTemperature)
-                SetTypeInCapabilitiesFile("RelativeColorTemperature", imgCfg.relativeColorTemperatureRange);
+                addRelativeRangeProperty("RelativeColorTemperature", imgCfg.relativeColorTemperatureRange);
             if (imgCfg.hasRelativeTint || imgCfg.hasSetRelativeTint)
-                SetTypeInCapabilitiesFile("RelativeTint", imgCfg.relativeTintRange);
+                addRelativeRangeProperty("RelativeTint", imgCfg.relativeTintRange);
             // Blue, green and red share one RGBLevel type. It is declared once when any of the six
             // channel flags is set, and one range then covers all three channels.
             if (imgCfg.hasBlueLevel || imgCfg.hasGreenLevel || imgCfg.hasRedLevel || 
                 imgCfg.hasSetBlueLevel || imgCfg.hasSetGreenLevel || imgCfg.hasSetRedLevel)
-                SetTypeInCapabilitiesFile("RGBLevel", imgCfg.rgbLevelRange);
+                addRelativeRangeProperty("RGBLevel", imgCfg.rgbLevelRange);
             if (imgCfg.hasSaturation || imgCfg.hasSetSaturation)
-                SetTypeInCapabilitiesFile("Saturation", imgCfg.saturationRange);
+                addRelativeRangeProperty("Saturation", imgCfg.saturationRange);
             if (imgCfg.hasSharpness || imgCfg.hasSetSharpness)
-                SetTypeInCapabilitiesFile("Sharpness", imgCfg.sharpnessRange);
+                addRelativeRangeProperty("Sharpness", imgCfg.sharpnessRange);
 
             // Supported types
             if (imgCfg.hasAspectMode || imgCfg.hasSetAspectMode)
-                SetTypeInCapabilitiesFile("AspectMode", imgCfg.supportedAspectModes);
+                addAvailableValuesProperty("AspectMode", imgCfg.supportedAspectModes);
             // Mode types take the list of supported modes instead of a numeric range.
             if (imgCfg.hasColorMode || imgCfg.hasSetColorMode)
-                SetTypeInCapabilitiesFile("ColorMode", imgCfg.supportedColorModes);
+                addAvailableValuesProperty("ColorMode", imgCfg.supportedColorModes);
             if (imgCfg.hasGammaMode || imgCfg.hasSetGammaMode)
-                SetTypeInCapabilitiesFile("GammaMode", imgCfg.supportedGammaModes);
+                addAvailableValuesProperty("GammaMode", imgCfg.supportedGammaModes);
             if(imgCfg.hasWhiteBalanceMode || imgCfg.hasSetWhiteBalanceMode)
-                SetTypeInCapabilitiesFile("WhiteBalanceMode", imgCfg.supportedWhiteBalanceModes);
+                addAvailableValuesProperty("WhiteBalanceMode", imgCfg.supportedWhiteBalanceModes);
 
 
             #endregion
@@ -66,44 +66,44 @@ namespace SOLNOTEC.SDK.EntityModel
             // String mode properties pass the type name as the fourth argument. That name has to
             // equal the one used when the mode type was declared above.
             if (imgCfg.hasAspectMode)
-                SetPropertyInCapabilitiesFile<string>("AspectMode", null, null, "AspectMode");
+                addProperty<string>("AspectMode", null, null, "AspectMode");
             // Numeric levels are doubles tied to their type through typeRef, and all of them use
             // the same metrics arguments. The actual range comes from the declared type.
             if (imgCfg.hasBlueLevel)
-                SetPropertyInCapabilitiesFile<double>("BlueLevel", typeRef: "RGBLevel", metricsConfig: DriverEntityValueMetricsBuilder(0, 1));
+                addProperty<double>("BlueLevel", rangeKey: "RGBLevel", range: createRange(0, 1));
             if (imgCfg.hasBrightness)
-                SetPropertyInCapabilitiesFile<double>("Brightness", typeRef: "Brightness", metricsConfig: DriverEntityValueMetricsBuilder(0, 1));
+                addProperty<double>("Brightness", rangeKey: "Brightness", range: createRange(0, 1));
             if (imgCfg.hasColorMode)
-                SetPropertyInCapabilitiesFile<string>("ColorMode", null, null, "ColorMode");
+                addProperty<string>("ColorMode", null, null, "ColorMode");
             // Colour temperature is the exception. It is a long and points at its range through
             // rangeRef rather than typeRef with metrics. That is why its range is later published
             // with SetProperty instead of SetMetricsProperty.
             if (imgCfg.hasColorTemperature)
-                SetPropertyInCapabilitiesFile<long>("ColorTemperature", rangeRef: "ColorTemperature");
+                addProperty<long>("ColorTemperature", label: "ColorTemperature");
             if (imgCfg.hasContrast)
-                SetPropertyInCapabilitiesFile<double>("Contrast", typeRef: "Contrast", metricsConfig: DriverEntityValueMetricsBuilder(0, 1));
+                addProperty<double>("Contrast", rangeKey: "Contrast", range: createRange(0, 1));
             if (imgCfg.hasGammaMode)
-                SetPropertyInCapabilitiesFile<string>("GammaMode", null, null, "GammaMode");
+                addProperty<string>("GammaMode", null, null, "GammaMode");
             if (imgCfg.hasGreenLevel)
-                SetPropertyInCapabilitiesFile<double>("GreenLevel", typeRef: "RGBLevel", metricsConfig: DriverEntityValueMetricsBuilder(0, 1));
+                addProperty<double>("GreenLevel", rangeKey: "RGBLevel", range: createRange(0, 1));
             // The auto white balance state is a plain bool with no type or range, so it needs no
             // entry among the type declarations.
             if (imgCfg.hasIsAutoWhiteBalanceEnabled)
-                SetPropertyInCapabilitiesFile<bool>("IsAutoWhiteBalanceEnabled");
+                addProperty<bool>("IsAutoWhiteBalanceEnabled");
             if (imgCfg.hasNoiseReductionLevel)
-                SetPropertyInCapabilitiesFile<double>("NoiseReductionLevel", typeRef: "NoiseReductionLevel", metricsConfig: DriverEntityValueMetricsBuilder(0, 1));
+                addProperty<double>("NoiseReductionLevel", rangeKey: "NoiseReductionLevel", range: createRange(0, 1));
             if (imgCfg.hasRedLevel)
-                SetPropertyInCapabilitiesFile<double>("RedLevel", typeRef: "RGBLevel", metricsConfig: DriverEntityValueMetricsBuilder(0, 1));
+                addProperty<double>("RedLevel", rangeKey: "RGBLevel", range: createRange(0, 1));
             if (imgCfg.hasRelativeColorTemperature)
-                SetPropertyInCapabilitiesFile<double>("RelativeColorTemperature", typeRef: "RelativeColorTemperature", metricsConfig: DriverEntityValueMetricsBuilder(0, 1));
+                addProperty<double>("RelativeColorTemperature", rangeKey: "RelativeColorTemperature", range: createRange(0, 1));
             if (imgCfg.hasRelativeTint)
-                SetPropertyInCapabilitiesFile<double>("RelativeTint", typeRef: "RelativeTint", metricsConfig: DriverEntityValueMetricsBuilder(0, 1));
+                addProperty<double>("RelativeTint", rangeKey: "RelativeTint", range: createRange(0, 1));
             if (imgCfg.hasSaturation)
-                SetPropertyInCapabilitiesFile<double>("Saturation", typeRef: "Saturation", metricsConfig: DriverEntityValueMetricsBuilder(0, 1));
+                addProperty<double>("Saturation", rangeKey: "Saturation", range: createRange(0, 1));
             if (imgCfg.hasSharpness)
-                SetPropertyInCapabilitiesFile<double>("Sharpness", typeRef: "Sharpness", metricsConfig: DriverEntityValueMetricsBuilder(0, 1));
+                addProperty<double>("Sharpness", rangeKey: "Sharpness", range: createRange(0, 1));
             if (imgCfg.hasWhiteBalanceMode)
-                SetPropertyInCapabilitiesFile<string>("WhiteBalanceMode", null, null, "WhiteBalanceMode");
+                addProperty<string>("WhiteBalanceMode", null, null, "WhiteBalanceMode");
             #endregion
 
             #region Discrete Properties
@@ -111,92 +111,92 @@ namespace SOLNOTEC.SDK.EntityModel
             // Enable, Disable and TriggerWhiteBalance pass null where the other commands pass an
             // expression, so they are registered with the imgCfg handler alone.
             if (imgCfg.hasDisableAutoWhiteBalance)
-                SetPropertyInCapabilitiesFile("DisableAutoWhiteBalance", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.DisableAutoWhiteBalance));
+                addAction("DisableAutoWhiteBalance", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.DisableAutoWhiteBalance));
             if (imgCfg.hasEnableAutoWhiteBalance)
-                SetPropertyInCapabilitiesFile("EnableAutoWhiteBalance", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.EnableAutoWhiteBalance));
+                addAction("EnableAutoWhiteBalance", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.EnableAutoWhiteBalance));
             // Each remaining command pairs an expression naming the method with an imgCfg handler.
             // The handler receives the call's arguments as a dictionary of entity values keyed by
             // string.
             if (imgCfg.hasLowerBlueLevel)
-                SetPropertyInCapabilitiesFile("LowerBlueLevel", c => c.LowerBlueLevel(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerBlueLevel));
+                addAction("LowerBlueLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerBlueLevel));
             if (imgCfg.hasLowerBrightness)
-                SetPropertyInCapabilitiesFile("LowerBrightness", c => c.LowerBrightness(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerBrightness));
+                addAction("LowerBrightness", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerBrightness));
             if (imgCfg.hasLowerColorTemperature)
-                SetPropertyInCapabilitiesFile("LowerColorTemperature", c => c.LowerColorTemperature(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerColorTemperature));
+                addAction("LowerColorTemperature", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerColorTemperature));
             if (imgCfg.hasLowerContrast)
-                SetPropertyInCapabilitiesFile("LowerContrast", c => c.LowerContrast(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerContrast));
+                addAction("LowerContrast", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerContrast));
             if (imgCfg.hasLowerGreenLevel)
-                SetPropertyInCapabilitiesFile("LowerGreenLevel", c => c.LowerGreenLevel(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerGreenLevel));
+                addAction("LowerGreenLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerGreenLevel));
             if (imgCfg.hasLowerNoiseReductionLevel)
-                SetPropertyInCapabilitiesFile("LowerNoiseReductionLevel", c => c.LowerNoiseReductionLevel(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerNoiseReductionLevel));
+                addAction("LowerNoiseReductionLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerNoiseReductionLevel));
             if (imgCfg.hasLowerRedLevel)
-                SetPropertyInCapabilitiesFile("LowerRedLevel", c => c.LowerRedLevel(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerRedLevel));
+                addAction("LowerRedLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerRedLevel));
             if (imgCfg.hasLowerRelativeColorTemperature)
-                SetPropertyInCapabilitiesFile("LowerRelativeColorTemperature", c => c.LowerRelativeColorTemperature(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerRelativeColorTemperature));
+                addAction("LowerRelativeColorTemperature", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerRelativeColorTemperature));
             if (imgCfg.hasLowerRelativeTint)
-                SetPropertyInCapabilitiesFile("LowerRelativeTint", c => c.LowerRelativeTint(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerRelativeTint));
+                addAction("LowerRelativeTint", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerRelativeTint));
             if (imgCfg.hasLowerSaturation)
-                SetPropertyInCapabilitiesFile("LowerSaturation", c => c.LowerSaturation(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerSaturation));
+                addAction("LowerSaturation", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerSaturation));
             if (imgCfg.hasLowerSharpness)
-                SetPropertyInCapabilitiesFile("LowerSharpness", c => c.LowerSharpness(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerSharpness));
+                addAction("LowerSharpness", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerSharpness));
             if (imgCfg.hasRaiseBlueLevel)
-                SetPropertyInCapabilitiesFile("RaiseBlueLevel", c => c.RaiseBlueLevel(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseBlueLevel));
+                addAction("RaiseBlueLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseBlueLevel));
             if (imgCfg.hasRaiseBrightness)
-                SetPropertyInCapabilitiesFile("RaiseBrightness", c => c.RaiseBrightness(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseBrightness));
+                addAction("RaiseBrightness", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseBrightness));
             if (imgCfg.hasRaiseColorTemperature)
-                SetPropertyInCapabilitiesFile("RaiseColorTemperature", c => c.RaiseColorTemperature(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseColorTemperature));
+                addAction("RaiseColorTemperature", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseColorTemperature));
             if (imgCfg.hasRaiseContrast)
-                SetPropertyInCapabilitiesFile("RaiseContrast", c => c.RaiseContrast(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseContrast));
+                addAction("RaiseContrast", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseContrast));
             if (imgCfg.hasRaiseGreenLevel)
-                SetPropertyInCapabilitiesFile("RaiseGreenLevel", c => c.RaiseGreenLevel(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseGreenLevel));
+                addAction("RaiseGreenLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseGreenLevel));
             if (imgCfg.hasRaiseNoiseReductionLevel)
-                SetPropertyInCapabilitiesFile("RaiseNoiseReductionLevel", c => c.RaiseNoiseReductionLevel(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseNoiseReductionLevel));
+                addAction("RaiseNoiseReductionLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseNoiseReductionLevel));
             if (imgCfg.hasRaiseRedLevel)
-                SetPropertyInCapabilitiesFile("RaiseRedLevel", c => c.RaiseRedLevel(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseRedLevel));
+                addAction("RaiseRedLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseRedLevel));
             if (imgCfg.hasRaiseRelativeColorTemperature)
-                SetPropertyInCapabilitiesFile("RaiseRelativeColorTemperature", c => c.RaiseRelativeColorTemperature(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseRelativeColorTemperature));
+                addAction("RaiseRelativeColorTemperature", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseRelativeColorTemperature));
             if (imgCfg.hasRaiseRelativeTint)
-                SetPropertyInCapabilitiesFile("RaiseRelativeTint", c => c.RaiseRelativeTint(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseRelativeTint));
+                addAction("RaiseRelativeTint", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseRelativeTint));
             if (imgCfg.hasRaiseSaturation)
-                SetPropertyInCapabilitiesFile("RaiseSaturation", c => c.RaiseSaturation(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseSaturation));
+                addAction("RaiseSaturation", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseSaturation));
             if (imgCfg.hasRaiseSharpness)
-                SetPropertyInCapabilitiesFile("RaiseSharpness", c => c.RaiseSharpness(), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseSharpness));
+                addAction("RaiseSharpness", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseSharpness));
             // Set commands put a literal argument in the expression: 0d for double levels, 0 for
             // colour temperature and the type name for modes. Their flags also declare the
             // matching type above, so every Set command has a range or mode list even when the
             // read-only value is absent.
             if (imgCfg.hasSetAspectMode)
-                SetPropertyInCapabilitiesFile("SetAspectMode", c => c.SetAspectMode("AspectMode"), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetAspectMode));
+                addAction("SetAspectMode", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetAspectMode));
             if (imgCfg.hasSetBlueLevel)
-                SetPropertyInCapabilitiesFile("SetBlueLevel", c => c.SetBlueLevel(0d), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetBlueLevel));
+                addAction("SetBlueLevel", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetBlueLevel));
             if (imgCfg.hasSetBrightness)
-                SetPropertyInCapabilitiesFile("SetBrightness", c => c.SetBrightness(0d), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetBrightness));
+                addAction("SetBrightness", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetBrightness));
             if (imgCfg.hasSetColorMode)
-                SetPropertyInCapabilitiesFile("SetColorMode", c => c.SetColorMode("ColorMode"), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetColorMode));
+                addAction("SetColorMode", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetColorMode));
             if (imgCfg.hasSetColorTemperature)
-                SetPropertyInCapabilitiesFile("SetColorTemperature", c => c.SetColorTemperature(0), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetColorTemperature));
+                addAction("SetColorTemperature", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetColorTemperature));
             if (imgCfg.hasSetContrast)
-                SetPropertyInCapabilitiesFile("SetContrast", c => c.SetContrast(0d), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetContrast));
+                addAction("SetContrast", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetContrast));
             if (imgCfg.hasSetGammaMode)
-                SetPropertyInCapabilitiesFile("SetGammaMode", c => c.SetGammaMode("GammaMode"), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetGammaMode));
+                addAction("SetGammaMode", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetGammaMode));
             if (imgCfg.hasSetGreenLevel)
-                SetPropertyInCapabilitiesFile("SetGreenLevel", c => c.SetGreenLevel(0d), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetGreenLevel));
+                addAction("SetGreenLevel", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetGreenLevel));
             if (imgCfg.hasSetNoiseReductionLevel)
-                SetPropertyInCapabilitiesFile("SetNoiseReductionLevel", c => c.SetNoiseReductionLevel(0d), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetNoiseReductionLevel));
+                addAction("SetNoiseReductionLevel", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetNoiseReductionLevel));
             if (imgCfg.hasSetRedLevel)
-                SetPropertyInCapabilitiesFile("SetRedLevel", c => c.SetRedLevel(0d), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetRedLevel));
+                addAction("SetRedLevel", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetRedLevel));
             if (imgCfg.hasSetRelativeColorTemperature)
-                SetPropertyInCapabilitiesFile("SetRelativeColorTemperature", c => c.SetRelativeColorTemperature(0d), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetRelativeColorTemperature));
+                addAction("SetRelativeColorTemperature", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetRelativeColorTemperature));
             if (imgCfg.hasSetRelativeTint)
-                SetPropertyInCapabilitiesFile("SetRelativeTint", c => c.SetRelativeTint(0d), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetRelativeTint));
+                addAction("SetRelativeTint", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetRelativeTint));
             if (imgCfg.hasSetSaturation)
-                SetPropertyInCapabilitiesFile("SetSaturation", c => c.SetSaturation(0d), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetSaturation));
+                addAction("SetSaturation", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetSaturation));
             if (imgCfg.hasSetSharpness)
-                SetPropertyInCapabilitiesFile("SetSharpness", c => c.SetSharpness(0d), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetSharpness));
+                addAction("SetSharpness", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetSharpness));
             if (imgCfg.hasSetWhiteBalanceMode)
-                SetPropertyInCapabilitiesFile("SetWhiteBalanceMode", c => c.SetWhiteBalanceMode("WhiteBalanceMode"), new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetWhiteBalanceMode));
+                addAction("SetWhiteBalanceMode", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetWhiteBalanceMode));
             if (imgCfg.hasTriggerWhiteBalance)
-                SetPropertyInCapabilitiesFile("TriggerWhiteBalance", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.TriggerWhiteBalance));
+                addAction("TriggerWhiteBalance", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.TriggerWhiteBalance));
             #endregion
             #endregion
         }
@@ -215,77 +215,77 @@ namespace SOLNOTEC.SDK.EntityModel
             this.onConsole?.Invoke($"INFO::SOLNOTECCapabilities::{this.Name}::Loading properties");
 
             if (imgCfg.hasAspectMode)
-                SetProperty<string>("AspectMode", imgCfg.aspectMode);
+                onPublishValue<string>("AspectMode", imgCfg.aspectMode);
             // The channel levels have no range of their own here. The shared RGBLevel range is
             // published once, further down.
             if (imgCfg.hasBlueLevel)
-                SetProperty<double>("BlueLevel", imgCfg.blueLevel);
+                onPublishValue<double>("BlueLevel", imgCfg.blueLevel);
             if (imgCfg.hasBrightness)
-                SetProperty<double>("Brightness", imgCfg.brightness);
+                onPublishValue<double>("Brightness", imgCfg.brightness);
             // The range is published even when only SetBrightness is supported, matching the type
             // declaration.
             if (imgCfg.hasBrightness || imgCfg.hasSetBrightness)
-                SetMetricsProperty("Brightness", imgCfg.brightnessRange);
+                onPublishRelativeRange("Brightness", imgCfg.brightnessRange);
             if (imgCfg.hasColorMode)
-                SetProperty<string>("ColorMode", imgCfg.colorMode);
+                onPublishValue<string>("ColorMode", imgCfg.colorMode);
             if (imgCfg.hasColorTemperature)
-                SetProperty<long>("ColorTemperature", imgCfg.colorTemperature);
+                onPublishValue<long>("ColorTemperature", imgCfg.colorTemperature);
             // This uses SetProperty rather than SetMetricsProperty because colour temperature was
             // declared with rangeRef and no metrics.
             if (imgCfg.hasColorTemperature || imgCfg.hasSetColorTemperature)
-                SetProperty("ColorTemperature", imgCfg.colorTemperatureRange);
+                onPublishRange("ColorTemperature", imgCfg.colorTemperatureRange);
             if (imgCfg.hasContrast)
-                SetProperty<double>("Contrast", imgCfg.contrast);
+                onPublishValue<double>("Contrast", imgCfg.contrast);
             if (imgCfg.hasContrast || imgCfg.hasSetContrast)
-                SetMetricsProperty("Contrast", imgCfg.contrastRange);
+                onPublishRelativeRange("Contrast", imgCfg.contrastRange);
             if (imgCfg.hasGammaMode)
-                SetProperty<string>("GammaMode", imgCfg.gammaMode);
+                onPublishValue<string>("GammaMode", imgCfg.gammaMode);
             if (imgCfg.hasGreenLevel)
-                SetProperty<double>("GreenLevel", imgCfg.greenLevel);
+                onPublishValue<double>("GreenLevel", imgCfg.greenLevel);
             if (imgCfg.hasIsAutoWhiteBalanceEnabled)
-                SetProperty<bool>("IsAutoWhiteBalanceEnabled", imgCfg.isAutoWhiteBalanceEnabled);
+                onPublishValue<bool>("IsAutoWhiteBalanceEnabled", imgCfg.isAutoWhiteBalanceEnabled);
             if (imgCfg.hasNoiseReductionLevel)
-                SetProperty<double>("NoiseReductionLevel", imgCfg.noiseReductionLevel);
+                onPublishValue<double>("NoiseReductionLevel", imgCfg.noiseReductionLevel);
             if (imgCfg.hasNoiseReductionLevel || imgCfg.hasSetNoiseReductionLevel)
-                SetMetricsProperty("NoiseReductionLevel", imgCfg.noiseReductionLevelRange);
+                onPublishRelativeRange("NoiseReductionLevel", imgCfg.noiseReductionLevelRange);
             if (imgCfg.hasRedLevel)
-                SetProperty<double>("RedLevel", imgCfg.redLevel);
+                onPublishValue<double>("RedLevel", imgCfg.redLevel);
             if (imgCfg.hasRelativeColorTemperature)
-                SetProperty<double>("RelativeColorTemperature", imgCfg.relativeColorTemperature);
+                onPublishValue<double>("RelativeColorTemperature", imgCfg.relativeColorTemperature);
             if (imgCfg.hasRelativeColorTemperature || imgCfg.hasSetRelativeColorTemperature)
-                SetMetricsProperty("RelativeColorTemperature", imgCfg.relativeColorTemperatureRange);
+                onPublishRelativeRange("RelativeColorTemperature", imgCfg.relativeColorTemperatureRange);
             if (imgCfg.hasRelativeTint)
-                SetProperty<double>("RelativeTint", imgCfg.relativeTint);
+                onPublishValue<double>("RelativeTint", imgCfg.relativeTint);
             if (imgCfg.hasRelativeTint || imgCfg.hasSetRelativeTint)
-                SetMetricsProperty("RelativeTint", imgCfg.relativeTintRange);
+                onPublishRelativeRange("RelativeTint", imgCfg.relativeTintRange);
             // One range serves all three colour channels. It is published when any of the six
             // channel flags is set, which is the same condition as its type declaration.
             if (imgCfg.hasBlueLevel || imgCfg.hasGreenLevel || imgCfg.hasRedLevel || 
                 imgCfg.hasSetBlueLevel || imgCfg.hasSetGreenLevel || imgCfg.hasSetRedLevel)
-                SetMetricsProperty("RGBLevel", imgCfg.rgbLevelRange);
+                onPublishRelativeRange("RGBLevel", imgCfg.rgbLevelRange);
             if (imgCfg.hasSaturation)
-                SetProperty<double>("Saturation", imgCfg.saturation);
+                onPublishValue<double>("Saturation", imgCfg.saturation);
             if (imgCfg.hasSaturation || imgCfg.hasSetSaturation)
-                SetMetricsProperty("Saturation", imgCfg.saturationRange);
+                onPublishRelativeRange("Saturation", imgCfg.saturationRange);
             if (imgCfg.hasSharpness)
-                SetProperty<double>("Sharpness", imgCfg.sharpness);
+                onPublishValue<double>("Sharpness", imgCfg.sharpness);
             if (imgCfg.hasSharpness || imgCfg.hasSetSharpness)
-                SetMetricsProperty("Sharpness", imgCfg.sharpnessRange);
+                onPublishRelativeRange("Sharpness", imgCfg.sharpnessRange);
             // Supported-mode lists use the untyped SetProperty overload under the same names as
             // the current-mode values. For example, "AspectMode" receives the current mode above
             // and the supported list here.
             if (imgCfg.hasAspectMode || imgCfg.hasSetAspectMode)
-                SetProperty("AspectMode", imgCfg.supportedAspectModes);
+                onPublishValues("AspectMode", imgCfg.supportedAspectModes);
             if (imgCfg.hasColorMode || imgCfg.hasSetColorMode)
-                SetProperty("ColorMode", imgCfg.supportedColorModes);
+                onPublishValues("ColorMode", imgCfg.supportedColorModes);
             if (imgCfg.hasGammaMode || imgCfg.hasSetGammaMode)
-                SetProperty("GammaMode", imgCfg.supportedGammaModes);
+                onPublishValues("GammaMode", imgCfg.supportedGammaModes);
             if (imgCfg.hasWhiteBalanceMode || imgCfg.hasSetWhiteBalanceMode)
-                SetProperty("WhiteBalanceMode", imgCfg.supportedWhiteBalanceModes);
+                onPublishValues("WhiteBalanceMode", imgCfg.supportedWhiteBalanceModes);
             // The white balance mode's current value is set after its supported list, while the
             // other modes set their value first.
             if (imgCfg.hasWhiteBalanceMode)
-                SetProperty<string>("WhiteBalanceMode", imgCfg.whiteBalanceMode);
+                onPublishValue<string>("WhiteBalanceMode", imgCfg.whiteBalanceMode);
         }
     }
 }
