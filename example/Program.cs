@@ -22,7 +22,7 @@ static bool waitFor(Func<bool> done, int seconds)
     return true;
 }
 
-static string state(BaseDriverEntity bank) => $"Outlet {bank.GetPropertyValue("number")} {bank.GetPropertyValue("text")}: {((bool?)bank.GetPropertyValue("isOn") == true ? "on" : "off")}";
+static string state(BaseDriverEntity bank) => $"{bank.GetPropertyValue("number")}. {bank.GetPropertyValue("text")}: {((bool?)bank.GetPropertyValue("isOn") == true ? "on" : "off")}";
 
 using Platform platform = new(new DriverControllerCreationArgs(), new DriverImplementationResources());
 Dictionary<string, DriverEntityValue> values = new()

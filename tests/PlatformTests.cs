@@ -26,8 +26,8 @@ public sealed class PlatformTests : IDisposable
 
     public void Dispose()
     {
-        platform.Dispose();
         server.Dispose();
+        platform.Dispose();
     }
 
     ConfigurationItemErrors connect(string host = "127.0.0.1", string password = null, bool native = true)
