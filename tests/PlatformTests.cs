@@ -91,6 +91,22 @@ public sealed class PlatformTests : IDisposable
     }
 
     [Fact]
+    public void ARelinkPairsTheStripAgainAsConfigured()
+    {
+        connect();
+        banks();
+
+        // A changed connection value links again; native power off re-pairs the strip as relays.
+        platform.ConfigurationController.ApplyConfigurationItems(ApplyConfigurationAction.VALUES_CHANGED, SOLNOTECLocalization.connectionPropertiesTitle, new Dictionary<string, DriverEntityValue>
+        {
+            ["Switch Delimiter"] = new("-"),
+            [SOLNOTECLocalization.NativePower] = new(false),
+        });
+
+        Assert.True(waitFor(() => platform.ChildEntities.Single().Entity is CPLLCSDKPairedListRelays));
+    }
+
+    [Fact]
     public void AWrongPasswordReportsTheInvalidLogin()
     {
         Assert.Equal(SOLNOTECLocalization.InvalidLogin, connect(password: "wrong")[string.Empty]);

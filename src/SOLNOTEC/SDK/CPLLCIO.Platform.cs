@@ -68,7 +68,7 @@ namespace SOLNOTEC.SDK
         private void addItem(string key, string title, string detail, object defaultValue)
         {
             onConsole?.Invoke("CPLLCIO.addItem(" + key + ")");
-            _Items.Add(new CPLLCIOItem { Key = key, Title = title, Detail = detail, Default = defaultValue, Step = Steps.Count > 0 ? Steps[Steps.Count - 1] : null });
+            _Items.Add(new CPLLCIOItem { Key = key, Title = title, Detail = detail, Default = defaultValue });
         }
 
         /// <summary>

@@ -14,8 +14,5 @@ namespace SOLNOTEC.SDK
 
         private object _default;
         public object Default { get { return _default; } set { _default = value; } }
-
-        private string _step;
-        public string Step { get { return _step; } set { _step = value; } }
     }
 }
