@@ -12,7 +12,8 @@ namespace SOLNOTEC.SDK.Platform;
 
 /// <summary>
 /// Extension that pairs a device as a fixed list of relays. Each slot holds the relay's device and
-/// its name; the names are published to the host as the list property "relays".
+/// its name; the names of the slots that hold a relay are published to the host as the list
+/// property "relays".
 /// </summary>
 public class CPLLCSDKPairedListRelays : CPLLCSDKPlatformExtension
 {
@@ -64,7 +65,7 @@ public class CPLLCSDKPairedListRelays : CPLLCSDKPlatformExtension
         List<string> value;
         lock (relays)
         {
-            value = names.ToList();
+            value = names.Where((name, slot) => relays[slot] != null).ToList();
         }
 
         if (!Properties.TryGetValue(relaysKey, out ICPLLCProperty property))
