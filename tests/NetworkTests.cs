@@ -74,7 +74,7 @@ public class NetworkTests
         UnifiClientAccess desk = network.addClientAccess(Desk);
 
         Assert.True(desk.block(true));
-        Assert.True(desk.isBlocked);
+        Assert.True(waitFor(() => desk.isBlocked));
         Assert.True((bool)server.Client(Desk)["blocked"]);
         Assert.True(desk.reconnect());
         Assert.Equal(0, (int)server.Client(Desk)["uptime"]);

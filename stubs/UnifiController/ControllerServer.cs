@@ -99,8 +99,9 @@ namespace UnifiController
             WebSocket[] open;
             lock (gate)
                 open = sockets.ToArray();
+            // A socket whose request already ended may throw on abort; it is closed either way
             foreach (WebSocket socket in open)
-                socket.Abort();
+                try { socket.Abort(); } catch (Exception) { }
             using (CancellationTokenSource timeout = new CancellationTokenSource(TimeSpan.FromSeconds(5)))
                 app.StopAsync(timeout.Token).GetAwaiter().GetResult();
             app.DisposeAsync().AsTask().GetAwaiter().GetResult();
