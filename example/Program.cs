@@ -1,6 +1,7 @@
 // Does the host's part for the Platform: constructs it, sends it the connection values, lists the
 // strips it pairs with their outlets, and runs outlet commands through the host commands.
 // Usage: Example <host> <port> <username> <password> [on N | off N | toggle N | cycle N]...
+//    or: Example ui   (the pool and list interlock of an extension, see UiExample.cs)
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -10,6 +11,8 @@ using Crestron.DeviceDrivers.EntityModel.Data;
 using Crestron.DeviceDrivers.SDK;
 using SOLNOTEC.SDK;
 using SOLNOTEC.SDK.Unifi.Power.Platform;
+
+if (args.Length > 0 && args[0] == "ui") return UiExample.Run();
 
 static bool waitFor(Func<bool> done, int seconds)
 {
