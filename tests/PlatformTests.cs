@@ -162,9 +162,12 @@ public sealed class PlatformTests : IDisposable
         connect();
         BaseDriverEntity nas = banks()[3];
 
-        server.SetOutlet(Strip, 4, false, "Storage");
-
-        Assert.True(waitFor(() => !isOn(nas) && (string)nas.GetPropertyValue("text") == "Storage"));
+        // Sent again until seen: the events socket may still be opening when the change is made
+        Assert.True(waitFor(() =>
+        {
+            server.SetOutlet(Strip, 4, false, "Storage");
+            return waitFor(() => !isOn(nas) && (string)nas.GetPropertyValue("text") == "Storage", 1);
+        }));
     }
 
     [Fact]
