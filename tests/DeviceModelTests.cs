@@ -19,6 +19,7 @@ public class DeviceModelTests
     }
 
     private int switchedOn;
+    private string handedOn;
     private readonly SOLNOTECPowerControllerDevice device = new SOLNOTECPowerControllerDevice { ID = "7", Name = "Strip", Manufacturer = "Maker", isAvailable = true };
     private readonly CPLLCSDKDeviceChild owner;
 
@@ -36,6 +37,7 @@ public class DeviceModelTests
         SOLNOTECBaseDevice port = new SOLNOTECBaseDevice { ID = "p1", Name = "Port", isAvailable = true };
         port.Capabilities.networkPort = new SOLNOTECNetworkPort { hasIsLinkUp = true, isLinkUp = true };
         caps.networkPortContainer.ports.Add(port);
+        caps.schedulingService = new SOLNOTECSchedulingService { hasCheckIntoMeeting = true, onCommand = (c, a) => handedOn = c };
 
         owner = new CPLLCSDKDeviceChild(new Parent(), device, "P1.7");
         owner.licenseStateChanged(true);
@@ -88,6 +90,13 @@ public class DeviceModelTests
         child("P1.7.b1").Child.isAvailable = false;
         bankEntity.ExecuteCommand("on", new Dictionary<string, DriverEntityValue>());
         Assert.Equal(1, switchedOn);
+    }
+
+    [Fact]
+    public void SchedulingCommandGoesOnToTheDriver()
+    {
+        Assert.Null(owner.ExecuteCommand("-262302308", new Dictionary<string, DriverEntityValue>()));
+        Assert.Equal("CheckIntoMeeting", handedOn);
     }
 
     [Fact]

@@ -83,14 +83,14 @@ namespace SOLNOTEC.SDK.EntityModel
             return null;
         }
 
-        // Scheduling and security commands: neither capability carries anything that could carry them out
-        private object CheckIntoMeeting(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
-        private object EndMeeting(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
-        private object ExtendMeeting(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
-        private object ReserveNow(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
-        private object SetArmingMode(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
-        private object SetCustomArmingMode(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
-        private object TriggerFunctionButton(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return DriverEntityCommandResult.Failure; }
+        // Scheduling and security commands go on to the capability's driver with the host's values
+        private object CheckIntoMeeting(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return service.CheckIntoMeeting(values); }
+        private object EndMeeting(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return service.EndMeeting(values); }
+        private object ExtendMeeting(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return service.ExtendMeeting(values); }
+        private object ReserveNow(SOLNOTECSchedulingService service, IDictionary<string, DriverEntityValue> values) { return service.ReserveNow(values); }
+        private object SetArmingMode(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return system.SetArmingMode(values); }
+        private object SetCustomArmingMode(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return system.SetCustomArmingMode(values); }
+        private object TriggerFunctionButton(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return system.TriggerFunctionButton(values); }
 
         // The parts of the nested classes of CPLLCSDKCapabilities.10.cs that were missing
         private sealed partial class et

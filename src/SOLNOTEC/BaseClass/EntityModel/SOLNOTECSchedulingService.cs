@@ -1,10 +1,11 @@
 using System.Collections.Generic;
+using Crestron.DeviceDrivers.EntityModel.Data;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
     [SOLNOTECApi("schedulingService")]
 
-    public class SOLNOTECSchedulingService
+    public class SOLNOTECSchedulingService : SOLNOTECCapability
     {
         private bool _hasCheckIntoMeeting;
         public bool hasCheckIntoMeeting { get { return _hasCheckIntoMeeting; } set { _hasCheckIntoMeeting = value; } }
@@ -23,6 +24,14 @@ namespace SOLNOTEC.BaseClass.EntityModel
 
         private List<SOLNOTECSchedulingServiceMeeting> _meetings = new List<SOLNOTECSchedulingServiceMeeting>();
         public List<SOLNOTECSchedulingServiceMeeting> meetings { get { return _meetings; } set { _meetings = value; } }
+
+        /// <summary>
+        /// Meetings are the driver's: each command goes to onCommand with the host's arguments.
+        /// </summary>
+        public object CheckIntoMeeting(IDictionary<string, DriverEntityValue> values) { return send(args(values)); }
+        public object EndMeeting(IDictionary<string, DriverEntityValue> values) { return send(args(values)); }
+        public object ExtendMeeting(IDictionary<string, DriverEntityValue> values) { return send(args(values)); }
+        public object ReserveNow(IDictionary<string, DriverEntityValue> values) { return send(args(values)); }
     }
 
 }

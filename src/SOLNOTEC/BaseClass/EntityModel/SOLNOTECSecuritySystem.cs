@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using Crestron.DeviceDrivers.EntityModel.Data;
 
 namespace SOLNOTEC.BaseClass.EntityModel
 {
     [SOLNOTECApi("securitySystem")]
 
-    public class SOLNOTECSecuritySystem
+    public class SOLNOTECSecuritySystem : SOLNOTECCapability
     {
         private bool _hasArmingMode;
         public bool hasArmingMode { get { return _hasArmingMode; } set { _hasArmingMode = value; } }
@@ -111,6 +112,13 @@ namespace SOLNOTEC.BaseClass.EntityModel
 
         private List<SOLNOTECSecuritySystemArmingOperation> _supportedArmingOperations = new List<SOLNOTECSecuritySystemArmingOperation>();
         public List<SOLNOTECSecuritySystemArmingOperation> supportedArmingOperations { get { return _supportedArmingOperations; } set { _supportedArmingOperations = value; } }
+
+        /// <summary>
+        /// Arming is the driver's: each command goes to onCommand with the host's arguments.
+        /// </summary>
+        public object SetArmingMode(IDictionary<string, DriverEntityValue> values) { return send(args(values)); }
+        public object SetCustomArmingMode(IDictionary<string, DriverEntityValue> values) { return send(args(values)); }
+        public object TriggerFunctionButton(IDictionary<string, DriverEntityValue> values) { return send(args(values)); }
     }
 
 }
