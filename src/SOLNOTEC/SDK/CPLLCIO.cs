@@ -23,7 +23,6 @@ namespace SOLNOTEC.SDK
         {
         }
 
-        /// <summary>
         public void addStep(string title)
         {
             _Steps.Add(title);
