@@ -112,5 +112,17 @@ namespace SOLNOTEC.Devices
                 _outlets.Sort((a, b) => a.Index.CompareTo(b.Index));
             }
         }
+
+        // Restarts the device, hard or soft
+        public bool restart(bool hard)
+        {
+            return network.sendPowerCycle(this, hard);
+        }
+
+        // Starts or stops the locating light
+        public bool locate(bool on)
+        {
+            return network.sendLocator(this, on);
+        }
     }
 }

@@ -78,6 +78,12 @@ namespace SOLNOTEC.Devices
             return changed;
         }
 
+        // Switches the port's PoE power on or off
+        public bool setPoe(bool enable)
+        {
+            return Device.network.sendPortProfile(this, enable);
+        }
+
         // Power-cycles the device on the port
         public bool cyclePower()
         {
