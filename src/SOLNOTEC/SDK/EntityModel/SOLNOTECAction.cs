@@ -18,7 +18,6 @@ namespace SOLNOTEC.SDK.EntityModel
 
         private readonly ICPLLCOwner _owner;
         private readonly string _key;
-        public string Key { get { return _key; } }
 
         /// <summary>
         /// Parameter names with their value types, as the host is to send them.

@@ -7,7 +7,6 @@ namespace SOLNOTEC.SDK.EntityModel
     {
         private ICPLLCOwner _owner;
         private readonly string _key;
-        public string Key { get { return _key; } }
 
         private T _value;
         public T Value
