@@ -49,37 +49,28 @@ namespace SOLNOTEC.SDK.EntityModel
 
         private object ReadOnOffResult(IDictionary<string, DriverEntityValue> values, SOLNOTECPoolPartValue value, string parameterName, string propertyName)
         {
-            var settable = GetSettablePoolPartValue(propertyName, SOLNOTECPoolValueKind.OnOff);
-            if (settable == null)
-            {
-                return DriverEntityCommandResult.Failure;
-            }
-            settable.isOn = getParameter<bool>(values, parameterName);
-            onPublishValue(propertyName, settable.isOn);
-            return null;
+            return writePoolValue(propertyName, SOLNOTECPoolValueKind.OnOff, settable => settable.isOn = getParameter<bool>(values, parameterName));
         }
 
         private object ReadNumberResult(IDictionary<string, DriverEntityValue> values, SOLNOTECPoolPartValue value, string parameterName, string propertyName)
         {
-            var settable = GetSettablePoolPartValue(propertyName, SOLNOTECPoolValueKind.Number);
-            if (settable == null)
-            {
-                return DriverEntityCommandResult.Failure;
-            }
-            settable.number = getParameter<double>(values, parameterName);
-            onPublishValue(propertyName, settable.number);
-            return null;
+            return writePoolValue(propertyName, SOLNOTECPoolValueKind.Number, settable => settable.number = getParameter<double>(values, parameterName));
         }
 
         private object ReadTextResult(IDictionary<string, DriverEntityValue> values, SOLNOTECPoolPartValue value, string parameterName, string propertyName)
         {
-            var settable = GetSettablePoolPartValue(propertyName, SOLNOTECPoolValueKind.Text);
+            return writePoolValue(propertyName, SOLNOTECPoolValueKind.Text, settable => (settable.text = getParameter<string>(values, parameterName)) ?? string.Empty);
+        }
+
+        // Fails when the named value is not settable as that kind; else writes it and publishes what was written
+        private object writePoolValue<T>(string propertyName, SOLNOTECPoolValueKind kind, Func<SOLNOTECPoolPartValue, T> write)
+        {
+            var settable = GetSettablePoolPartValue(propertyName, kind);
             if (settable == null)
             {
                 return DriverEntityCommandResult.Failure;
             }
-            settable.text = getParameter<string>(values, parameterName);
-            onPublishValue(propertyName, settable.text ?? string.Empty);
+            onPublishValue(propertyName, write(settable));
             return null;
         }
 
