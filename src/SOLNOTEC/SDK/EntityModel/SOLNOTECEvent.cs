@@ -14,7 +14,6 @@ namespace SOLNOTEC.SDK.EntityModel
         private ICPLLCOwner _owner;
 
         private string _name;
-        public string Name { get { return _name; } }
 
         public SOLNOTECEvent(ICPLLCOwner owner, string name, string description)
         {

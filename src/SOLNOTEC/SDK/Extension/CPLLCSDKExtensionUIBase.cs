@@ -18,7 +18,6 @@ namespace SOLNOTEC.SDK.Extension
         public ICPLLCOwner owner { get { return _owner; } }
 
         private int _id;
-        public int id { get { return _id; } }
 
         private string _label = string.Empty;
         public string Label { get { return _label; } set { _label = value ?? string.Empty; } }

@@ -17,7 +17,6 @@ namespace SOLNOTEC.SDK.Extension
         public Action onPinUnLocked;
 
         private SOLNOTECBaseDevice _device;
-        private CPLLCSDKDeviceSettings _settings;
         private SOLNOTECChangeEvent _changeEvent;
         private SOLNOTECTimer _timer;
         private readonly object _lock = new object();
@@ -32,7 +31,6 @@ namespace SOLNOTEC.SDK.Extension
           : base(owner, id)
         {
             _device = device;
-            _settings = settings;
         }
 
         /// <summary>

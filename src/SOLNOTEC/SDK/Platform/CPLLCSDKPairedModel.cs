@@ -38,8 +38,6 @@ public class CPLLCSDKPairedModel : CPLLCSDKPlatformExtension
         disposeWrapper = model.Dispose;
     }
 
-    public CPLLCSDKDeviceModel Model => model;
-
     public override void Link()
     {
         model.Link();
