@@ -143,7 +143,7 @@ public sealed class PlatformTests : IDisposable
         List<BaseDriverEntity> banks = this.banks();
         run(banks[0], "cyclePower");
         run(banks[1], "cyclePower");
-        Assert.True(waitFor(() => !relay(1) && !relay(2) && !isOn(banks[0]) && !isOn(banks[1]), 3));
+        Assert.True(waitFor(() => !relay(1) && !relay(2) && !isOn(banks[0]) && !isOn(banks[1])));
 
         // A direct on cancels the pending cycle, so the later off stays.
         run(banks[1], "on");
