@@ -16,6 +16,5 @@ namespace Crestron.DeviceDrivers.EntityModel.Data
         // A command handler casts an argument to the type it expects
         public static explicit operator string(DriverEntityValue value) => value?.StringValue;
         public static explicit operator double(DriverEntityValue value) => System.Convert.ToDouble(value.Value, System.Globalization.CultureInfo.InvariantCulture);
-        public static explicit operator int(DriverEntityValue value) => System.Convert.ToInt32(value.Value, System.Globalization.CultureInfo.InvariantCulture);
     }
 }
