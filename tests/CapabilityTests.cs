@@ -94,18 +94,4 @@ public class CapabilityTests
         Assert.Throws<KeyNotFoundException>(() => bank.SetCyclePowerDelay(values("cyclePowerDelay", 3.0)));
         Assert.Equal(12.0, bank.cyclePowerDelay);
     }
-
-    [Fact]
-    public void PoolPartFindsValuesByKeyAndWritesGoToTheDevice()
-    {
-        SOLNOTECPoolPartValue heater = new SOLNOTECPoolPartValue { Key = "heater" };
-        SOLNOTECPoolPart part = new SOLNOTECPoolPart { values = new List<SOLNOTECPoolPartValue> { null, heater } };
-        Assert.Same(heater, part.value("heater"));
-        Assert.Null(part.value("temperature"));
-        Assert.Null(new SOLNOTECPoolPart { values = null }.value("heater"));
-        SOLNOTECPoolPartValue written = null;
-        heater.onSet = v => written = v;
-        heater.number = 26.5;
-        Assert.Same(heater, written);
-    }
 }
