@@ -79,4 +79,25 @@ public class NetworkTests
         Assert.True(desk.reconnect());
         Assert.Equal(0, (int)server.Client(Desk)["uptime"]);
     }
+
+    [Fact]
+    public void AClientAddedOnlineIsAvailableAndAConnectEventCountsAsSeen()
+    {
+        using ControllerServer server = ControllerServer.Start();
+        using SOLNOTECUnifiNetwork network = new SOLNOTECUnifiNetwork { awaySeconds = 1 };
+        bool connectEvent = false;
+        network.onMessage = (meta, item) => connectEvent |= (string)item["key"] == "EVT_LU_Connected";
+        Assert.True(network.Link("127.0.0.1", server.Username, server.Password, port: server.Port));
+        Assert.True(waitFor(() => network.isOnline));
+        Assert.True(network.addClient("aa:bb:cc:00:00:09").isAvailable);
+        UnifiClientAccess desk = network.addClientAccess(Desk);
+        Assert.True(desk.isAvailable);
+
+        // Listed longer ago than awaySeconds: the reconnect's connect event says it is here now
+        Thread.Sleep(1500);
+        Assert.True(desk.reconnect());
+        Assert.True(waitFor(() => connectEvent));
+        Assert.True(desk.Client.isConnected);
+        Assert.False(desk.Client.isAway);
+    }
 }

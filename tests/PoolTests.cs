@@ -124,11 +124,12 @@ public class PoolTests
     }
 
     [Fact]
-    public void AnInterlockSelectionSetsCurrentAndSetModeReachesTheList()
+    public void ALinkedInterlockIsEnabledAndASelectionSetsCurrentAndSetModeReachesTheList()
     {
         using PoolExtension ext = new(controller());
-        CPLLCSDKDeviceListInterlock list = new(ext, new SOLNOTECListButtonsDevice { Name = "Shades" }, "Interlock", 4);
+        CPLLCSDKDeviceListInterlock list = new(ext, new SOLNOTECListButtonsDevice { Name = "Shades", isAvailable = true }, "Interlock", 4);
         list.Link();
+        Assert.Equal(true, ext["ui100Enabled"]);
 
         ext.run("ui100", "Interlock3");
         Assert.Equal("Interlock3", list.Current);

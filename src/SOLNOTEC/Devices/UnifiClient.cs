@@ -10,6 +10,8 @@ namespace SOLNOTEC.Devices
         private readonly object lockObject = new object();
         private readonly JObject raw = new JObject();
         private DateTime lastSeen = DateTime.UtcNow;
+        // Set by a listing, so that an update without one (a connect event) counts as seen now
+        private bool listed;
 
         private readonly SOLNOTECUnifiNetwork _network;
         internal SOLNOTECUnifiNetwork network { get { return _network; } }
@@ -33,6 +35,7 @@ namespace SOLNOTEC.Devices
             _mac = mac;
             ID = mac;
             Name = string.IsNullOrEmpty(name) ? mac : name;
+            isAvailable = network.isOnline;
         }
 
         public void setAvailable()
@@ -71,6 +74,7 @@ namespace SOLNOTEC.Devices
                 // A listing without last_seen counts as seen now
                 long seen = UnifiJson.getLong(item, "last_seen", 0L);
                 lastSeen = seen > 0 ? DateTimeOffset.FromUnixTimeSeconds(seen).UtcDateTime : DateTime.UtcNow;
+                listed = true;
                 return setName(UnifiJson.getString(raw, "name", UnifiJson.getString(raw, "hostname", string.Empty)));
             }
         }
@@ -81,6 +85,7 @@ namespace SOLNOTEC.Devices
             lock (lockObject)
             {
                 lastSeen = DateTime.UtcNow;
+                listed = true;
                 return setName(UnifiJson.getString(item, "name", string.Empty));
             }
         }
@@ -99,6 +104,9 @@ namespace SOLNOTEC.Devices
             bool away, blocked;
             lock (lockObject)
             {
+                if (!listed)
+                    lastSeen = DateTime.UtcNow;
+                listed = false;
                 away = (DateTime.UtcNow - lastSeen).TotalSeconds > network.awaySeconds;
                 blocked = UnifiJson.getBool(raw, "blocked", false);
             }

@@ -6,7 +6,7 @@ namespace SOLNOTEC.SDK.Device
 {
     /// <summary>
     /// Device adapter holding one logical button list, made by newList when constructed. Link()
-    /// creates the list's properties and command on the owner.
+    /// creates the list's properties and command on the owner, enabled while the device is available.
     /// </summary>
     public class CPLLCSDKDeviceButtonList
     {
@@ -34,6 +34,7 @@ namespace SOLNOTEC.SDK.Device
             _list.onConsole = onConsole;
             _list.establishProperties();
             _list.establishActions();
+            _list.updateUI(true, _device.isAvailable);
         }
 
         protected SOLNOTECBaseDevice deviceInfo() { return _device; }
