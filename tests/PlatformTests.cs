@@ -81,13 +81,30 @@ public sealed class PlatformTests : IDisposable
     }
 
     [Fact]
-    public void WithoutNativePowerTheStripPairsAsARelayList()
+    public void WithoutNativePowerTheRelayListSwitchesOutletsAndFollowsTheController()
     {
         connect(native: false);
 
-        Assert.True(waitFor(() => platform.ChildEntities.Count == 1 && platform.ChildEntities[0].Entity.GetPropertyValue("relays") != null));
-        Assert.IsType<CPLLCSDKPairedListRelays>(platform.ChildEntities[0].Entity);
-        Assert.Equal(new[] { "Router", "Outlet 2", "Outlet 3", "NAS" }, (List<string>)platform.ChildEntities[0].Entity.GetPropertyValue("relays"));
+        Assert.True(waitFor(() => platform.ChildEntities.Count == 1 && platform.ChildEntities[0].Entity.GetPropertyValue("states") != null));
+        BaseDriverEntity strip = platform.ChildEntities[0].Entity;
+        Assert.IsType<CPLLCSDKPairedListRelays>(strip);
+        Assert.Equal(new[] { "Router", "Outlet 2", "Outlet 3", "NAS" }, (List<string>)strip.GetPropertyValue("relays"));
+        List<bool> states() => (List<bool>)strip.GetPropertyValue("states");
+        Assert.Equal(true, strip.GetPropertyValue("Is Online"));
+
+        Assert.Null(strip.ExecuteCommand("off", new Dictionary<string, DriverEntityValue> { ["relay"] = new("Outlet 2") }));
+        Assert.False(relay(2));
+        Assert.True(waitFor(() => states().SequenceEqual(new[] { true, false, true, true })));
+        Assert.Equal(DriverEntityCommandResult.Failure, strip.ExecuteCommand("on", new Dictionary<string, DriverEntityValue> { ["relay"] = new("Lamp") }));
+
+        // Sent again until seen: the events socket may still be opening when the change is made
+        Assert.True(waitFor(() =>
+        {
+            server.SetOutlet(Strip, 4, false);
+            return waitFor(() => !states()[3], 1);
+        }));
+        server.SetDevice(Strip, state: 0);
+        Assert.True(waitFor(() => Equals(strip.GetPropertyValue("Is Online"), false)));
     }
 
     [Fact]
@@ -105,6 +122,23 @@ public sealed class PlatformTests : IDisposable
 
         Assert.True(waitFor(() => platform.ChildEntities.Single().Entity is CPLLCSDKPairedListRelays));
     }
+
+    [Fact]
+    public void ARenamedStripShowsItsNameAfterEachRepair()
+    {
+        connect();
+        banks();
+        object first = platform.ChildEntities.Single().Entity;
+        relink("-");
+        Assert.True(waitFor(() => platform.ChildEntities.Single().Entity != first));
+
+        server.SetDevice(Strip, "Rack PDU");
+        relink("+");
+        Assert.True(waitFor(() => ((Dictionary<string, PlatformManagedDevice>)platform.GetPropertyValue("managedDevices")).Values.Single().Name == "Rack PDU"));
+    }
+
+    void relink(string delimiter) => platform.ConfigurationController.ApplyConfigurationItems(ApplyConfigurationAction.VALUES_CHANGED, SOLNOTECLocalization.connectionPropertiesTitle,
+        new Dictionary<string, DriverEntityValue> { ["Switch Delimiter"] = new(delimiter) });
 
     [Fact]
     public void AWrongPasswordReportsTheInvalidLogin()

@@ -88,6 +88,22 @@ namespace UnifiController
             broadcast("device:sync", new JsonArray(device));
         }
 
+        // A change made at the controller itself: renames a device or sets its state (1 connected, 0 not) and sends device:sync
+        public void SetDevice(string mac, string name = null, int? state = null)
+        {
+            JsonObject device;
+            lock (gate)
+            {
+                device = find(devices, "mac", mac) ?? throw new ArgumentException("no device " + mac);
+                if (name != null)
+                    device["name"] = name;
+                if (state != null)
+                    device["state"] = state.Value;
+                device = device.DeepClone().AsObject();
+            }
+            broadcast("device:sync", new JsonArray(device));
+        }
+
         // Blocks until the host is told to stop (Ctrl+C or SIGTERM)
         internal void waitForStop()
         {

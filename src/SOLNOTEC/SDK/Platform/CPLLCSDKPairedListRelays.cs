@@ -3,6 +3,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using SOLNOTEC.BaseClass;
+using SOLNOTEC.Devices;
 using SOLNOTEC.SDK.EntityModel;
 using Crestron.DeviceDrivers.EntityModel.Data;
 
@@ -13,11 +14,16 @@ namespace SOLNOTEC.SDK.Platform;
 /// <summary>
 /// Extension that pairs a device as a fixed list of relays. Each slot holds the relay's device and
 /// its name; the names of the slots that hold a relay are published to the host as the list
-/// property "relays".
+/// property "relays", their states (true when closed, that is on) in the same order as "states",
+/// and the device's availability as "Is Online". The commands "on" and "off" close or open the
+/// relay named by their parameter "relay".
 /// </summary>
 public class CPLLCSDKPairedListRelays : CPLLCSDKPlatformExtension
 {
     const string relaysKey = "relays";
+    const string statesKey = "states";
+    const string onlineKey = "Is Online";
+    const string relayParameter = "relay";
 
     readonly SOLNOTECBaseDevice[] relays;
     readonly string[] names;
@@ -73,13 +79,70 @@ public class CPLLCSDKPairedListRelays : CPLLCSDKPlatformExtension
         ((SOLNOTECPropertyList<string>)property).Value = value;
     }
 
-    public override void Link()
+    /// <summary>
+    /// The names, the relay states and Is Online, which holds while licensed and available.
+    /// </summary>
+    void refresh()
     {
         refreshNames();
+        List<bool> states;
+        lock (relays)
+        {
+            states = relays.Where(relay => relay != null).Select(relay => (relay as UnifiOutlet)?.isOn ?? false).ToList();
+        }
+
+        if (!Properties.TryGetValue(statesKey, out ICPLLCProperty property))
+            Properties[statesKey] = property = new SOLNOTECPropertyList<bool>(this, statesKey, null, DriverEntityValueType.List);
+        ((SOLNOTECPropertyList<bool>)property).Value = states;
+
+        if (!Properties.TryGetValue(onlineKey, out property))
+            Properties[onlineKey] = property = new SOLNOTECProperty<bool>(this, onlineKey, null, null, null, null, false, true, false, null, null, null, null, null);
+        ((SOLNOTECProperty<bool>)property).Value = isLicensed && Device.isAvailable;
+    }
+
+    /// <summary>
+    /// Closes (on) or opens (off) the named relay at its device. Like the capabilities' commands,
+    /// it does nothing unless licensed and available; an unknown name or a refused switch fails.
+    /// </summary>
+    void addSwitch(string key, bool close)
+    {
+        SOLNOTECAction action = new(this, key, null) { onConsole = onConsole, onException = onException };
+        action.addParameter<string>(relayParameter);
+        action.onExecute = (name, parameters) =>
+        {
+            if (!isLicensed || !Device.isAvailable) return null;
+            string relay = SOLNOTECAction.getType<string>(parameters, relayParameter);
+            UnifiOutlet outlet;
+            lock (relays)
+            {
+                outlet = relays.Where((device, slot) => names[slot] == relay).OfType<UnifiOutlet>().FirstOrDefault();
+            }
+
+            return outlet != null && (close ? outlet.setClose() : outlet.setOpen()) ? null : DriverEntityCommandResult.Failure;
+        };
+        action.Create(false, false);
+    }
+
+    public override void Link()
+    {
+        addSwitch("on", true);
+        addSwitch("off", false);
+        refresh();
+        RaiseDefinitionChangedEvent();
     }
 
     public override void updateDevice(SOLNOTECBaseDevice device)
     {
-        refreshNames();
+        refresh();
+    }
+
+    protected override void onIsLicensed()
+    {
+        refresh();
+    }
+
+    protected override void onLicenseExpired()
+    {
+        refresh();
     }
 }

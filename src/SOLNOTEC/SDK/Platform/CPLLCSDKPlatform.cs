@@ -234,7 +234,8 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
     }
 
     /// <summary>
-    /// Swaps the fresh extension in for the old one, with the host too.
+    /// Swaps the fresh extension in for the old one, with the host too. The fresh extension's
+    /// device, built anew from the current one, is what the host is told of from then on.
     /// </summary>
     protected virtual void onPairedAgain(IPlatformExtension old, IPlatformExtension fresh, SOLNOTECBaseDevice device)
     {
@@ -242,7 +243,7 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
         fresh.UxCategory = old.UxCategory;
         fresh.onExtensionConsole += toConsole;
         fresh.onExtensionException += onException;
-        Paired item = new Paired { Extension = fresh, Device = device, Published = true };
+        Paired item = new Paired { Extension = fresh, Device = (fresh as CPLLCSDKExtensionBase)?.Device ?? device, Published = true };
         lock (paired)
         {
             paired[device.ID] = item;
