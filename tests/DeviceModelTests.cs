@@ -18,8 +18,10 @@ public class DeviceModelTests
         public Parent() : base((DriverControllerCreationArgs)null, null, "P1") { }
     }
 
-    private int switchedOn;
+    private int switchedOn, poweredOn;
     private string handedOn;
+    private object sequence;
+    private readonly List<string> exceptions = new List<string>();
     private readonly SOLNOTECPowerControllerDevice device = new SOLNOTECPowerControllerDevice { ID = "7", Name = "Strip", Manufacturer = "Maker", isAvailable = true };
     private readonly CPLLCSDKDeviceChild owner;
 
@@ -29,9 +31,13 @@ public class DeviceModelTests
     {
         SOLNOTECCapabilities caps = device.Capabilities;
         caps.batteryInformation = new SOLNOTECBatteryInformation { hasLevel = true, level = 80 };
-        caps.devicePower = new SOLNOTECDevicePower { hasOn = true, device = device };
+        caps.devicePower = new SOLNOTECDevicePower { hasOn = true, hasToggle = true, device = device, onOn = () => poweredOn++ };
+        caps.indicatorLight = new SOLNOTECIndicatorLight { hasIntensity = true, intensity = 0.25, intensityRange = new SOLNOTECRange { min = 0, max = 1, step = 0.1 },
+            hasColor = true, color = "red", supportedColors = new List<string> { "red", "green" } };
         caps.deviceInformation = new SOLNOTECDeviceInformation { hasManufacturer = true };
-        caps.powerBankContainer.hasPowerOnSequence = caps.powerBankContainer.hasSetPowerOnSequence = false;
+        caps.powerBankContainer.hasPowerOnSequence = false;
+        caps.powerBankContainer.hasSetPowerOnSequence = true;
+        caps.powerBankContainer.onCommand = (c, a) => sequence = a;
         caps.powerBankContainer.banks.Add(bank("b1"));
         caps.networkPortContainer = new SOLNOTECNetworkPortContainer { hasPorts = true };
         SOLNOTECBaseDevice port = new SOLNOTECBaseDevice { ID = "p1", Name = "Port", isAvailable = true };
@@ -39,7 +45,7 @@ public class DeviceModelTests
         caps.networkPortContainer.ports.Add(port);
         caps.schedulingService = new SOLNOTECSchedulingService { hasCheckIntoMeeting = true, onCommand = (c, a) => handedOn = c };
 
-        owner = new CPLLCSDKDeviceChild(new Parent(), device, "P1.7");
+        owner = new CPLLCSDKDeviceChild(new Parent(), device, "P1.7") { onChildException = (area, ex) => exceptions.Add(area) };
         owner.licenseStateChanged(true);
         owner.Link();
     }
@@ -90,6 +96,34 @@ public class DeviceModelTests
         child("P1.7.b1").Child.isAvailable = false;
         bankEntity.ExecuteCommand("on", new Dictionary<string, DriverEntityValue>());
         Assert.Equal(1, switchedOn);
+    }
+
+    [Fact]
+    public void PowerCommandRunsTheCapabilityCallbackAndFailsWithoutOne()
+    {
+        Assert.Null(owner.ExecuteCommand("on", new Dictionary<string, DriverEntityValue>()));
+        Assert.Equal(1, poweredOn);
+        Assert.Equal(DriverEntityCommandResult.Failure, owner.ExecuteCommand("toggle", new Dictionary<string, DriverEntityValue>()));
+    }
+
+    [Fact]
+    public void APropertyAndTheRangeOrValuesOfItsKeyBothReadBack()
+    {
+        device.Capabilities.indicatorLight.intensity = 0.5;
+        owner.Update();
+
+        Assert.Equal(0.5, owner.GetPropertyValue("intensity"));
+        Assert.Equal(0.1, ((DriverEntityValueRelativeRange)owner.GetTypeValue("intensity")).Increment);
+        Assert.Equal("red", owner.GetPropertyValue("color"));
+        Assert.Equal(new[] { "red", "green" }, ((IEnumerable<DriverEntityAvailableValue>)owner.GetTypeValue("color")).Select(value => value.Value));
+        Assert.Empty(exceptions);
+    }
+
+    [Fact]
+    public void SetPowerOnSequenceHandsTheDriverItsDeviceIds()
+    {
+        Assert.Null(owner.ExecuteCommand("setPowerOnSequence", new Dictionary<string, DriverEntityValue> { { "powerOnSequence", new DriverEntityValue(new List<string> { "P1.7.b1", "other" }) } }));
+        Assert.Equal(new List<string> { "b1", "other" }, sequence);
     }
 
     [Fact]

@@ -141,6 +141,21 @@ public sealed class PlatformTests : IDisposable
         new Dictionary<string, DriverEntityValue> { ["Switch Delimiter"] = new(delimiter) });
 
     [Fact]
+    public void ALicenceChangeOfThePlatformReachesTheStripAndItsBanks()
+    {
+        connect();
+        List<BaseDriverEntity> banks = this.banks();
+        BaseDriverEntity strip = platform.ChildEntities[0].Entity;
+
+        foreach (bool licensed in new[] { false, true })
+        {
+            platform.licenseStateChanged(licensed);
+            Assert.Equal(licensed, strip.GetPropertyValue("Is Online"));
+            Assert.All(banks, bank => Assert.Equal(licensed, bank.GetPropertyValue("Is Online")));
+        }
+    }
+
+    [Fact]
     public void AWrongPasswordReportsTheInvalidLogin()
     {
         Assert.Equal(SOLNOTECLocalization.InvalidLogin, connect(password: "wrong")[string.Empty]);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Crestron.DeviceDrivers.EntityModel.Data;
 using SOLNOTEC.BaseClass.EntityModel;
 
@@ -18,10 +19,11 @@ namespace SOLNOTEC.SDK.EntityModel
             onCloseIgnoringLimitParameters, onOpenIgnoringLimitParameters, onSetCloseLimitParameters, onSetOpenLimitParameters,
             onStopLimitParameters, onTiltDownParameters, onTiltUpParameters;
 
-        // The external-state capabilities take the host's argument values as they come
+        // The external-state capabilities take the host's argument values; a list of the host's ids of
+        // the device's children (a power-on sequence of banks) goes back to their device IDs
         private IDictionary<string, DriverEntityValue> CreateFromArgs(IDictionary<string, DriverEntityValue> args)
         {
-            return args;
+            return args?.ToDictionary(arg => arg.Key, arg => arg.Value?.Value is IEnumerable<string> ids ? new DriverEntityValue(onPublishDeviceIDs(ids.ToList())) : arg.Value);
         }
 
         // The back-off counters make a later Update try the device list again; this only reports it

@@ -469,6 +469,7 @@ namespace SOLNOTEC.SDK.EntityModel
         private void removeProperty(string key)
         {
             onConsole?.Invoke(Name + @":Remove Property " + key);
+            removeType(key);
             // Only keys this class registered are removed, so owner entries created elsewhere
             // under the same key are left alone. A null or empty key does nothing.
             if (string.IsNullOrEmpty(key) || !hasProperty(key))
@@ -489,6 +490,52 @@ namespace SOLNOTEC.SDK.EntityModel
                 dsd.Remove(key);
             }
             removeDisplay(key);
+        }
+
+        /// <summary>
+        /// Ranges and value lists are types, registered apart from the properties and commands,
+        /// so a property may name a type of its own key. The first capability to claim a type
+        /// keeps it.
+        /// </summary>
+        private bool registerType(string key)
+        {
+            lock (types)
+            {
+                return !owner.Types.ContainsKey(key) && types.Add(key);
+            }
+        }
+
+        private bool hasType(string key)
+        {
+            lock (types)
+            {
+                return types.Contains(key);
+            }
+        }
+
+        private void removeType(string key)
+        {
+            lock (types)
+            {
+                if (string.IsNullOrEmpty(key) || !types.Remove(key))
+                {
+                    return;
+                }
+            }
+            if (owner.Types.Remove(key, out ICPLLCProperty type))
+            {
+                type.Remove();
+            }
+            removeDisplay(typeSignature(key));
+        }
+
+        /// <summary>
+        /// The key under which a type's last published signature is kept, apart from the
+        /// signature of a property of the same key.
+        /// </summary>
+        private static string typeSignature(string key)
+        {
+            return "type:" + key;
         }
 
         private void removeDisplay(string key)
@@ -523,11 +570,11 @@ namespace SOLNOTEC.SDK.EntityModel
         private void addRangeProperty(string key, SOLNOTECRange range)
         {
             onConsole?.Invoke(Name + @":Add Range Property " + key);
-            if (!registerProperty(key))
+            if (!registerType(key))
             {
                 return;
             }
-            owner.Properties[key] = new SOLNOTECProperty<DriverEntityValueRange>(owner, key, null, null, null, null, false, true, false, null, null, null, null, null);
+            owner.Types[key] = new SOLNOTECProperty<DriverEntityValueRange>(owner, key, null, null, null, null, false, true, false, null, null, null, null, null);
             // The property is created empty and then filled from range, so the first value goes
             // through the same path as later updates.
             onPublishRange(key, range);
@@ -536,22 +583,22 @@ namespace SOLNOTEC.SDK.EntityModel
         private void addRelativeRangeProperty(string key, SOLNOTECRange range)
         {
             onConsole?.Invoke(Name + @":Add Relative Range Property " + key);
-            if (!registerProperty(key))
+            if (!registerType(key))
             {
                 return;
             }
-            owner.Properties[key] = new SOLNOTECProperty<DriverEntityValueRelativeRange>(owner, key, null, null, null, null, false, true, false, null, null, null, null, null);
+            owner.Types[key] = new SOLNOTECProperty<DriverEntityValueRelativeRange>(owner, key, null, null, null, null, false, true, false, null, null, null, null, null);
             onPublishRelativeRange(key, range);
         }
 
         private void addAvailableValuesProperty(string key, List<string> values)
         {
             onConsole?.Invoke(Name + @":Add Available Values Property " + key);
-            if (!registerProperty(key))
+            if (!registerType(key))
             {
                 return;
             }
-            owner.Properties[key] = new SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>>(owner, key, null, null, null, null, false, true, false, null, null, null, null, null);
+            owner.Types[key] = new SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>>(owner, key, null, null, null, null, false, true, false, null, null, null, null, null);
             onPublishValues(key, values);
         }
 

@@ -193,31 +193,31 @@ namespace SOLNOTEC.SDK.EntityModel
 
 		private void onPublishRange(string sKey, SOLNOTECRange cRange)
 		{
-			// publishProperty is tested first, so no signature is recorded for a property that is
-			// not published.
-			if (!hasProperty(sKey) || !onPublishProperties(sKey, cRange))
+			// hasType is tested first, so no signature is recorded for a type that is not
+			// published.
+			if (!hasType(sKey) || !onPublishProperties(typeSignature(sKey), cRange))
 				return;
 
-			SOLNOTECProperty<DriverEntityValueRange> cProperty = owner.Properties[sKey] as SOLNOTECProperty<DriverEntityValueRange>;
+			SOLNOTECProperty<DriverEntityValueRange> cProperty = owner.Types[sKey] as SOLNOTECProperty<DriverEntityValueRange>;
 			if (cProperty != null)
 				cProperty.Value = SOLNOTECEntityConvert.toRange(cRange);
 		}
 
 		private void onPublishRelativeRange(string sKey, SOLNOTECRange cRange)
 		{
-			if (!hasProperty(sKey) || !onPublishProperties(sKey, cRange))
+			if (!hasType(sKey) || !onPublishProperties(typeSignature(sKey), cRange))
 				return;
 
 			// With a null range or a step of zero or less, no increment is published.
 			double? fIncrement = (cRange != null && cRange.step > 0) ? cRange.step : (double?)null;
-			SOLNOTECProperty<DriverEntityValueRelativeRange> cProperty = owner.Properties[sKey] as SOLNOTECProperty<DriverEntityValueRelativeRange>;
+			SOLNOTECProperty<DriverEntityValueRelativeRange> cProperty = owner.Types[sKey] as SOLNOTECProperty<DriverEntityValueRelativeRange>;
 			if (cProperty != null)
 				cProperty.Value = new DriverEntityValueRelativeRange(fIncrement);
 		}
 
 		private void onPublishValues(string sKey, List<string> xValues)
 		{
-			if (!hasProperty(sKey) || !onPublishProperties(sKey, xValues))
+			if (!hasType(sKey) || !onPublishProperties(typeSignature(sKey), xValues))
 				return;
 
 			List<DriverEntityAvailableValue> xAvailable = new List<DriverEntityAvailableValue>();
@@ -227,7 +227,7 @@ namespace SOLNOTEC.SDK.EntityModel
 				xAvailable.Add(CPLLCIO.CreateAvailableValue(sValue, sValue));
 			}
 
-			SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>> cProperty = owner.Properties[sKey] as SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>>;
+			SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>> cProperty = owner.Types[sKey] as SOLNOTECProperty<IEnumerable<DriverEntityAvailableValue>>;
 			if (cProperty != null)
 				cProperty.Value = xAvailable;
 		}
@@ -239,8 +239,8 @@ namespace SOLNOTEC.SDK.EntityModel
 			lock (dse)
 			{
 				string sLast;
-				// The first value for a key is always published. Value, range, list and
-				// device-list updates share one signature per key.
+				// The first value for a key is always published. Value and device-list updates
+				// share one signature per key; a type's is kept under typeSignature.
 				if (dse.TryGetValue(sKey, out sLast) && sLast == sValue)
 					return false;
 

@@ -33,6 +33,11 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private readonly HashSet<string> dsd = new HashSet<string>();
 
+        /// <summary>
+        /// The range and value-list types this class registered on the owner.
+        /// </summary>
+        private readonly HashSet<string> types = new HashSet<string>();
+
         private readonly Dictionary<string, string> dse = new Dictionary<string, string>();
 
         private readonly Dictionary<string, List<string>> dsf = new Dictionary<string, List<string>>();
@@ -231,8 +236,8 @@ namespace SOLNOTEC.SDK.EntityModel
         }
 
         /// <summary>
-        /// isPanelLocked is only a value. Locking and unlocking go through the two commands, whose
-        /// only payload is the device key.
+        /// isPanelLocked is only a value. Locking and unlocking go through the two commands, which
+        /// run the capability's callbacks.
         /// </summary>
         private void linkCapability(SOLNOTECControlPanel capability)
         {
@@ -249,21 +254,12 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasDisablePanelLock = capability.hasDisablePanelLock;
             if (hasDisablePanelLock)
             {
-                // The lambda captures capability itself, so capability.device.Key is read each
-                // time the command runs, not once here; whatever device the capability points to
-                // at that moment is the one addressed.
-                this.addAction("disablePanelLock", null, (IDictionary<string, DriverEntityValue> values) => new
-                {
-                    deviceKey = capability.device.Key
-                }, false);
+                this.addAction("disablePanelLock", null, new ev { dwr = capability }.dws, false);
             }
             bool hasEnablePanelLock = capability.hasEnablePanelLock;
             if (hasEnablePanelLock)
             {
-                this.addAction("enablePanelLock", null, (IDictionary<string, DriverEntityValue> values) => new
-                {
-                    deviceKey = capability.device.Key
-                }, false);
+                this.addAction("enablePanelLock", null, new ev { dwr = capability }.dwt, false);
             }
         }
 
@@ -510,7 +506,7 @@ namespace SOLNOTEC.SDK.EntityModel
         }
 
         /// <summary>
-        /// The two commands send only the device key, and isIdentifying reports the result.
+        /// The two commands run the capability's callbacks, and isIdentifying reports the result.
         /// </summary>
         private void linkCapability(SOLNOTECDeviceIdentification capability)
         {
@@ -527,18 +523,12 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasStartIdentifying = capability.hasStartIdentifying;
             if (hasStartIdentifying)
             {
-                this.addAction("startIdentifying", null, (IDictionary<string, DriverEntityValue> values) => new
-                {
-                    deviceKey = capability.device.Key
-                }, false);
+                this.addAction("startIdentifying", null, new fy { eca = capability }.ecb, false);
             }
             bool hasStopIdentifying = capability.hasStopIdentifying;
             if (hasStopIdentifying)
             {
-                this.addAction("stopIdentifying", null, (IDictionary<string, DriverEntityValue> values) => new
-                {
-                    deviceKey = capability.device.Key
-                }, false);
+                this.addAction("stopIdentifying", null, new fy { eca = capability }.ecc, false);
             }
         }
 
@@ -757,20 +747,12 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasOff = capability.hasOff;
             if (hasOff)
             {
-                // off, on and toggle send only the device key; the command name alone says which
-                // one runs.
-                this.addAction("off", null, (IDictionary<string, DriverEntityValue> values) => new
-                {
-                    deviceKey = capability.device.Key
-                }, false);
+                this.addAction("off", null, new fk { dyy = capability, dyz = this }.dza, false);
             }
             bool hasOn = capability.hasOn;
             if (hasOn)
             {
-                this.addAction("on", null, (IDictionary<string, DriverEntityValue> values) => new
-                {
-                    deviceKey = capability.device.Key
-                }, false);
+                this.addAction("on", null, new fk { dyy = capability, dyz = this }.dzb, false);
             }
             bool hasSetReadyTimeAfterPowerOff = capability.hasSetReadyTimeAfterPowerOff;
             if (hasSetReadyTimeAfterPowerOff)
@@ -801,10 +783,7 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasToggle = capability.hasToggle;
             if (hasToggle)
             {
-                this.addAction("toggle", null, (IDictionary<string, DriverEntityValue> values) => new
-                {
-                    deviceKey = capability.device.Key
-                }, false);
+                this.addAction("toggle", null, new fk { dyy = capability, dyz = this }.dze, false);
             }
         }
 
@@ -885,19 +864,12 @@ namespace SOLNOTEC.SDK.EntityModel
             bool hasSleep = capability.hasSleep;
             if (hasSleep)
             {
-                // sleep and wake send only the device key, as the power commands do.
-                this.addAction("sleep", null, (IDictionary<string, DriverEntityValue> values) => new
-                {
-                    deviceKey = capability.device.Key
-                }, false);
+                this.addAction("sleep", null, new fq { eah = capability, eai = this }.eak, false);
             }
             bool hasWake = capability.hasWake;
             if (hasWake)
             {
-                this.addAction("wake", null, (IDictionary<string, DriverEntityValue> values) => new
-                {
-                    deviceKey = capability.device.Key
-                }, false);
+                this.addAction("wake", null, new fq { eah = capability, eai = this }.eal, false);
             }
         }
 

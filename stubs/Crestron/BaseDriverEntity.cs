@@ -31,6 +31,9 @@ namespace Crestron.DeviceDrivers.EntityModel.Data
         // The host reads a property value by its key
         public abstract object GetPropertyValue(string key);
 
+        // The host reads a range or value-list type, which properties refer to, by its key
+        public abstract object GetTypeValue(string key);
+
         // The host runs a command by its name
         public abstract object ExecuteCommand(string name, IDictionary<string, DriverEntityValue> parameters);
 

@@ -8,6 +8,9 @@ namespace SOLNOTEC.SDK
     public partial interface ICPLLCOwner
     {
         IDictionary<string, ICPLLCProperty> Properties { get; }
+        // The range and value-list types the properties refer to, apart from the properties, so
+        // a type and the property that uses it may share a key
+        IDictionary<string, ICPLLCProperty> Types { get; }
         IDictionary<string, SOLNOTECAction> Actions { get; }
         BaseDriverEntity Entity { get; }
         CPLLCSDKDeviceSettings Settings { get; }

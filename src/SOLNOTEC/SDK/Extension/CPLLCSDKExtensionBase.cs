@@ -23,6 +23,9 @@ namespace SOLNOTEC.SDK.Extension
         private readonly IDictionary<string, ICPLLCProperty> _Properties = new ConcurrentDictionary<string, ICPLLCProperty>();
         public IDictionary<string, ICPLLCProperty> Properties { get { return _Properties; } }
 
+        private readonly IDictionary<string, ICPLLCProperty> _Types = new ConcurrentDictionary<string, ICPLLCProperty>();
+        public IDictionary<string, ICPLLCProperty> Types { get { return _Types; } }
+
         private readonly IDictionary<string, SOLNOTECAction> _Actions = new ConcurrentDictionary<string, SOLNOTECAction>();
         public IDictionary<string, SOLNOTECAction> Actions { get { return _Actions; } }
 
@@ -222,6 +225,11 @@ namespace SOLNOTEC.SDK.Extension
         public override object GetPropertyValue(string key)
         {
             return Properties.TryGetValue(key, out ICPLLCProperty property) ? property.Value : null;
+        }
+
+        public override object GetTypeValue(string key)
+        {
+            return Types.TryGetValue(key, out ICPLLCProperty type) ? type.Value : null;
         }
 
         /// <summary>

@@ -47,4 +47,17 @@ public class CPLLCSDKPairedModel : CPLLCSDKPlatformExtension
     {
         model.Update();
     }
+
+    /// <summary>
+    /// A licence change reaches the device model, which sets Is Online and the capabilities' children.
+    /// </summary>
+    protected override void onIsLicensed()
+    {
+        model.licenseStateChanged(true);
+    }
+
+    protected override void onLicenseExpired()
+    {
+        model.licenseStateChanged(false);
+    }
 }

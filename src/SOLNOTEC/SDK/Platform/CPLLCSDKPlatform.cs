@@ -118,6 +118,16 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
 
     protected void invalidUsernamePassword() => report(SOLNOTECLocalization.Password, SOLNOTECLocalization.InvalidLogin);
 
+    /// <summary>
+    /// The platform's licence change is handed on to every paired extension.
+    /// </summary>
+    public override void licenseStateChanged(bool state)
+    {
+        base.licenseStateChanged(state);
+        foreach (Paired item in pairedList())
+            (item.Extension as CPLLCSDKPlatformExtension)?.onLicenseStateChanged(state);
+    }
+
     protected virtual void handleDebug()
     {
         foreach (Paired item in pairedList())
