@@ -75,30 +75,35 @@ namespace UnifiController
         // A change made at the controller itself: switches an outlet (and renames it) and sends device:sync
         public void SetOutlet(string mac, int index, bool relayState, string name = null)
         {
-            JsonObject device;
-            lock (gate)
+            changeDevice(mac, device =>
             {
-                device = find(devices, "mac", mac) ?? throw new ArgumentException("no device " + mac);
                 JsonObject outlet = find(device["outlet_table"] as JsonArray, "index", index) ?? throw new ArgumentException("no outlet " + index);
                 outlet["relay_state"] = relayState;
                 if (name != null)
                     outlet["name"] = name;
-                device = device.DeepClone().AsObject();
-            }
-            broadcast("device:sync", new JsonArray(device));
+            });
         }
 
         // A change made at the controller itself: renames a device or sets its state (1 connected, 0 not) and sends device:sync
         public void SetDevice(string mac, string name = null, int? state = null)
         {
-            JsonObject device;
-            lock (gate)
+            changeDevice(mac, device =>
             {
-                device = find(devices, "mac", mac) ?? throw new ArgumentException("no device " + mac);
                 if (name != null)
                     device["name"] = name;
                 if (state != null)
                     device["state"] = state.Value;
+            });
+        }
+
+        // Applies a change to the device with this mac under the lock, then sends the device as device:sync
+        private void changeDevice(string mac, Action<JsonObject> change)
+        {
+            JsonObject device;
+            lock (gate)
+            {
+                device = find(devices, "mac", mac) ?? throw new ArgumentException("no device " + mac);
+                change(device);
                 device = device.DeepClone().AsObject();
             }
             broadcast("device:sync", new JsonArray(device));

@@ -1,5 +1,6 @@
 #region
 
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using SOLNOTEC.BaseClass;
@@ -74,9 +75,17 @@ public class CPLLCSDKPairedListRelays : CPLLCSDKPlatformExtension
             value = names.Where((name, slot) => relays[slot] != null).ToList();
         }
 
-        if (!Properties.TryGetValue(relaysKey, out ICPLLCProperty property))
-            Properties[relaysKey] = property = new SOLNOTECPropertyList<string>(this, relaysKey, null, DriverEntityValueType.List);
-        ((SOLNOTECPropertyList<string>)property).Value = value;
+        publish(relaysKey, value, () => new SOLNOTECPropertyList<string>(this, relaysKey, null, DriverEntityValueType.List));
+    }
+
+    /// <summary>
+    /// Sets the property's value, making the property the first time.
+    /// </summary>
+    void publish<T>(string key, T value, Func<SOLNOTECProperty<T>> create)
+    {
+        if (!Properties.TryGetValue(key, out ICPLLCProperty property))
+            Properties[key] = property = create();
+        ((SOLNOTECProperty<T>)property).Value = value;
     }
 
     /// <summary>
@@ -91,13 +100,9 @@ public class CPLLCSDKPairedListRelays : CPLLCSDKPlatformExtension
             states = relays.Where(relay => relay != null).Select(relay => (relay as UnifiOutlet)?.isOn ?? false).ToList();
         }
 
-        if (!Properties.TryGetValue(statesKey, out ICPLLCProperty property))
-            Properties[statesKey] = property = new SOLNOTECPropertyList<bool>(this, statesKey, null, DriverEntityValueType.List);
-        ((SOLNOTECPropertyList<bool>)property).Value = states;
-
-        if (!Properties.TryGetValue(onlineKey, out property))
-            Properties[onlineKey] = property = new SOLNOTECProperty<bool>(this, onlineKey, null, null, null, null, false, true, false, null, null, null, null, null);
-        ((SOLNOTECProperty<bool>)property).Value = isLicensed && Device.isAvailable;
+        publish(statesKey, states, () => new SOLNOTECPropertyList<bool>(this, statesKey, null, DriverEntityValueType.List));
+        publish(onlineKey, isLicensed && Device.isAvailable,
+            () => new SOLNOTECProperty<bool>(this, onlineKey, null, null, null, null, false, true, false, null, null, null, null, null));
     }
 
     /// <summary>
