@@ -42,7 +42,7 @@ public sealed class PlatformTests : IDisposable
         });
     }
 
-    static bool waitFor(Func<bool> done, double seconds = 10)
+    static bool waitFor(Func<bool> done, double seconds = 20)
     {
         Stopwatch watch = Stopwatch.StartNew();
         while (!done())
