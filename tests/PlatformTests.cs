@@ -156,6 +156,18 @@ public sealed class PlatformTests : IDisposable
     }
 
     [Fact]
+    public void DebuggingOnAndOffReachesThePairedStrip()
+    {
+        connect();
+        banks();
+        foreach (bool state in new[] { true, false })
+        {
+            platform.onDebuggingStateChange(state);
+            Assert.All(platform.ChildEntities, child => Assert.Equal(state, ((CPLLCSDKPlatformExtension)child.Entity).isTesting));
+        }
+    }
+
+    [Fact]
     public void AWrongPasswordReportsTheInvalidLogin()
     {
         Assert.Equal(SOLNOTECLocalization.InvalidLogin, connect(password: "wrong")[string.Empty]);

@@ -128,6 +128,15 @@ public class CPLLCSDKPlatform : CPLLCSDKExtensionBase
             (item.Extension as CPLLCSDKPlatformExtension)?.onLicenseStateChanged(state);
     }
 
+    /// <summary>
+    /// The host turns debugging on or off; handleDebug hands it to every paired extension.
+    /// </summary>
+    public virtual void onDebuggingStateChange(bool state)
+    {
+        isTesting = state;
+        handleDebug();
+    }
+
     protected virtual void handleDebug()
     {
         foreach (Paired item in pairedList())
