@@ -239,7 +239,7 @@ namespace SOLNOTEC.SDK.EntityModel
         /// Builds the text compared between updates to detect a changed definition. Units and range
         /// count only for Number values, and the presence of choices counts only for Text. The
         /// current values themselves are not included, so a new reading alone never rebuilds
-        /// anything.
+        /// anything. The set command counts only while the value can be set.
         /// </summary>
         private static string GetValueSignature(SOLNOTECPoolPartValue value)
         {
@@ -255,7 +255,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
             return string.Format(
              ao.nk(-262400045),
-             value.Property.SetCommand,
+             value.canSet ? value.Property.SetCommand : string.Empty,
              value.Kind == SOLNOTECPoolValueKind.Number ? NullIfEmpty(value.units) : null,
              range,
              hasChoices

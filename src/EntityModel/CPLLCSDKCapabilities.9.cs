@@ -41,18 +41,18 @@ namespace SOLNOTEC.SDK.EntityModel
 			if ((cResult is DriverEntityCommandResult) && ((DriverEntityCommandResult)cResult == DriverEntityCommandResult.Failure))
 				return cResult;  // Remote command failed
 
-			// Power On, or Toggle from an on state, ends any ready wait and drops its queued
-			// reconnects. Power Off or Toggle from an off or powering-off state starts the warm-up
+			// Power Off, or Toggle from an on state, ends any ready wait and drops its queued
+			// reconnects. Power On or Toggle from an off or powering-off state starts the warm-up
 			// wait.
-			if ((sCommand == "Power On") || ((sCommand == "Toggle") && !bWaiting))
+			if ((sCommand == "Power Off") || ((sCommand == "Toggle") && !bWaiting))
 			{
-				// Commanded on - cancel any ready wait
+				// Commanded off - cancel any ready wait
 				disconnectForReady(false);
 			}
 			else if (bWaiting)
 			{
 				// Device was off - a fresh warm-up period begins with this command
-				if ((sCommand == "Power Off") || (sCommand == "Toggle"))
+				if ((sCommand == "Power On") || (sCommand == "Toggle"))
 					startReadyWait(power.readyTimeAfterPowerOn);
 			}
 
@@ -159,8 +159,9 @@ namespace SOLNOTEC.SDK.EntityModel
 				if (!dsn)
 					return false;							// Not waiting - connect normally
 
-				if (dsm.Count < 50)							// List sanity limit, arbitrary
-					dsm.Add(new KeyValuePair<string, Action>(sKey, cConnect));
+				if (dsm.Count >= 50)						// List sanity limit, arbitrary
+					return false;							// Full - connect normally
+				dsm.Add(new KeyValuePair<string, Action>(sKey, cConnect));
 				iCount = dsm.Count;
 			}
 			onConsole?.Invoke(string.Format("{0}{1}.queueReconnecting({2}) - {3} children pending", "CPLLCSDKCapabilities", Name, sKey, iCount));

@@ -668,9 +668,9 @@ namespace SOLNOTEC.SDK.EntityModel
                 if (settings().hasEvents)
                     item.onlineChangeEvent = establishEvents(
                       uiNaming(item, "On"),
-                      item.uiNaming + "/` is offline`+",
+                      item.uiNaming + "/` is now online`+",
                       uiNaming(item, "Off"),
-                      item.uiNaming + "/` is now online`+");
+                      item.uiNaming + "/` is offline`+");
             }
 
             if (item.drop != null && settings().hasEvents)

@@ -523,7 +523,7 @@ public class Platform : CPLLCSDKPlatform
             if (mapping.Outlets.TryGetValue(outlet.Index, out SOLNOTECTimer prev))
                 prev.Dispose();
 
-            mapping.Outlets[outlet.Index] = new SOLNOTECTimer(_ => onCycle(mapping, outlet),
+            mapping.Outlets[outlet.Index] = new SOLNOTECTimer(timer => onCycle(mapping, outlet, timer),
                 Math.Max(1.0, bank.cyclePowerDelay), false, false)
             {
                 onException = onException
@@ -534,12 +534,17 @@ public class Platform : CPLLCSDKPlatform
         ThreadPool.QueueUserWorkItem(_ => doSwitchOutlet(outlet, false));
     }
 
-    void onCycle(Mapping mapping, UnifiOutlet outlet)
+    void onCycle(Mapping mapping, UnifiOutlet outlet, object timer)
     {
         onConsole?.Invoke($"Platform.{SOLNOTECLocalization.onCycle}({outlet.ID})");
         // The timer is removed from the map before switching on, so finished timers do not build
-        // up.
-        removeOutletTimer(mapping, outlet.Index);
+        // up. A timer that a newer cycle or a direct switch has replaced or removed does nothing.
+        lock (mapping.Outlets)
+        {
+            if (!mapping.Outlets.TryGetValue(outlet.Index, out SOLNOTECTimer current) || current != timer)
+                return;
+            removeOutletTimer(mapping, outlet.Index);
+        }
 
         doSwitchOutlet(outlet, true);
     }
