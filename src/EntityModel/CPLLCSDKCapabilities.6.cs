@@ -239,7 +239,7 @@ namespace SOLNOTEC.SDK.EntityModel
         /// Builds the text compared between updates to detect a changed definition. Units and range
         /// count only for Number values, and the presence of choices counts only for Text. The
         /// current values themselves are not included, so a new reading alone never rebuilds
-        /// anything. The set command counts only while the value can be set.
+        /// anything.
         /// </summary>
         private static string GetValueSignature(SOLNOTECPoolPartValue value)
         {

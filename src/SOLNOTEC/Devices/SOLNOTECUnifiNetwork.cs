@@ -1231,8 +1231,8 @@ namespace SOLNOTEC.Devices
                 // Driver error found, 499
                 string error = UnifiJson.getString(UnifiJson.getObject(castLoginDataResponse(response64), "meta"), "msg", string.Empty);
                 // A 499 or a meta.msg of "error" counts as a driver failure. Like a refused login,
-                // it sets isUnauthorized, so until a login succeeds request() stops logging in again
-                // and socket reconnects wait 600 seconds.
+                // it sets isUnauthorized, so request() stops logging in again and socket
+                // reconnects wait 600 seconds.
                 if (code == 499 || error == "error")
                 {
                     onError?.Invoke("Unifi Controller login driver error, ensure network supports this operation and this is not a simulator");
@@ -1275,7 +1275,7 @@ namespace SOLNOTEC.Devices
                 // The token was read from this response's headers; its Set-Cookie headers are
                 // copied into the client as well.
                 retrieveLoginCookies();
-                // A login that succeeds after a refused one lets request() and reconnects log in again.
+                // A successful login lets request() and reconnects log in again after a refused one.
                 isUnauthorized = false;
                 onConsole?.Invoke(string.Format("SOLNOTECUnifiNetwork.loginPost -> {0} successful", isUnifiOS));
             }

@@ -538,7 +538,8 @@ public class Platform : CPLLCSDKPlatform
     {
         onConsole?.Invoke($"Platform.{SOLNOTECLocalization.onCycle}({outlet.ID})");
         // The timer is removed from the map before switching on, so finished timers do not build
-        // up. A timer that a newer cycle or a direct switch has replaced or removed does nothing.
+        // up.
+        // A timer that a newer cycle or a direct switch has replaced or removed does nothing.
         lock (mapping.Outlets)
         {
             if (!mapping.Outlets.TryGetValue(outlet.Index, out SOLNOTECTimer current) || current != timer)
