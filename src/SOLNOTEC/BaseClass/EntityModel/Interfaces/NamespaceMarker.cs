@@ -1,5 +1,5 @@
 namespace SOLNOTEC.BaseClass.EntityModel.Interfaces
 {
-    // CPLLCSDKCapabilities_wExternalStates.cs imports this namespace; nothing of it is used yet
+    // CPLLCSDKCapabilities.ExternalStates.cs imports this namespace; nothing of it is used yet
     internal static class NamespaceMarker { }
 }

@@ -8,8 +8,8 @@ namespace SOLNOTEC.SDK.EntityModel
 {
     public partial class CPLLCSDKCapabilities : IDisposable
     {
-        // Hooks of the build/apply commands (CPLLCSDKCapabilities.7.cs): Execute declares the command's
-        // parameters, Parameters runs it with the values the host sent. Unset, the command does nothing.
+        // Hooks of the build/apply commands (CPLLCSDKCapabilities.SecurityAndShades.cs): Execute declares the
+        // command's parameters, Parameters runs it with the values the host sent. Unset, the command does nothing.
         public Action<SOLNOTECAction> onSetArmingModeNewTypeExecute, onSetCustomArmingModeExecute, onBypassExecute, onUnbypassExecute,
             onSetJogTimeExecute, onSetLockoutTimeExecute, onSetMaximumMovementTimeExecute, onSetRemoteSwitchTypeExecute, onSetOpenDirectionExecute;
 
@@ -85,7 +85,7 @@ namespace SOLNOTEC.SDK.EntityModel
         private object SetCustomArmingMode(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return system.SetCustomArmingMode(values); }
         private object TriggerFunctionButton(SOLNOTECSecuritySystem system, IDictionary<string, DriverEntityValue> values) { return system.TriggerFunctionButton(values); }
 
-        // The parts of the nested classes of CPLLCSDKCapabilities.10.cs that were missing
+        // Members of the nested classes of CPLLCSDKCapabilities.CommandHandlers.cs
         private sealed partial class et
         {
             public SOLNOTECShadeTiltPosition duo;
