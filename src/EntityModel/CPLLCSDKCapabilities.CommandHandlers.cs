@@ -832,12 +832,12 @@ namespace SOLNOTEC.SDK.EntityModel
                 // state.epx, and ecm and ecl are never consulted.
                 if (this.eck.StartsWith(ao.nk(-262383954), StringComparison.Ordinal))
                 {
-                    return this.ecj.onHandleExecuteCommand(this.eck, new Func<object>(state.epx));
+                    return this.ecj.onHandleExecuteCommand(this.eck, state.epx);
                 }
 
                 // dss returning true means the action path handled the command, so null is
                 // returned and ecl is skipped. Returning false falls through to ecl.
-                if (!this.ecm && this.ecj.queueReconnecting(this.eck, new Action(state.hvf)))
+                if (!this.ecm && this.ecj.queueReconnecting(this.eck, state.hvf))
                 {
                     return null;
                 }

@@ -111,92 +111,92 @@ namespace SOLNOTEC.SDK.EntityModel
             // Enable, Disable and TriggerWhiteBalance pass null where the other commands pass an
             // expression, so they are registered with the imgCfg handler alone.
             if (imgCfg.hasDisableAutoWhiteBalance)
-                addAction("DisableAutoWhiteBalance", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.DisableAutoWhiteBalance));
+                addAction("DisableAutoWhiteBalance", null, imgCfg.DisableAutoWhiteBalance);
             if (imgCfg.hasEnableAutoWhiteBalance)
-                addAction("EnableAutoWhiteBalance", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.EnableAutoWhiteBalance));
+                addAction("EnableAutoWhiteBalance", null, imgCfg.EnableAutoWhiteBalance);
             // Each remaining command pairs an expression naming the method with an imgCfg handler.
             // The handler receives the call's arguments as a dictionary of entity values keyed by
             // string.
             if (imgCfg.hasLowerBlueLevel)
-                addAction("LowerBlueLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerBlueLevel));
+                addAction("LowerBlueLevel", null, imgCfg.LowerBlueLevel);
             if (imgCfg.hasLowerBrightness)
-                addAction("LowerBrightness", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerBrightness));
+                addAction("LowerBrightness", null, imgCfg.LowerBrightness);
             if (imgCfg.hasLowerColorTemperature)
-                addAction("LowerColorTemperature", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerColorTemperature));
+                addAction("LowerColorTemperature", null, imgCfg.LowerColorTemperature);
             if (imgCfg.hasLowerContrast)
-                addAction("LowerContrast", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerContrast));
+                addAction("LowerContrast", null, imgCfg.LowerContrast);
             if (imgCfg.hasLowerGreenLevel)
-                addAction("LowerGreenLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerGreenLevel));
+                addAction("LowerGreenLevel", null, imgCfg.LowerGreenLevel);
             if (imgCfg.hasLowerNoiseReductionLevel)
-                addAction("LowerNoiseReductionLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerNoiseReductionLevel));
+                addAction("LowerNoiseReductionLevel", null, imgCfg.LowerNoiseReductionLevel);
             if (imgCfg.hasLowerRedLevel)
-                addAction("LowerRedLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerRedLevel));
+                addAction("LowerRedLevel", null, imgCfg.LowerRedLevel);
             if (imgCfg.hasLowerRelativeColorTemperature)
-                addAction("LowerRelativeColorTemperature", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerRelativeColorTemperature));
+                addAction("LowerRelativeColorTemperature", null, imgCfg.LowerRelativeColorTemperature);
             if (imgCfg.hasLowerRelativeTint)
-                addAction("LowerRelativeTint", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerRelativeTint));
+                addAction("LowerRelativeTint", null, imgCfg.LowerRelativeTint);
             if (imgCfg.hasLowerSaturation)
-                addAction("LowerSaturation", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerSaturation));
+                addAction("LowerSaturation", null, imgCfg.LowerSaturation);
             if (imgCfg.hasLowerSharpness)
-                addAction("LowerSharpness", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.LowerSharpness));
+                addAction("LowerSharpness", null, imgCfg.LowerSharpness);
             if (imgCfg.hasRaiseBlueLevel)
-                addAction("RaiseBlueLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseBlueLevel));
+                addAction("RaiseBlueLevel", null, imgCfg.RaiseBlueLevel);
             if (imgCfg.hasRaiseBrightness)
-                addAction("RaiseBrightness", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseBrightness));
+                addAction("RaiseBrightness", null, imgCfg.RaiseBrightness);
             if (imgCfg.hasRaiseColorTemperature)
-                addAction("RaiseColorTemperature", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseColorTemperature));
+                addAction("RaiseColorTemperature", null, imgCfg.RaiseColorTemperature);
             if (imgCfg.hasRaiseContrast)
-                addAction("RaiseContrast", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseContrast));
+                addAction("RaiseContrast", null, imgCfg.RaiseContrast);
             if (imgCfg.hasRaiseGreenLevel)
-                addAction("RaiseGreenLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseGreenLevel));
+                addAction("RaiseGreenLevel", null, imgCfg.RaiseGreenLevel);
             if (imgCfg.hasRaiseNoiseReductionLevel)
-                addAction("RaiseNoiseReductionLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseNoiseReductionLevel));
+                addAction("RaiseNoiseReductionLevel", null, imgCfg.RaiseNoiseReductionLevel);
             if (imgCfg.hasRaiseRedLevel)
-                addAction("RaiseRedLevel", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseRedLevel));
+                addAction("RaiseRedLevel", null, imgCfg.RaiseRedLevel);
             if (imgCfg.hasRaiseRelativeColorTemperature)
-                addAction("RaiseRelativeColorTemperature", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseRelativeColorTemperature));
+                addAction("RaiseRelativeColorTemperature", null, imgCfg.RaiseRelativeColorTemperature);
             if (imgCfg.hasRaiseRelativeTint)
-                addAction("RaiseRelativeTint", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseRelativeTint));
+                addAction("RaiseRelativeTint", null, imgCfg.RaiseRelativeTint);
             if (imgCfg.hasRaiseSaturation)
-                addAction("RaiseSaturation", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseSaturation));
+                addAction("RaiseSaturation", null, imgCfg.RaiseSaturation);
             if (imgCfg.hasRaiseSharpness)
-                addAction("RaiseSharpness", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.RaiseSharpness));
+                addAction("RaiseSharpness", null, imgCfg.RaiseSharpness);
             // Set commands put a literal argument in the expression: 0d for double levels, 0 for
             // colour temperature and the type name for modes. Their flags also declare the
             // matching type above, so every Set command has a range or mode list even when the
             // read-only value is absent.
             if (imgCfg.hasSetAspectMode)
-                addAction("SetAspectMode", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetAspectMode));
+                addAction("SetAspectMode", SOLNOTECAction.Register, imgCfg.SetAspectMode);
             if (imgCfg.hasSetBlueLevel)
-                addAction("SetBlueLevel", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetBlueLevel));
+                addAction("SetBlueLevel", SOLNOTECAction.Register, imgCfg.SetBlueLevel);
             if (imgCfg.hasSetBrightness)
-                addAction("SetBrightness", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetBrightness));
+                addAction("SetBrightness", SOLNOTECAction.Register, imgCfg.SetBrightness);
             if (imgCfg.hasSetColorMode)
-                addAction("SetColorMode", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetColorMode));
+                addAction("SetColorMode", SOLNOTECAction.Register, imgCfg.SetColorMode);
             if (imgCfg.hasSetColorTemperature)
-                addAction("SetColorTemperature", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetColorTemperature));
+                addAction("SetColorTemperature", SOLNOTECAction.Register, imgCfg.SetColorTemperature);
             if (imgCfg.hasSetContrast)
-                addAction("SetContrast", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetContrast));
+                addAction("SetContrast", SOLNOTECAction.Register, imgCfg.SetContrast);
             if (imgCfg.hasSetGammaMode)
-                addAction("SetGammaMode", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetGammaMode));
+                addAction("SetGammaMode", SOLNOTECAction.Register, imgCfg.SetGammaMode);
             if (imgCfg.hasSetGreenLevel)
-                addAction("SetGreenLevel", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetGreenLevel));
+                addAction("SetGreenLevel", SOLNOTECAction.Register, imgCfg.SetGreenLevel);
             if (imgCfg.hasSetNoiseReductionLevel)
-                addAction("SetNoiseReductionLevel", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetNoiseReductionLevel));
+                addAction("SetNoiseReductionLevel", SOLNOTECAction.Register, imgCfg.SetNoiseReductionLevel);
             if (imgCfg.hasSetRedLevel)
-                addAction("SetRedLevel", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetRedLevel));
+                addAction("SetRedLevel", SOLNOTECAction.Register, imgCfg.SetRedLevel);
             if (imgCfg.hasSetRelativeColorTemperature)
-                addAction("SetRelativeColorTemperature", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetRelativeColorTemperature));
+                addAction("SetRelativeColorTemperature", SOLNOTECAction.Register, imgCfg.SetRelativeColorTemperature);
             if (imgCfg.hasSetRelativeTint)
-                addAction("SetRelativeTint", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetRelativeTint));
+                addAction("SetRelativeTint", SOLNOTECAction.Register, imgCfg.SetRelativeTint);
             if (imgCfg.hasSetSaturation)
-                addAction("SetSaturation", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetSaturation));
+                addAction("SetSaturation", SOLNOTECAction.Register, imgCfg.SetSaturation);
             if (imgCfg.hasSetSharpness)
-                addAction("SetSharpness", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetSharpness));
+                addAction("SetSharpness", SOLNOTECAction.Register, imgCfg.SetSharpness);
             if (imgCfg.hasSetWhiteBalanceMode)
-                addAction("SetWhiteBalanceMode", SOLNOTECAction.Register, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.SetWhiteBalanceMode));
+                addAction("SetWhiteBalanceMode", SOLNOTECAction.Register, imgCfg.SetWhiteBalanceMode);
             if (imgCfg.hasTriggerWhiteBalance)
-                addAction("TriggerWhiteBalance", null, new Func<IDictionary<string, Crestron.DeviceDrivers.EntityModel.Data.DriverEntityValue>, object>(imgCfg.TriggerWhiteBalance));
+                addAction("TriggerWhiteBalance", null, imgCfg.TriggerWhiteBalance);
             #endregion
             #endregion
         }

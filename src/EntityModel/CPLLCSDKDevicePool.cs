@@ -1470,7 +1470,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 // kept. The old one is disposed outside the lock.
                 timerPublish = _timerPublish;
                 _timerPublish = new SOLNOTECTimer(
-                  new SOLNOTECTimer.onElapsed(_=>republish()),
+                  _ => republish(),
                   republishSeconds, false, false);
             }
 

@@ -113,7 +113,6 @@ namespace SOLNOTEC.SDK.Extension
                 return null;
             };
             action.Create(false, false);
-            _owner.Actions[k] = action;
         }
     }
 }

@@ -88,7 +88,7 @@ namespace SOLNOTEC.SDK.Extension
             {
                 old = _timer;
                 _timer = !hasPinCode || _isLocked ? null : new SOLNOTECTimer(
-                  new SOLNOTECTimer.onElapsed(sender => setLocked(true)), lockSeconds, false, false);
+                  sender => setLocked(true), lockSeconds, false, false);
             }
             old?.Dispose();
         }

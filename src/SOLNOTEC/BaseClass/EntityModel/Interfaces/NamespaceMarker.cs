@@ -1,5 +1,5 @@
 namespace SOLNOTEC.BaseClass.EntityModel.Interfaces
 {
-    // CPLLCSDKCapabilities.ExternalStates.cs imports this namespace; nothing of it is used yet
+    // CPLLCSDKCapabilities.ExternalStates.cs imports this namespace; it holds nothing that file uses
     internal static class NamespaceMarker { }
 }
