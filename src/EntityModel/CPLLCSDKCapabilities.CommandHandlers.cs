@@ -814,8 +814,8 @@ namespace SOLNOTEC.SDK.EntityModel
                 // a console listener is attached, including dss() and huw(). With a listener,
                 // huw() must be non-null or reading isAvailable throws.
                 this.ecj.onConsole?.Invoke(string.Format(
-                    ao.nk(-262383901),
-                    ao.nk(-262383995),
+                    StringDecoder.Decode(-262383901),
+                    StringDecoder.Decode(-262383995),
                     this.ecj.Name,
                     command,
                     this.ecj.owner.isLicensed,
@@ -830,7 +830,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
                 // Ordinal, case-sensitive prefix test. A match returns whatever dss produces from
                 // state.epx, and ecm and ecl are never consulted.
-                if (this.eck.StartsWith(ao.nk(-262383954), StringComparison.Ordinal))
+                if (this.eck.StartsWith(StringDecoder.Decode(-262383954), StringComparison.Ordinal))
                 {
                     return this.ecj.onHandleExecuteCommand(this.eck, state.epx);
                 }

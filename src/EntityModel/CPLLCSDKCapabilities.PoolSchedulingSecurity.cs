@@ -18,26 +18,26 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private void UpdatePool(SOLNOTECPool pool)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262304802));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262304802));
 
             if (pool.hasIsEnabled)
             {
-                this.onPublishValue<bool>(ao.nk(-262304924), pool.isEnabled);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262304924), pool.isEnabled);
             }
 
             if (pool.hasParts)
             {
-                this.onUpdateDeviceChildren(ao.nk(-262305013), pool.parts);
+                this.onUpdateDeviceChildren(StringDecoder.Decode(-262305013), pool.parts);
             }
 
             if (pool.hasSections)
             {
-                this.onPublishValue<Dictionary<string, SOLNOTECPoolSection>>(ao.nk(-262304966), pool.sections);
+                this.onPublishValue<Dictionary<string, SOLNOTECPoolSection>>(StringDecoder.Decode(-262304966), pool.sections);
             }
 
             if (pool.hasType)
             {
-                this.onPublishValue<SOLNOTECPoolType>(ao.nk(-262304978), pool.type);
+                this.onPublishValue<SOLNOTECPoolType>(StringDecoder.Decode(-262304978), pool.type);
             }
         }
 
@@ -46,16 +46,16 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private void AddPoolController(SOLNOTECPoolController controller)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262304829));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262304829));
 
             if (controller.hasIsPoolController)
             {
-                this.addProperty<bool>(ao.nk(-262304797));
+                this.addProperty<bool>(StringDecoder.Decode(-262304797));
             }
 
             if (controller.hasParts)
             {
-                this.onPublishDeviceChildren(ao.nk(-262304839), controller.parts);
+                this.onPublishDeviceChildren(StringDecoder.Decode(-262304839), controller.parts);
             }
         }
 
@@ -64,36 +64,36 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private void UpdatePoolController(SOLNOTECPoolController controller)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262304862));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262304862));
 
             if (controller.hasIsPoolController)
             {
-                this.onPublishValue<bool>(ao.nk(-262304797), controller.isPoolController);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262304797), controller.isPoolController);
             }
 
             if (controller.hasParts)
             {
-                this.onUpdateDeviceChildren(ao.nk(-262304839), controller.parts);
+                this.onUpdateDeviceChildren(StringDecoder.Decode(-262304839), controller.parts);
             }
         }
 
         private void AddPoolPart(SOLNOTECPoolPart part)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262305215));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262305215));
 
             if (part.hasProperties)
             {
-                this.addProperty<List<SOLNOTECPoolPartProperty>>(ao.nk(-262305173));
+                this.addProperty<List<SOLNOTECPoolPartProperty>>(StringDecoder.Decode(-262305173));
             }
 
             if (part.hasSectionId)
             {
-                this.addProperty<string>(ao.nk(-262305259));
+                this.addProperty<string>(StringDecoder.Decode(-262305259));
             }
 
             if (part.hasType)
             {
-                this.addProperty<SOLNOTECPoolPartPartType>(ao.nk(-262305220));
+                this.addProperty<SOLNOTECPoolPartPartType>(StringDecoder.Decode(-262305220));
             }
         }
 
@@ -102,37 +102,37 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private void UpdatePoolPart(SOLNOTECPoolPart part)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262305248));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262305248));
 
             if (part.hasProperties)
             {
-                this.onPublishValue<List<SOLNOTECPoolPartProperty>>(ao.nk(-262305173), part.properties);
+                this.onPublishValue<List<SOLNOTECPoolPartProperty>>(StringDecoder.Decode(-262305173), part.properties);
             }
 
             if (part.hasSectionId)
             {
-                this.onPublishValue<string>(ao.nk(-262305259), part.sectionId);
+                this.onPublishValue<string>(StringDecoder.Decode(-262305259), part.sectionId);
             }
 
             if (part.hasType)
             {
-                this.onPublishValue<SOLNOTECPoolPartPartType>(ao.nk(-262305220), part.type);
+                this.onPublishValue<SOLNOTECPoolPartPartType>(StringDecoder.Decode(-262305220), part.type);
             }
         }
 
         private void AddPoolControllerDevices(SOLNOTECPoolController controller)
         {
-            this.onConsole?.Invoke(string.Format(ao.nk(-262305079), ao.nk(-262383995), this.Name, (object)(controller.pools?.Count ?? 0)));
+            this.onConsole?.Invoke(string.Format(StringDecoder.Decode(-262305079), StringDecoder.Decode(-262383995), this.Name, (object)(controller.pools?.Count ?? 0)));
 
-            this.addProperty<Dictionary<string, PlatformManagedDevice>>(ao.nk(-262305045));
+            this.addProperty<Dictionary<string, PlatformManagedDevice>>(StringDecoder.Decode(-262305045));
 
             // The list is created only when absent, so calling this again keeps entries already
             // stored.
             lock (this.dsi)
             {
-                if (!this.dsf.ContainsKey(ao.nk(-262305143)))
+                if (!this.dsf.ContainsKey(StringDecoder.Decode(-262305143)))
                 {
-                    this.dsf[ao.nk(-262305143)] = new List<string>();
+                    this.dsf[StringDecoder.Decode(-262305143)] = new List<string>();
                 }
             }
         }
@@ -142,16 +142,16 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private void UpdatePoolControllerDevices(SOLNOTECPoolController controller)
         {
-            if (!this.hasProperty(ao.nk(-262305045))) { return; }
+            if (!this.hasProperty(StringDecoder.Decode(-262305045))) { return; }
 
             var pools
              = (controller.pools ?? new List<SOLNOTECBaseDevice>())
              .Where(d => d != null)
              .ToList();
 
-            if (this.onDeviceListCount(ao.nk(-262305143)) && this.onPublishProperties(ao.nk(-262305143), (object)pools))
+            if (this.onDeviceListCount(StringDecoder.Decode(-262305143)) && this.onPublishProperties(StringDecoder.Decode(-262305143), (object)pools))
             {
-                this.onUpdatingDeviceChildren(ao.nk(-262305143), pools);
+                this.onUpdatingDeviceChildren(StringDecoder.Decode(-262305143), pools);
             }
 
             List<CPLLCSDKDeviceChild> children;
@@ -197,12 +197,12 @@ namespace SOLNOTEC.SDK.EntityModel
                 );
             }
 
-            this.onPublishValue(ao.nk(-262305045), devices);
+            this.onPublishValue(StringDecoder.Decode(-262305045), devices);
         }
 
         private void AddPoolPartValues(SOLNOTECPoolPart part)
         {
-            this.onConsole?.Invoke(string.Format(ao.nk(-262305093), ao.nk(-262383995), this.Name, (object)(part.values?.Count ?? 0)));
+            this.onConsole?.Invoke(string.Format(StringDecoder.Decode(-262305093), StringDecoder.Decode(-262383995), this.Name, (object)(part.values?.Count ?? 0)));
 
             foreach (var value in GetPoolPartValues(part))
             {
@@ -246,7 +246,7 @@ namespace SOLNOTEC.SDK.EntityModel
             var range
              = value.Kind == SOLNOTECPoolValueKind.Number
              && value.range != null
-             ? string.Format(ao.nk(-262364978), value.range.min, value.range.max)
+             ? string.Format(StringDecoder.Decode(-262364978), value.range.min, value.range.max)
              : string.Empty;
 
             var hasChoices
@@ -254,7 +254,7 @@ namespace SOLNOTEC.SDK.EntityModel
              && GetAvailableValues(value).Count > 0;
 
             return string.Format(
-             ao.nk(-262400045),
+             StringDecoder.Decode(-262400045),
              value.canSet ? value.Property.SetCommand : string.Empty,
              value.Kind == SOLNOTECPoolValueKind.Number ? NullIfEmpty(value.units) : null,
              range,
@@ -318,8 +318,8 @@ namespace SOLNOTEC.SDK.EntityModel
             }
 
             this.onConsole?.Invoke(string.Format(
-                ao.nk(-262302384),
-                ao.nk(-262383995),
+                StringDecoder.Decode(-262302384),
+                StringDecoder.Decode(-262383995),
                 this.Name,
                 name,
                 value.Kind,
@@ -332,7 +332,7 @@ namespace SOLNOTEC.SDK.EntityModel
             if (existing != null)
             {
                 this.removeProperty(name);
-                this.removeProperty(name + ao.nk(-262302437));
+                this.removeProperty(name + StringDecoder.Decode(-262302437));
                 this.removeProperty(existing.ebn);
             }
 
@@ -381,7 +381,7 @@ namespace SOLNOTEC.SDK.EntityModel
                     // that both refer to one list.
                     var listName
                      = GetAvailableValues(value).Count > 0
-                     ? name + ao.nk(-262302437)
+                     ? name + StringDecoder.Decode(-262302437)
                      : null;
 
                     if (listName != null)
@@ -434,9 +434,9 @@ namespace SOLNOTEC.SDK.EntityModel
 
         private void AddPoolPartValueCommand(SOLNOTECPoolPartValue value)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262302442) + value.Property.SetCommand);
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262302442) + value.Property.SetCommand);
 
-            var parameterName = ao.nk(-262369279);
+            var parameterName = StringDecoder.Decode(-262369279);
             var propertyName = value.Property.Name;
 
             switch (value.Kind)
@@ -472,7 +472,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 default:
                     var listName
                      = GetAvailableValues(value).Count > 0
-                     ? propertyName + ao.nk(-262302437)
+                     ? propertyName + StringDecoder.Decode(-262302437)
                      : null;
 
                     this.addAction(
@@ -491,7 +491,7 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private void UpdatePoolPartValues(SOLNOTECPoolPart part)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262302415));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262302415));
 
             // seenNames collects every value present in this update, so entries missing from it
             // can be detached afterwards.
@@ -542,7 +542,7 @@ namespace SOLNOTEC.SDK.EntityModel
                         // on every update because it is not part of the signature's contents, only
                         // whether it exists.
                         this.onPublishValue(name, value.text ?? string.Empty);
-                        this.onPublishValues(name + ao.nk(-262302437), GetAvailableValues(value));
+                        this.onPublishValues(name + StringDecoder.Decode(-262302437), GetAvailableValues(value));
                         break;
                 }
             }
@@ -582,11 +582,11 @@ namespace SOLNOTEC.SDK.EntityModel
 
         private void AddSchedulingService(SOLNOTECSchedulingService schedulingService)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262302248));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262302248));
 
             if (schedulingService.hasMeetings)
             {
-                this.addProperty<List<SOLNOTECSchedulingServiceMeeting>>(ao.nk(-262302211));
+                this.addProperty<List<SOLNOTECSchedulingServiceMeeting>>(StringDecoder.Decode(-262302211));
             }
 
             if (schedulingService.hasCheckIntoMeeting)
@@ -594,7 +594,7 @@ namespace SOLNOTEC.SDK.EntityModel
                 // Each command handler keeps the service instance given here, not the one passed
                 // to later updates.
                 this.addAction(
-                 ao.nk(-262302308),
+                 StringDecoder.Decode(-262302308),
                  SOLNOTECAction.Register,
                  values => this.CheckIntoMeeting(schedulingService, values),
                  false
@@ -604,7 +604,7 @@ namespace SOLNOTEC.SDK.EntityModel
             if (schedulingService.hasEndMeeting)
             {
                 this.addAction(
-                 ao.nk(-262302281),
+                 StringDecoder.Decode(-262302281),
                  SOLNOTECAction.Register,
                  values => this.EndMeeting(schedulingService, values),
                  false
@@ -614,7 +614,7 @@ namespace SOLNOTEC.SDK.EntityModel
             if (schedulingService.hasExtendMeeting)
             {
                 this.addAction(
-                 ao.nk(-262302648),
+                 StringDecoder.Decode(-262302648),
                  SOLNOTECAction.Register,
                  values => this.ExtendMeeting(schedulingService, values),
                  false
@@ -624,7 +624,7 @@ namespace SOLNOTEC.SDK.EntityModel
             if (schedulingService.hasReserveNow)
             {
                 this.addAction(
-                 ao.nk(-262302610),
+                 StringDecoder.Decode(-262302610),
                  SOLNOTECAction.Register,
                  values => this.ReserveNow(schedulingService, values),
                  false
@@ -638,104 +638,104 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private void UpdateSchedulingService(SOLNOTECSchedulingService schedulingService)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262302717));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262302717));
 
             if (schedulingService.hasMeetings)
             {
-                this.onPublishValue<List<SOLNOTECSchedulingServiceMeeting>>(ao.nk(-262302211), schedulingService.meetings);
+                this.onPublishValue<List<SOLNOTECSchedulingServiceMeeting>>(StringDecoder.Decode(-262302211), schedulingService.meetings);
             }
         }
 
         private void AddSecuritySystem(SOLNOTECSecuritySystem securitySystem)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262302685));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262302685));
 
             // The same flag gates both this operations property and the set custom arming mode
             // command. The update method pushes this property under the same flag.
             if (securitySystem.hasSetCustomArmingMode)
             {
-                this.addAvailableValuesProperty(ao.nk(-262383675), securitySystem.customArmingOperations);
+                this.addAvailableValuesProperty(StringDecoder.Decode(-262383675), securitySystem.customArmingOperations);
             }
 
             if (securitySystem.hasArmingMode)
             {
-                this.addProperty<SOLNOTECSecuritySystemArmingMode>(ao.nk(-262302525));
+                this.addProperty<SOLNOTECSecuritySystemArmingMode>(StringDecoder.Decode(-262302525));
             }
 
             if (securitySystem.hasCustomArmingMode)
             {
-                this.addProperty<string>(ao.nk(-262302493));
+                this.addProperty<string>(StringDecoder.Decode(-262302493));
             }
 
             if (securitySystem.hasEmulatedFunctionButtons)
             {
-                this.addProperty<Dictionary<string, SOLNOTECSecuritySystemFunctionButton>>(ao.nk(-262302535));
+                this.addProperty<Dictionary<string, SOLNOTECSecuritySystemFunctionButton>>(StringDecoder.Decode(-262302535));
             }
 
             if (securitySystem.hasEmulatedIndicatorLights)
             {
-                this.addProperty<Dictionary<string, SOLNOTECSecuritySystemIndicatorLight>>(ao.nk(-262301868));
+                this.addProperty<Dictionary<string, SOLNOTECSecuritySystemIndicatorLight>>(StringDecoder.Decode(-262301868));
             }
 
             if (securitySystem.hasIsAlarmActive)
             {
-                this.addProperty<bool>(ao.nk(-262301853));
+                this.addProperty<bool>(StringDecoder.Decode(-262301853));
             }
 
             if (securitySystem.hasIsBurglarAlarmActive)
             {
-                this.addProperty<bool>(ao.nk(-262301948));
+                this.addProperty<bool>(StringDecoder.Decode(-262301948));
             }
 
             if (securitySystem.hasIsEntryDelayActive)
             {
-                this.addProperty<bool>(ao.nk(-262301730));
+                this.addProperty<bool>(StringDecoder.Decode(-262301730));
             }
 
             if (securitySystem.hasIsExitDelayActive)
             {
-                this.addProperty<bool>(ao.nk(-262301706));
+                this.addProperty<bool>(StringDecoder.Decode(-262301706));
             }
 
             if (securitySystem.hasIsFireAlarmActive)
             {
-                this.addProperty<bool>(ao.nk(-262301809));
+                this.addProperty<bool>(StringDecoder.Decode(-262301809));
             }
 
             if (securitySystem.hasIsMedicalAlarmActive)
             {
-                this.addProperty<bool>(ao.nk(-262301788));
+                this.addProperty<bool>(StringDecoder.Decode(-262301788));
             }
 
             if (securitySystem.hasIsPowerFailure)
             {
-                this.addProperty<bool>(ao.nk(-262302082));
+                this.addProperty<bool>(StringDecoder.Decode(-262302082));
             }
 
             if (securitySystem.hasIsReady)
             {
-                this.addProperty<bool>(ao.nk(-262302190));
+                this.addProperty<bool>(StringDecoder.Decode(-262302190));
             }
 
             if (securitySystem.hasIsTamperAlarmActive)
             {
-                this.addProperty<bool>(ao.nk(-262302159));
+                this.addProperty<bool>(StringDecoder.Decode(-262302159));
             }
 
             if (securitySystem.hasIsTelcoFailure)
             {
-                this.addProperty<bool>(ao.nk(-262302008));
+                this.addProperty<bool>(StringDecoder.Decode(-262302008));
             }
 
             if (securitySystem.hasSupportedArmingOperations)
             {
-                this.addProperty<List<SOLNOTECSecuritySystemArmingOperation>>(ao.nk(-262301972));
+                this.addProperty<List<SOLNOTECSecuritySystemArmingOperation>>(StringDecoder.Decode(-262301972));
             }
 
             if (securitySystem.hasSetArmingMode)
             {
                 this.addAction(
-                 ao.nk(-262302019),
+                 StringDecoder.Decode(-262302019),
                  SOLNOTECAction.Register,
                  values => this.SetArmingMode(securitySystem, values),
                  false
@@ -745,7 +745,7 @@ namespace SOLNOTEC.SDK.EntityModel
             if (securitySystem.hasSetCustomArmingMode)
             {
                 this.addAction(
-                 ao.nk(-262303394),
+                 StringDecoder.Decode(-262303394),
                  SOLNOTECAction.Register,
                  values => this.SetCustomArmingMode(securitySystem, values),
                  false
@@ -755,7 +755,7 @@ namespace SOLNOTEC.SDK.EntityModel
             if (securitySystem.hasTriggerFunctionButton)
             {
                 this.addAction(
-                 ao.nk(-262303383),
+                 StringDecoder.Decode(-262303383),
                  SOLNOTECAction.Register,
                  values => this.TriggerFunctionButton(securitySystem, values),
                  false
@@ -769,96 +769,96 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private void UpdateSecuritySystem(SOLNOTECSecuritySystem securitySystem)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262303486));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262303486));
 
             if (securitySystem.hasArmingMode)
             {
-                this.onPublishValue<SOLNOTECSecuritySystemArmingMode>(ao.nk(-262302525), securitySystem.armingMode);
+                this.onPublishValue<SOLNOTECSecuritySystemArmingMode>(StringDecoder.Decode(-262302525), securitySystem.armingMode);
             }
 
             if (securitySystem.hasCustomArmingMode)
             {
-                this.onPublishValue<string>(ao.nk(-262302493), securitySystem.customArmingMode);
+                this.onPublishValue<string>(StringDecoder.Decode(-262302493), securitySystem.customArmingMode);
             }
 
             if (securitySystem.hasSetCustomArmingMode)
             {
-                this.onPublishValues(ao.nk(-262383675), securitySystem.customArmingOperations);
+                this.onPublishValues(StringDecoder.Decode(-262383675), securitySystem.customArmingOperations);
             }
 
             if (securitySystem.hasEmulatedFunctionButtons)
             {
-                this.onPublishValue<Dictionary<string, SOLNOTECSecuritySystemFunctionButton>>(ao.nk(-262302535), securitySystem.emulatedFunctionButtons);
+                this.onPublishValue<Dictionary<string, SOLNOTECSecuritySystemFunctionButton>>(StringDecoder.Decode(-262302535), securitySystem.emulatedFunctionButtons);
             }
 
             if (securitySystem.hasEmulatedIndicatorLights)
             {
-                this.onPublishValue<Dictionary<string, SOLNOTECSecuritySystemIndicatorLight>>(ao.nk(-262301868), securitySystem.emulatedIndicatorLights);
+                this.onPublishValue<Dictionary<string, SOLNOTECSecuritySystemIndicatorLight>>(StringDecoder.Decode(-262301868), securitySystem.emulatedIndicatorLights);
             }
 
             if (securitySystem.hasIsAlarmActive)
             {
-                this.onPublishValue<bool>(ao.nk(-262301853), securitySystem.isAlarmActive);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262301853), securitySystem.isAlarmActive);
             }
 
             if (securitySystem.hasIsBurglarAlarmActive)
             {
-                this.onPublishValue<bool>(ao.nk(-262301948), securitySystem.isBurglarAlarmActive);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262301948), securitySystem.isBurglarAlarmActive);
             }
 
             if (securitySystem.hasIsEntryDelayActive)
             {
-                this.onPublishValue<bool>(ao.nk(-262301730), securitySystem.isEntryDelayActive);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262301730), securitySystem.isEntryDelayActive);
             }
 
             if (securitySystem.hasIsExitDelayActive)
             {
-                this.onPublishValue<bool>(ao.nk(-262301706), securitySystem.isExitDelayActive);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262301706), securitySystem.isExitDelayActive);
             }
 
             if (securitySystem.hasIsFireAlarmActive)
             {
-                this.onPublishValue<bool>(ao.nk(-262301809), securitySystem.isFireAlarmActive);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262301809), securitySystem.isFireAlarmActive);
             }
 
             if (securitySystem.hasIsMedicalAlarmActive)
             {
-                this.onPublishValue<bool>(ao.nk(-262301788), securitySystem.isMedicalAlarmActive);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262301788), securitySystem.isMedicalAlarmActive);
             }
 
             if (securitySystem.hasIsPowerFailure)
             {
-                this.onPublishValue<bool>(ao.nk(-262302082), securitySystem.isPowerFailure);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262302082), securitySystem.isPowerFailure);
             }
 
             if (securitySystem.hasIsReady)
             {
-                this.onPublishValue<bool>(ao.nk(-262302190), securitySystem.isReady);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262302190), securitySystem.isReady);
             }
 
             if (securitySystem.hasIsTamperAlarmActive)
             {
-                this.onPublishValue<bool>(ao.nk(-262302159), securitySystem.isTamperAlarmActive);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262302159), securitySystem.isTamperAlarmActive);
             }
 
             if (securitySystem.hasIsTelcoFailure)
             {
-                this.onPublishValue<bool>(ao.nk(-262302008), securitySystem.isTelcoFailure);
+                this.onPublishValue<bool>(StringDecoder.Decode(-262302008), securitySystem.isTelcoFailure);
             }
 
             if (securitySystem.hasSupportedArmingOperations)
             {
-                this.onPublishValue<List<SOLNOTECSecuritySystemArmingOperation>>(ao.nk(-262301972), securitySystem.supportedArmingOperations);
+                this.onPublishValue<List<SOLNOTECSecuritySystemArmingOperation>>(StringDecoder.Decode(-262301972), securitySystem.supportedArmingOperations);
             }
         }
 
         private void AddSecuritySystemArea(SOLNOTECSecuritySystemArea area)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262303455));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262303455));
 
             if (area.hasZones)
             {
-                this.onPublishDeviceChildren(ao.nk(-262303291), area.zones);
+                this.onPublishDeviceChildren(StringDecoder.Decode(-262303291), area.zones);
             }
         }
 
@@ -867,11 +867,11 @@ namespace SOLNOTEC.SDK.EntityModel
         /// </summary>
         private void UpdateSecuritySystemArea(SOLNOTECSecuritySystemArea area)
         {
-            this.onConsole?.Invoke(ao.nk(-262385325) + this.Name + ao.nk(-262303262));
+            this.onConsole?.Invoke(StringDecoder.Decode(-262385325) + this.Name + StringDecoder.Decode(-262303262));
 
             if (area.hasZones)
             {
-                this.onUpdateDeviceChildren(ao.nk(-262303291), area.zones);
+                this.onUpdateDeviceChildren(StringDecoder.Decode(-262303291), area.zones);
             }
         }
     }

@@ -2,7 +2,7 @@ using System.Globalization;
 
 namespace SOLNOTEC.SDK
 {
-    // Hidden strings stay hidden: a key reads back as its own digits
+    // The text behind each key is not part of this build: a key reads back as its own digits
     public static class StringDecoder
     {
         public static string Decode(int key)
