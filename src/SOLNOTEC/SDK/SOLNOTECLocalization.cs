@@ -36,10 +36,10 @@ namespace SOLNOTEC.SDK
         public const string createPowerController = "createPowerController";
         public const string createChildBankDevice = "createChildBankDevice";
         public const string doSwitchOutlet = "doSwitchOutlet";
-        public const string updateOutletDevice = "updateOutletDevice";
+        public const string cycleOutlet = "cycleOutlet";
         public const string onCycle = "onCycle";
         public const string removeOutletTimer = "removeOutletTimer";
-        public const string removeOutlets = "removeOutlets";
+        public const string refreshController = "refreshController";
         public const string getDeviceName = "getDeviceName";
         public const string onConnect = "onConnect";
         public const string Internal = "Internal";

@@ -89,16 +89,16 @@ public class Platform : CPLLCSDKPlatform
         // Clean up the devices.
         foreach (Mapping localMapping in ControllerList())
         {
-            // This is the same lock updateOutletDevice and removeOutletTimer use, so no cycle
+            // This is the same lock cycleOutlet and removeOutletTimer use, so no cycle
             // timer can be added while the timers are disposed.
-            lock (localMapping.Outlets)
+            lock (localMapping.CycleTimers)
             {
-                foreach (SOLNOTECTimer item in localMapping.Outlets.Values)
+                foreach (SOLNOTECTimer item in localMapping.CycleTimers.Values)
                 {
                     item.Dispose();
                 }
 
-                localMapping.Outlets.Clear();
+                localMapping.CycleTimers.Clear();
             }
         }
 
@@ -473,7 +473,7 @@ public class Platform : CPLLCSDKPlatform
             // Toggle reads isOn when it is invoked, not when the handler is built.
             output.onToggle = () => updateOutletState(mapping, outlet, !output.isOn);
             // Power cycle switches the outlet off now and lets a timer switch it back on.
-            output.onCyclePower = () => updateOutletDevice(mapping, outlet, output);
+            output.onCyclePower = () => cycleOutlet(mapping, outlet, output);
 
             SOLNOTECDeviceComponentLabel comp = remote.Capabilities.deviceComponentLabel;
             comp.number = outlet.Index;
@@ -511,19 +511,19 @@ public class Platform : CPLLCSDKPlatform
         }
     }
 
-    void updateOutletDevice(Mapping mapping, UnifiOutlet outlet, SOLNOTECPowerBank bank)
+    void cycleOutlet(Mapping mapping, UnifiOutlet outlet, SOLNOTECPowerBank bank)
     {
-        onConsole?.Invoke($"Platform.{SOLNOTECLocalization.updateOutletDevice}({outlet.ID}, {bank.cyclePowerDelay})");
+        onConsole?.Invoke($"Platform.{SOLNOTECLocalization.cycleOutlet}({outlet.ID}, {bank.cyclePowerDelay})");
 
         // There is one timer per outlet index. A new cycle disposes the earlier pending timer, so
         // repeated cycles restore power only once. The delay is floored at 1.0, so 0.5 becomes
         // 1.0.
-        lock (mapping.Outlets)
+        lock (mapping.CycleTimers)
         {
-            if (mapping.Outlets.TryGetValue(outlet.Index, out SOLNOTECTimer prev))
+            if (mapping.CycleTimers.TryGetValue(outlet.Index, out SOLNOTECTimer prev))
                 prev.Dispose();
 
-            mapping.Outlets[outlet.Index] = new SOLNOTECTimer(timer => onCycle(mapping, outlet, timer),
+            mapping.CycleTimers[outlet.Index] = new SOLNOTECTimer(timer => onCycle(mapping, outlet, timer),
                 Math.Max(1.0, bank.cyclePowerDelay), false, false)
             {
                 onException = onException
@@ -540,9 +540,9 @@ public class Platform : CPLLCSDKPlatform
         // The timer is removed from the map before switching on, so finished timers do not build
         // up.
         // A timer that a newer cycle or a direct switch has replaced or removed does nothing.
-        lock (mapping.Outlets)
+        lock (mapping.CycleTimers)
         {
-            if (!mapping.Outlets.TryGetValue(outlet.Index, out SOLNOTECTimer current) || current != timer)
+            if (!mapping.CycleTimers.TryGetValue(outlet.Index, out SOLNOTECTimer current) || current != timer)
                 return;
             removeOutletTimer(mapping, outlet.Index);
         }
@@ -554,14 +554,14 @@ public class Platform : CPLLCSDKPlatform
     {
         onConsole?.Invoke($"Platform.{SOLNOTECLocalization.removeOutletTimer}({mapping.Controller.MAC}, {index})");
 
-        lock (mapping.Outlets)
+        lock (mapping.CycleTimers)
         {
-            if (mapping.Outlets.TryGetValue(index, out SOLNOTECTimer outlet))
+            if (mapping.CycleTimers.TryGetValue(index, out SOLNOTECTimer timer))
             {
-                outlet.Dispose();
+                timer.Dispose();
             }
 
-            mapping.Outlets.Remove(index);
+            mapping.CycleTimers.Remove(index);
         }
     }
 
@@ -589,7 +589,7 @@ public class Platform : CPLLCSDKPlatform
             {
                 // A device-level update refreshes availability (and, with native power, the name)
                 // for the whole controller.
-                removeOutlets(mapping);
+                refreshController(mapping);
             }
         }
         catch (Exception ex)
@@ -624,9 +624,9 @@ public class Platform : CPLLCSDKPlatform
         }
     }
 
-    void removeOutlets(Mapping mapping)
+    void refreshController(Mapping mapping)
     {
-        onConsole?.Invoke($"Platform.{SOLNOTECLocalization.removeOutlets}({mapping.Controller.MAC}, {mapping.Controller.isAvailable})");
+        onConsole?.Invoke($"Platform.{SOLNOTECLocalization.refreshController}({mapping.Controller.MAC}, {mapping.Controller.isAvailable})");
 
         SOLNOTECPowerControllerDevice control = mapping.PowerController;
         if (mapping.Power is not null && control is not null)
@@ -684,7 +684,7 @@ public class Platform : CPLLCSDKPlatform
             // The state is not used. Any connection change refreshes every controller.
             foreach (Mapping mapping in ControllerList())
             {
-                removeOutlets(mapping);
+                refreshController(mapping);
             }
         }
         catch (Exception ex)
@@ -759,7 +759,7 @@ public class Platform : CPLLCSDKPlatform
     #endregion
 
     /// <summary>
-    /// One per UniFi device ID. Outlets holds pending cycle timers keyed by outlet index, and the
+    /// One per UniFi device ID. CycleTimers holds pending cycle timers keyed by outlet index, and the
     /// dictionary itself is the lock for those timers.
     /// </summary>
     sealed class Mapping
@@ -769,6 +769,6 @@ public class Platform : CPLLCSDKPlatform
         public CPLLCSDKPairedListRelays PairedList;
         public CPLLCSDKPairedModel Power;
         public int RelayCount;
-        public readonly Dictionary<int, SOLNOTECTimer> Outlets = new();
+        public readonly Dictionary<int, SOLNOTECTimer> CycleTimers = new();
     }
 }
