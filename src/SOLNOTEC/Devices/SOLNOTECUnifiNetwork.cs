@@ -1083,10 +1083,10 @@ namespace SOLNOTEC.Devices
         }//sendPortProfile
 
         // Switches the relay of the outlet through the device's outlet overrides, returns success or failure
-        internal bool sendOutletRelay(UnifiOutlet target, bool confirmSuccess)
+        internal bool sendOutletRelay(UnifiOutlet target, bool relayState)
         {
             onConsole?.Invoke(string.Format("SOLNOTECUnifiNetwork.sendOutletRelay <- mac[{0}] index[{1}] result[{2}]",
-                target.Device.MAC, target.Index, confirmSuccess));
+                target.Device.MAC, target.Index, relayState));
 
             if (!requestNetworksApiCapability("outlet"))
                 return false;
@@ -1108,8 +1108,8 @@ namespace SOLNOTEC.Devices
                     };
                     outletOverrides.Add(currentOverride);
                 }
-                // Stored as a JSON boolean taken directly from confirmSuccess.
-                currentOverride["relay_state"] = confirmSuccess;
+                // Stored as a JSON boolean taken directly from relayState.
+                currentOverride["relay_state"] = relayState;
 
                 // Send the property
                 string path = "/rest/device/" + device.DeviceId;
@@ -1123,7 +1123,7 @@ namespace SOLNOTEC.Devices
             }
 
             // Set local change
-            target.setRelayState(confirmSuccess);
+            target.setRelayState(relayState);
 
             // Notify field change
             onUpdate?.Invoke(target);
@@ -1203,19 +1203,19 @@ namespace SOLNOTEC.Devices
                 }.ToString(Newtonsoft.Json.Formatting.None);
 
                 // Make a request, check if its UnifiOS
-                string response64 = clientHttps.postString("/api/auth/login", data, null, "application/json");
+                string response = clientHttps.postString("/api/auth/login", data, null, "application/json");
                 code = httpStatusCode();
                 // UnifiOS is assumed first. This flag decides whether every later path carries the
                 // "/proxy/network" prefix.
                 setIsUnifiOS(true);
 
                 // If file not found, check for not UnifiOS
-                if (code == 404 || (code == 200 && castLoginDataResponse(response64) == null))
+                if (code == 404 || (code == 200 && castLoginDataResponse(response) == null))
                 {
                     // A 404, or a 200 whose body is not a JSON object, is taken as a controller
                     // without UnifiOS, which logs in at "/api/login".
                     setIsUnifiOS(false);
-                    response64 = clientHttps.postString("/api/login", data, null, "application/json");
+                    response = clientHttps.postString("/api/login", data, null, "application/json");
                     code = httpStatusCode();
                 }
 
@@ -1229,7 +1229,7 @@ namespace SOLNOTEC.Devices
                     return false;
                 }
                 // Driver error found, 499
-                string error = UnifiJson.getString(UnifiJson.getObject(castLoginDataResponse(response64), "meta"), "msg", string.Empty);
+                string error = UnifiJson.getString(UnifiJson.getObject(castLoginDataResponse(response), "meta"), "msg", string.Empty);
                 // A 499 or a meta.msg of "error" counts as a driver failure. Like a refused login,
                 // it sets isUnauthorized, so request() stops logging in again and socket
                 // reconnects wait 600 seconds.
