@@ -85,7 +85,7 @@ public class PoolTests
     {
         string saved;
         using (PoolExtension first = new(controller(value("pump", OnOff), value("mode", Text))))
-            saved = first.nd.getSaved("timestamp", null);
+            saved = first.Definition.getSaved("timestamp", null);
 
         using PoolExtension second = new(controller(), new() { ["timestamp"] = saved });
 

@@ -244,9 +244,9 @@ namespace SOLNOTEC.SDK.EntityModel
                 // func is applied at the end.
                 getOwner().beginExtension(false,false);
 
-                getOwner().nd.addStep("[/mode:1]");
+                getOwner().Definition.addStep("[/mode:1]");
 
-                getOwner().nd.addPolling(getDevice(),false);
+                getOwner().Definition.addPolling(getDevice(),false);
 
                 getOwner().endExtension(func);
             }

@@ -433,9 +433,9 @@ namespace SOLNOTEC.SDK.EntityModel
 
                 // The saved "timestamp" attribute holds the newline-separated item list written by
                 // store() and read back in RetrieveAttributes().
-                owner().nd.addSaved("timestamp", string.Empty);
+                owner().Definition.addSaved("timestamp", string.Empty);
 
-                owner().nd.addNativePools();
+                owner().Definition.addNativePools();
 
                 addAttributes?.Invoke();
                 owner().endExtension(func);
@@ -468,7 +468,7 @@ namespace SOLNOTEC.SDK.EntityModel
             {
                 _attributesRetrieved = true;
 
-                string tokens = owner().nd.getSaved(
+                string tokens = owner().Definition.getSaved(
                   "timestamp", string.Empty)
                   ?? string.Empty;
                 bool valid = false;
@@ -534,7 +534,7 @@ namespace SOLNOTEC.SDK.EntityModel
               this.device().Name,
               _items.Count));
 
-            owner().nd.storeSaved(
+            owner().Definition.storeSaved(
               "timestamp",
               value,
               owner().ConfigurationController);

@@ -16,7 +16,7 @@ namespace SOLNOTEC.SDK
         CPLLCSDKDeviceSettings Settings { get; }
         bool isTesting { get; }
         bool isLicensed { get; }
-        CPLLCIO nd { get; }
+        CPLLCIO Definition { get; }
 
         void startPolling();
         void stopPolling();

@@ -47,8 +47,8 @@ namespace SOLNOTEC.SDK.Extension
         private SOLNOTECBaseDevice _Device;
         public SOLNOTECBaseDevice Device { get { return _Device; } set { _Device = value; } }
 
-        private CPLLCIO _nd = new CPLLCIO();
-        public CPLLCIO nd { get { return _nd; } }
+        private CPLLCIO _definition = new CPLLCIO();
+        public CPLLCIO Definition { get { return _definition; } }
 
         private DataDrivenConfigurationController _ConfigurationController;
         public DataDrivenConfigurationController ConfigurationController { get { return _ConfigurationController; } set { _ConfigurationController = value; } }
@@ -137,7 +137,7 @@ namespace SOLNOTEC.SDK.Extension
         public void startPolling()
         {
             object scope = pollingScope;
-            int seconds = nd.Values.TryGetValue(CPLLCIO.PollingKey, out object configured)
+            int seconds = Definition.Values.TryGetValue(CPLLCIO.PollingKey, out object configured)
                 ? Convert.ToInt32(configured, CultureInfo.InvariantCulture)
                 : Device?.pollingSeconds ?? 0;
             lock (polled)
@@ -190,11 +190,11 @@ namespace SOLNOTEC.SDK.Extension
         }
 
         /// <summary>
-        /// Opens a new configuration definition in nd. The driver passes false for the second flag.
+        /// Opens a new configuration definition. The driver passes false for the second flag.
         /// </summary>
         public void beginExtension(bool ui, bool option)
         {
-            _nd = new CPLLCIO();
+            _definition = new CPLLCIO();
         }
 
         /// <summary>
@@ -202,17 +202,17 @@ namespace SOLNOTEC.SDK.Extension
         /// </summary>
         public void endExtension(DelegateDataDrivenConfigurationController.ApplyConfigurationItemValuesFunc func)
         {
-            ConfigurationController = new DelegateDataDrivenConfigurationController(nd, func, null, null);
+            ConfigurationController = new DelegateDataDrivenConfigurationController(Definition, func, null, null);
         }
 
         /// <summary>
-        /// Takes the host's values into nd; reports no errors.
+        /// Takes the host's values into the definition; reports no errors.
         /// </summary>
         protected virtual ConfigurationItemErrors ApplyConfigurationItems(DataDrivenConfigurationController.ApplyConfigurationAction action, string stepId, IDictionary<string, DriverEntityValue> values)
         {
             foreach (KeyValuePair<string, DriverEntityValue> value in values ?? new Dictionary<string, DriverEntityValue>())
             {
-                nd.Values[value.Key] = value.Value?.Value;
+                Definition.Values[value.Key] = value.Value?.Value;
             }
             return null;
         }

@@ -25,7 +25,7 @@ namespace SOLNOTEC.SDK.Extension
 
         public void establishAttributes()
         {
-            owner.nd.addSaved(key(), "true");
+            owner.Definition.addSaved(key(), "true");
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace SOLNOTEC.SDK.Extension
         /// </summary>
         public void retrieveAttributes()
         {
-            _state = owner.nd.getSaved(key(), "true") != "false";
+            _state = owner.Definition.getSaved(key(), "true") != "false";
             owner.isEnabled = _state;
         }
 
@@ -68,7 +68,7 @@ namespace SOLNOTEC.SDK.Extension
         {
             _state = state;
             owner.isEnabled = state;
-            owner.nd.storeSaved(key(), state ? "true" : "false", owner.ConfigurationController);
+            owner.Definition.storeSaved(key(), state ? "true" : "false", owner.ConfigurationController);
             setProperty(string.Empty, state);
             _changeEvent?.Update(state);
             onValueChanged?.Invoke(state);

@@ -38,11 +38,11 @@ namespace SOLNOTEC.SDK.Extension
         /// </summary>
         public void Link(bool isTesting) { _isTesting = isTesting; }
 
-        public void establishAttributes() { owner.nd.addSaved(key(), string.Empty); }
+        public void establishAttributes() { owner.Definition.addSaved(key(), string.Empty); }
 
         public void retrieveAttributes()
         {
-            _code = owner.nd.getSaved(key(), string.Empty) ?? string.Empty;
+            _code = owner.Definition.getSaved(key(), string.Empty) ?? string.Empty;
             setLocked(hasPinCode);
         }
 

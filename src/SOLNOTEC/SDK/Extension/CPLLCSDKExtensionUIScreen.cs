@@ -22,14 +22,14 @@ namespace SOLNOTEC.SDK.Extension
 
         public void establishAttributes()
         {
-            owner.nd.addSaved(key("Title"), _device.Name);
-            owner.nd.addSaved(key("Icon"), _settings.iconOpen);
+            owner.Definition.addSaved(key("Title"), _device.Name);
+            owner.Definition.addSaved(key("Icon"), _settings.iconOpen);
         }
 
         public void retrieveAttributes()
         {
-            _settings.uiTitle = owner.nd.getSaved(key("Title"), _device.Name);
-            _settings.iconOpen = owner.nd.getSaved(key("Icon"), _settings.iconOpen);
+            _settings.uiTitle = owner.Definition.getSaved(key("Title"), _device.Name);
+            _settings.iconOpen = owner.Definition.getSaved(key("Icon"), _settings.iconOpen);
         }
     }
 }
