@@ -225,11 +225,11 @@ namespace SOLNOTEC.SDK.EntityModel
         /// <returns>Copy of the list of child objects.</returns>
         private List<CPLLCSDKDeviceChild> getDeviceChildren()
         {
-            // Returns a copy made under the lock. Callers then iterate without holding dsi while
+            // Returns a copy made under the lock. Callers then iterate without holding _childrenLock while
             // each child runs its own code.
-            lock (dsi)
+            lock (_childrenLock)
             {
-                return dsg.Values.ToList();
+                return _children.Values.ToList();
             }
         }
 
@@ -241,7 +241,7 @@ namespace SOLNOTEC.SDK.EntityModel
             onConsole?.Invoke(Name + @":Capabilities Link");
             try
             {
-                lock (dsi)
+                lock (_childrenLock)
                 {
                     // Clearing the removed flag lets Update run again after Dispose or Withdraw.
                     // This reset happens before the null-capabilities return, so it applies even
@@ -300,7 +300,7 @@ namespace SOLNOTEC.SDK.EntityModel
             try
             {
                 bool isRemoved;
-                lock (dsi)
+                lock (_childrenLock)
                 {
                     isRemoved = dsj;
                 }
@@ -396,14 +396,14 @@ namespace SOLNOTEC.SDK.EntityModel
             try
             {
                 List<CPLLCSDKDeviceChild> children;
-                lock (dsi)
+                lock (_childrenLock)
                 {
                     dsj = true;
                     // The flag is set and the maps are cleared inside one lock, so anything that
                     // reads dsj afterwards sees the removed state. The snapshot lets the children
                     // be removed afterwards, outside the lock.
-                    children = dsg.Values.ToList();
-                    dsg.Clear();
+                    children = _children.Values.ToList();
+                    _children.Clear();
                     dsh.Clear();
                     dsk.Clear();
                     // The keys are copied first because assigning through the indexer while

@@ -128,7 +128,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
             // The list is created only when absent, so calling this again keeps entries already
             // stored.
-            lock (this.dsi)
+            lock (this._childrenLock)
             {
                 if (!this.dsf.ContainsKey(StringDecoder.Decode(-262305143)))
                 {
@@ -157,9 +157,9 @@ namespace SOLNOTEC.SDK.EntityModel
             List<CPLLCSDKDeviceChild> children;
 
             // Children are copied under the lock so matching runs without holding it.
-            lock (this.dsi)
+            lock (this._childrenLock)
             {
-                children = this.dsg.Values.ToList();
+                children = this._children.Values.ToList();
             }
 
             var devices

@@ -378,7 +378,7 @@ namespace SOLNOTEC.SDK.EntityModel
 				DriverEntityValueType.List);
 
 			// No device IDs recorded for this property yet
-			lock (dsi)
+			lock (_childrenLock)
 			{
 				// Resets the device IDs recorded for this key.
 				dsf[sKey] = new List<string>();
@@ -406,7 +406,7 @@ namespace SOLNOTEC.SDK.EntityModel
 				return;
 
 			List<string> xIDs;
-			lock (dsi)
+			lock (_childrenLock)
 			{
 				// Controller IDs of this capability's devices that are currently published as children
 				List<string> xChildIDs;
@@ -415,8 +415,8 @@ namespace SOLNOTEC.SDK.EntityModel
 
 				// Only IDs that still have a recorded child are listed, so dropped or unpublished
 				// children are left out.
-				xIDs = xChildIDs.Where(sID => dsg.ContainsKey(sID))
-					.Select(sID => ((BaseDriverEntity)dsg[sID]).ControllerId).ToList();
+				xIDs = xChildIDs.Where(sID => _children.ContainsKey(sID))
+					.Select(sID => ((BaseDriverEntity)_children[sID]).ControllerId).ToList();
 			}
 
 			cTypedProperty.Value = xIDs;
@@ -424,7 +424,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
 		private bool onDeviceListCount(string sKey)
 		{
-			lock (dsi)
+			lock (_childrenLock)
 			{
 				int[] cCounts;
 				// cCounts[0] counts consecutive failed attempts, capped at 6. cCounts[1] is the
@@ -444,7 +444,7 @@ namespace SOLNOTEC.SDK.EntityModel
 			int iConnectCount = 0;		// Updates skipped before the next attempt
 			bool bCompleted = onApplyDeviceListUpdate(sKey, xDevices);
 
-			lock (dsi)
+			lock (_childrenLock)
 			{
 				if (bCompleted)
 				{
@@ -489,13 +489,13 @@ namespace SOLNOTEC.SDK.EntityModel
 				xDevices = (xDevices ?? new List<SOLNOTECBaseDevice>()).Where(cDevice => cDevice != null && cDevice.ID != null).ToList();
 
 				List<SOLNOTECBaseDevice> xNewDevices;
-				lock (dsi)
+				lock (_childrenLock)
 				{
 					if (dsj)
 						return false;
 
 					// Devices not yet published as children, one per ID
-					xNewDevices = xDevices.Where(cDevice => !dsg.ContainsKey(cDevice.ID))
+					xNewDevices = xDevices.Where(cDevice => !_children.ContainsKey(cDevice.ID))
 						.GroupBy(cDevice => cDevice.ID).Select(oGroup => oGroup.First()).ToList();
 				}
 
@@ -509,7 +509,7 @@ namespace SOLNOTEC.SDK.EntityModel
 				}
 
 				bool bDisposed;
-				lock (dsi)
+				lock (_childrenLock)
 				{
 					// Teardown can happen while children are being built. Children built in that
 					// time are removed without being published.
@@ -526,13 +526,13 @@ namespace SOLNOTEC.SDK.EntityModel
 						foreach (CPLLCSDKDeviceChild cChild in xNewChildren)
 						{
 							// Published by another update in the meantime
-							if (dsg.ContainsKey(cChild.Child.ID))
+							if (_children.ContainsKey(cChild.Child.ID))
 							{
 								xDiscarded.Add(cChild);
 								continue;
 							}
 
-							dsg[cChild.Child.ID] = cChild;
+							_children[cChild.Child.ID] = cChild;
 							xPublished.Add(cChild);
 
 							// Compose the entity for publishing
@@ -541,11 +541,11 @@ namespace SOLNOTEC.SDK.EntityModel
 
 						// Children whose devices are no longer listed by any capability
 						HashSet<string> xActiveIDs = new HashSet<string>(dsf.Values.SelectMany(o => o));
-						foreach (string sID in dsg.Keys.Where(o => !xActiveIDs.Contains(o)).ToList())
+						foreach (string sID in _children.Keys.Where(o => !xActiveIDs.Contains(o)).ToList())
 						{
-							xRemovedIDs.Add(((BaseDriverEntity)dsg[sID]).ControllerId);
-							xRemoved.Add(dsg[sID]);
-							dsg.Remove(sID);
+							xRemovedIDs.Add(((BaseDriverEntity)_children[sID]).ControllerId);
+							xRemoved.Add(_children[sID]);
+							_children.Remove(sID);
 						}
 
 						// Removals left over from a failed update, unless published again now
@@ -611,7 +611,7 @@ namespace SOLNOTEC.SDK.EntityModel
 			onConsole?.Invoke(string.Format("{0}.{1}.onRemoveDeviceChildren() - xPublished:{2}, xToRemove:{3}", "CPLLCSDKCapabilities", Name, xToRemove.Count, xDevices.Count));
 			try
 			{
-				lock (dsi)
+				lock (_childrenLock)
 				{
 					// Remove the children only if they are still the ones recorded
 					foreach (CPLLCSDKDeviceChild cChild in xToRemove)
@@ -619,9 +619,9 @@ namespace SOLNOTEC.SDK.EntityModel
 						CPLLCSDKDeviceChild _;
 						// The children are compared by reference, so a child that a later update
 						// has put in place under the same ID is not removed.
-						if (dsg.TryGetValue(cChild.Child.ID, out _) && _ == cChild)
+						if (_children.TryGetValue(cChild.Child.ID, out _) && _ == cChild)
 						{
-							dsg.Remove(cChild.Child.ID);
+							_children.Remove(cChild.Child.ID);
 						}
 
 					}
@@ -686,12 +686,12 @@ namespace SOLNOTEC.SDK.EntityModel
 		private List<string> onPublishControllerIDs(List<string> xIDs)
 		{
 			List<string> xPublished = new List<string>();
-			lock (dsi)
+			lock (_childrenLock)
 			{
 				foreach (string sID in xIDs ?? new List<string>())
 				{
-                    // dsg is keyed by device ID. Null or unknown IDs pass through unchanged.
-                    xPublished.Add((sID != null && dsg.TryGetValue(sID, out CPLLCSDKDeviceChild cChild)) ? ((BaseDriverEntity)cChild).ControllerId : sID);
+                    // _children is keyed by device ID. Null or unknown IDs pass through unchanged.
+                    xPublished.Add((sID != null && _children.TryGetValue(sID, out CPLLCSDKDeviceChild cChild)) ? ((BaseDriverEntity)cChild).ControllerId : sID);
 
                 }
 			}

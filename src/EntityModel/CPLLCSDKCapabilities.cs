@@ -42,14 +42,14 @@ namespace SOLNOTEC.SDK.EntityModel
 
         private readonly Dictionary<string, List<string>> dsf = new Dictionary<string, List<string>>();
 
-        private readonly Dictionary<string, CPLLCSDKDeviceChild> dsg = new Dictionary<string, CPLLCSDKDeviceChild>();
+        private readonly Dictionary<string, CPLLCSDKDeviceChild> _children = new Dictionary<string, CPLLCSDKDeviceChild>();
 
         /// <summary>
         /// A list keeps insertion order, which the set of registered names does not.
         /// </summary>
         private readonly List<string> dsh = new List<string>();
 
-        private readonly object dsi = new object();
+        private readonly object _childrenLock = new object();
 
         private readonly Dictionary<string, int[]> dsk = new Dictionary<string, int[]>();
 
