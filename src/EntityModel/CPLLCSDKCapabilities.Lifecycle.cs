@@ -642,7 +642,7 @@ namespace SOLNOTEC.SDK.EntityModel
 
         private static T getParameter<T>(IDictionary<string, DriverEntityValue> parameters, string key)
         {
-            return SOLNOTECAction.getType<T>(parameters, key);
+            return SOLNOTECAction.getParameter<T>(parameters, key);
         }
 
         private static DriverEntityValueRange createRange(double? minimum, double? maximum)

@@ -84,7 +84,7 @@ namespace SOLNOTEC.SDK.EntityModel
         /// default(T). Enums are read from their names or numbers, other types converted with the
         /// invariant culture.
         /// </summary>
-        public static T getType<T>(IDictionary<string, DriverEntityValue> parameters, string key)
+        public static T getParameter<T>(IDictionary<string, DriverEntityValue> parameters, string key)
         {
             object value = parameters[key]?.Value;
             if (value is T typed)

@@ -108,7 +108,7 @@ namespace SOLNOTEC.SDK.Extension
             action.onExecute = (name, parameters) =>
             {
                 onConsole?.Invoke(GetType().Name + "." + name);
-                try { execute(SOLNOTECAction.getType<T>(parameters, "value")); }
+                try { execute(SOLNOTECAction.getParameter<T>(parameters, "value")); }
                 catch (Exception ex) { onException?.Invoke(GetType().Name + "." + name, ex); }
                 return null;
             };

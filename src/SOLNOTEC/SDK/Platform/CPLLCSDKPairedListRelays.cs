@@ -116,7 +116,7 @@ public class CPLLCSDKPairedListRelays : CPLLCSDKPlatformExtension
         action.onExecute = (name, parameters) =>
         {
             if (!isLicensed || !Device.isAvailable) return null;
-            string relay = SOLNOTECAction.getType<string>(parameters, relayParameter);
+            string relay = SOLNOTECAction.getParameter<string>(parameters, relayParameter);
             UnifiOutlet outlet;
             lock (relays)
             {
