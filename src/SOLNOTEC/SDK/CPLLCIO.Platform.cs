@@ -27,7 +27,7 @@ namespace SOLNOTEC.SDK
         /// <summary>
         /// Device models configured through this definition; a platform's has none.
         /// </summary>
-        public readonly List<ICPLLCDeviceModel> _Models = new List<ICPLLCDeviceModel>();
+        public readonly List<ICPLLCDeviceModel> Models = new List<ICPLLCDeviceModel>();
 
         /// <summary>
         /// Reads the values the platform keeps from the host's configuration calls. The entity
@@ -48,7 +48,7 @@ namespace SOLNOTEC.SDK
         }
 
         // A line of text in the current step
-        public void addLM(string text)
+        public void addLabel(string text)
         {
             addItem(text, text, null, null);
         }

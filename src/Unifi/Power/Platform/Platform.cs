@@ -150,7 +150,7 @@ public class Platform : CPLLCSDKPlatform
         getIO().establishIP(string.Empty, 443, string.Empty, string.Empty);
 
         getIO().addStep(SOLNOTECLocalization.connectionPropertiesTitle);
-        getIO().addLM($"{empty.URL}");
+        getIO().addLabel(empty.URL);
         getIO().addString("Switch Delimiter", SOLNOTECLocalization.SwitchDelimiterTitle, SOLNOTECLocalization.SwitchDelimiterDetail, SOLNOTECLocalization.DefaultSwitchDelimiter, false, false);
         getIO().addNativePower();
 
@@ -205,7 +205,7 @@ public class Platform : CPLLCSDKPlatform
 
             // If the state of a value changes and a login is not active and all the credentials are here
             if ((action == DataDrivenConfigurationController.ApplyConfigurationAction.GET_VALUES || action == DataDrivenConfigurationController.ApplyConfigurationAction.VALUES_CHANGED && (stepId == SOLNOTECLocalization.connectionPropertiesTitle || stepId == SOLNOTECLocalization.RebuildConnectionConfigurationStepTitle)) &&
-                getIO()._Models.Count == 0)
+                getIO().Models.Count == 0)
             {
                 // A login runs if none was checked yet, if the last credentials were rejected, or
                 // if any connection field changed.
